@@ -1,0 +1,9 @@
+using DBAL.SQL.Client;
+
+namespace DAL.Adressen.Reports
+{
+	public struct SerienbrieflisteReportRestrictions 
+	{ 
+		public string Sortierkriterium;
+	}
+}

@@ -1,0 +1,9 @@
+using DBAL;
+using DAL.Masterdaten.DBAL;
+using DBAL.SQL.Client;
+
+namespace DAL.Masterdaten
+{
+	public enum TabellenTyp { Konstanten, Adressen, Artikel }
+
+}
