@@ -1,0 +1,10 @@
+using System;
+
+namespace DBAL
+{
+	public enum DBLoginResult
+	{
+		OK,
+		Cancled
+	}
+}
