@@ -11,7 +11,7 @@ namespace MLSoft.Tests
 	/// </summary>
 	public class MasterDatenbank : IDisposable
 	{
-		public const string Login = "mlsoft_test";
+		public static readonly string Login = Environment.GetEnvironmentVariable("MLSOFT_TEST_LOGIN") ?? "mlsoft_test";
 		public readonly ServerConnection Server;
 		public readonly MasterDaten MasterDaten;
 

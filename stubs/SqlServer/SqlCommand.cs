@@ -43,18 +43,29 @@ namespace SqlServerStandIn
 			return cmd;
 		}
 
-		private T Run<T>(Func<NpgsqlCommand, T> run)
+		private T Run<T>(Func<NpgsqlCommand, T> run, Func<Batch, T> procedural)
 		{
-			string sql = TSqlRewriter.Rewrite(CommandText);
-			if (sql.Trim().Length == 0) return default(T);
-			if (Environment.GetEnvironmentVariable("MLSOFT_SQL_TRACE") != null) Console.Error.WriteLine("T-SQL: " + CommandText + "\nPgSQL: " + sql);
+			var statements = TSqlRewriter.Parse(CommandText);
+			bool interpret = TSqlRewriter.IsProcedural(statements);
+			string sql = interpret ? CommandText : string.Join(";\n", statements.Select(st => TSqlRewriter.RewriteStatement(st.Tokens)));
+			if (Environment.GetEnvironmentVariable("MLSOFT_SQL_TRACE") != null) Console.Error.WriteLine("T-SQL: " + CommandText + "\nPgSQL: " + (interpret ? "(interpreted)" : sql));
 			try
 			{
+				if (interpret)
+				{
+					using (var cmd = Build(""))
+					{
+						var batch = new Batch(_Connection.Npgsql, cmd.Parameters.ToList(), CommandTimeout);
+						batch.Run(statements);
+						return procedural(batch);
+					}
+				}
+				if (sql.Trim().Length == 0) return default(T);
 				using (var cmd = Build(sql)) return run(cmd);
 			}
 			catch (PostgresException ex)
 			{
-				throw new SqlException(new Exception(ex.MessageText + " (" + ex.SqlState + ")\n" + sql, ex));
+				throw new SqlException(new Exception(ex.MessageText + " (" + ex.SqlState + ")\n" + (interpret ? CommandText : sql), ex));
 			}
 		}
 
@@ -62,7 +73,7 @@ namespace SqlServerStandIn
 		{
 			var tool = Tools.Match(CommandText, _Connection);
 			if (tool != null) { tool(); return -1; }
-			return Run(c => c.ExecuteNonQuery());
+			return Run(c => c.ExecuteNonQuery(), b => b.RecordsAffected);
 		}
 
 		public override object ExecuteScalar()
@@ -74,7 +85,8 @@ namespace SqlServerStandIn
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			return Run(c => new SqlDataReader(c.ExecuteReader(behavior & ~CommandBehavior.KeyInfo)));
+			return Run<DbDataReader>(c => new SqlDataReader(c.ExecuteReader(behavior & ~CommandBehavior.KeyInfo)),
+				b => new DataTableReader(b.Results.Count > 0 ? b.Results.ToArray() : new[] { new DataTable() }));
 		}
 	}
 

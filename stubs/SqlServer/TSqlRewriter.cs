@@ -28,7 +28,7 @@ namespace SqlServerStandIn
 		};
 
 		private static readonly HashSet<string> StatementStart = new HashSet<string>
-		{ "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "EXEC", "EXECUTE", "TRUNCATE", "GRANT", "BACKUP", "RESTORE" };
+		{ "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "EXEC", "EXECUTE", "TRUNCATE", "GRANT", "BACKUP", "RESTORE", "DECLARE", "SET", "PRINT", "RETURN" };
 
 		internal static List<Token> Tokenize(string sql)
 		{
@@ -105,7 +105,7 @@ namespace SqlServerStandIn
 				if (depth == 0 && cases == 0 && (t.Is("END") || t.Is("ELSE")) && block) break;
 				if (t.Is("END") && cases > 0) cases--;
 				if (depth == 0 && t.Kind == Kind.Symbol && t.Text == ";") { result.Add(cur); cur = new Statement(); prev = null; i++; continue; }
-				if (depth == 0 && t.Is("IF", "BEGIN") && (prev == null || !cur.Tokens.First(Significant).Is("DROP", "CREATE", "ALTER")))
+				if (depth == 0 && t.Is("IF", "BEGIN") && (prev == null || !prev.Is("TABLE", "DATABASE", "ROLE", "VIEW", "FUNCTION", "INDEX", "COLUMN", "CONSTRAINT", "DOMAIN", "EXTENSION", "SCHEMA", "TYPE", "SEQUENCE", "OPERATOR", "USER")))
 				{
 					result.Add(cur); cur = new Statement();
 					result.Add(t.Is("IF") ? ParseIf(tokens, ref i) : new Statement { Condition = new List<Token>(), Then = Block(tokens, ref i) });
@@ -174,29 +174,44 @@ namespace SqlServerStandIn
 			Token first = cur.First(x => x.Kind == Kind.Word);
 			if (t.Is("SELECT") && first.Is("INSERT") && !cur.Any(x => x.Is("VALUES"))) return false;
 			if (t.Is("DROP", "ALTER") && first.Is("ALTER")) return false;
+			if (t.Is("SET") && first.Is("UPDATE")) return false;
+			if (t.Is("SELECT", "INSERT", "UPDATE", "DELETE") && first.Is("DECLARE", "SET") && prev.Kind == Kind.Symbol && prev.Text == "=") return false;
 			return true;
+		}
+
+		/// <summary>The statements of a T-SQL batch (GO lines dropped).</summary>
+		internal static List<Statement> Parse(string tsql)
+		{
+			var lines = tsql.Split('\n').Where(l => !l.Trim().Equals("GO", StringComparison.OrdinalIgnoreCase));
+			int i = 0;
+			return Statements(Tokenize(string.Join("\n", lines)), ref i, false);
+		}
+
+		/// <summary>True when the batch needs the client-side interpreter (variables, IF, procedures).</summary>
+		internal static bool IsProcedural(List<Statement> statements)
+		{
+			return statements.Any(st => st.Condition != null || FirstWord(st.Tokens) == null
+				|| FirstWord(st.Tokens).Is("DECLARE", "SET", "PRINT", "RETURN", "EXEC", "EXECUTE")
+				|| (FirstWord(st.Tokens).Is("SELECT") && IsAssignment(st.Tokens, st.Tokens.IndexOf(FirstWord(st.Tokens)))));
+		}
+
+		internal static Token FirstWord(List<Token> s) => s.FirstOrDefault(Significant);
+
+		/// <summary>SELECT @x = ...: the select list assigns variables.</summary>
+		internal static bool IsAssignment(List<Token> s, int select)
+		{
+			int j = Next(s, select);
+			return j < s.Count && s[j].Kind == Kind.Param && Next(s, j) < s.Count && s[Next(s, j)].Text == "=";
 		}
 
 		public static string Rewrite(string tsql)
 		{
-			var lines = tsql.Split('\n').Where(l => !l.Trim().Equals("GO", StringComparison.OrdinalIgnoreCase));
-			int i = 0;
-			var statements = Statements(Tokenize(string.Join("\n", lines)), ref i, false);
-			return string.Join(";\n", statements.Select(st => st.Condition == null ? RewriteStatement(st.Tokens) : "DO $do$ BEGIN " + Procedural(st) + " END $do$"));
+			return string.Join(";\n", Parse(tsql).Select(st => RewriteStatement(st.Tokens)));
 		}
 
-		/// <summary>IF and BEGIN ... END as PL/pgSQL.</summary>
-		private static string Procedural(Statement st)
+		internal static string RewriteStatement(List<Token> s)
 		{
-			if (st.Condition == null) return RewriteStatement(st.Tokens) + ";";
-			string then = string.Join(" ", st.Then.Select(Procedural));
-			if (!st.Condition.Any(Significant)) return then;
-			return "IF " + RewriteStatement(st.Condition) + " THEN " + then
-				+ (st.Else != null ? " ELSE " + string.Join(" ", st.Else.Select(Procedural)) : "") + " END IF;";
-		}
-
-		private static string RewriteStatement(List<Token> s)
-		{
+			s = SelectAliases(Hints(AlterColumn(s)));
 			var sb = new StringBuilder();
 			var limits = new Dictionary<int, string>();
 			int depth = 0;
@@ -238,6 +253,88 @@ namespace SqlServerStandIn
 			}
 			if (limits.TryGetValue(0, out string limit)) sb.Append(" LIMIT ").Append(limit);
 			return sb.ToString();
+		}
+
+		/// <summary>ALTER TABLE t ALTER COLUMN c type [NOT] NULL: PostgreSQL changes type and nullability separately.</summary>
+		private static List<Token> AlterColumn(List<Token> s)
+		{
+			int a = Next(s, -1);
+			if (a >= s.Count || !s[a].Is("ALTER")) return s;
+			int k = s.FindIndex(t => t.Is("COLUMN"));
+			if (k < 0 || !Previous(s, k).Is("ALTER")) return s;
+			int col = Next(s, k);
+			var type = s.Skip(col + 1).ToList();
+			string nullability = null;
+			int n = type.FindIndex(t => t.Is("NULL"));
+			if (n >= 0)
+			{
+				Token before = Previous(type, n);
+				nullability = before != null && before.Is("NOT") ? " SET NOT NULL" : " DROP NOT NULL";
+				type = type.Take(before != null && before.Is("NOT") ? type.IndexOf(before) : n).ToList();
+			}
+			var r = s.Take(col + 1).ToList();
+			r.AddRange(Tokenize(" TYPE "));
+			r.AddRange(type);
+			if (nullability != null) { r.Add(new Token(Kind.Symbol, ",")); r.AddRange(Tokenize(" ALTER COLUMN ")); r.Add(s[col]); r.AddRange(Tokenize(nullability)); }
+			return r;
+		}
+
+		/// <summary>Drops table hints WITH (NOLOCK) and query hints OPTION (...).</summary>
+		private static List<Token> Hints(List<Token> s)
+		{
+			var r = new List<Token>();
+			for (int i = 0; i < s.Count; i++)
+			{
+				int j = Next(s, i);
+				if ((s[i].Is("OPTION") || (s[i].Is("WITH") && j + 1 < s.Count && s[Next(s, j)].Is("NOLOCK"))) && j < s.Count && s[j].Text == "(")
+				{
+					int depth = 0;
+					for (i = j; i < s.Count; i++)
+					{
+						if (s[i].Text == "(") depth++;
+						if (s[i].Text == ")" && --depth == 0) break;
+					}
+					continue;
+				}
+				r.Add(s[i]);
+			}
+			return r;
+		}
+
+		/// <summary>SELECT alias = expr, ... becomes SELECT expr AS alias, ...</summary>
+		private static List<Token> SelectAliases(List<Token> s)
+		{
+			var r = new List<Token>(s);
+			for (int i = 0; i < r.Count; i++)
+			{
+				if (!r[i].Is("SELECT") || IsAssignment(r, i)) continue;
+				int depth = 0, start = Next(r, i);
+				if (start < r.Count && r[start].Is("DISTINCT")) start = Next(r, start);
+				if (start < r.Count && r[start].Is("TOP")) { start = Next(r, Next(r, start)); }
+				for (int k = start; k <= r.Count; k++)
+				{
+					bool end = k == r.Count || (depth == 0 && r[k].Is("FROM", "WHERE", "INTO", "UNION", "ORDER", "GROUP"));
+					if (k < r.Count && r[k].Text == "(") depth++;
+					if (k < r.Count && r[k].Text == ")") { if (depth == 0) end = true; else depth--; }
+					if (end || (depth == 0 && r[k].Text == ","))
+					{
+						int a = start; while (a < k && !Significant(r[a])) a++;
+						int eq = a < k ? Next(r, a) : k;
+						if (a < k && (r[a].Kind == Kind.Word || r[a].Kind == Kind.Ident) && eq < k && r[eq].Text == "=")
+						{
+							var alias = r[a];
+							var expr = r.GetRange(eq + 1, k - eq - 1);
+							r.RemoveRange(a, k - a);
+							var item = new List<Token>(expr) { new Token(Kind.Space, " "), new Token(Kind.Word, "AS"), new Token(Kind.Space, " "), alias, new Token(Kind.Space, " ") };
+							r.InsertRange(a, item);
+							k = a + item.Count;
+						}
+						if (end) break;
+						start = k + 1;
+					}
+				}
+			}
+			return r;
 		}
 
 		private static bool LookingAt(List<Token> s, int i, params string[] texts)
