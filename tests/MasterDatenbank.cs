@@ -15,14 +15,15 @@ namespace MLSoft.Tests
 		public readonly ServerConnection Server;
 		public readonly MasterDaten MasterDaten;
 
+		/// <summary>The repository's root: the folder above this source file's folder tests/.</summary>
 		public static string RepoRoot
 		{
-			get
-			{
-				string dir = AppDomain.CurrentDomain.BaseDirectory;
-				while (!File.Exists(Path.Combine(dir, "ML-Soft.sln"))) dir = Path.GetDirectoryName(dir);
-				return dir;
-			}
+			get { return Path.GetDirectoryName(SourceFolder()); }
+		}
+
+		private static string SourceFolder([System.Runtime.CompilerServices.CallerFilePath] string file = "")
+		{
+			return Path.GetDirectoryName(file);
 		}
 
 		public MasterDatenbank()

@@ -29,6 +29,11 @@ CREATE VIEW sysobjects AS
          CASE c.relkind WHEN 'r' THEN 'U' WHEN 'v' THEN 'V' ELSE 'S' END::text AS xtype
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
   WHERE n.nspname = 'public' AND c.relkind IN ('r', 'v');
+CREATE FUNCTION object_id(text) RETURNS integer LANGUAGE sql STABLE AS
+  $$SELECT c.oid::integer FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+    WHERE n.nspname = 'public' AND c.relname = lower(replace(replace(regexp_replace($1, '^(\[?dbo\]?\.)', '', 'i'), '[', ''), ']', ''))$$;
+CREATE FUNCTION objectproperty(integer, text) RETURNS integer LANGUAGE sql STABLE AS
+  $$SELECT CASE WHEN lower($2) = 'isusertable' THEN (SELECT CASE relkind WHEN 'r' THEN 1 ELSE 0 END FROM pg_class WHERE oid = $1::oid) END$$;
 CREATE VIEW syscolumns AS
   SELECT a.attrelid::integer AS id, a.attname::citext AS name, a.attnum::integer AS colid
   FROM pg_attribute a JOIN sysobjects o ON o.id = a.attrelid::integer

@@ -246,7 +246,10 @@ namespace SqlServerStandIn
 			DataTable t = _Reader.GetSchemaTable();
 			if (t == null) return null;
 			foreach (DataRow r in t.Rows)
+			{
 				if ((Type)r["DataType"] == typeof(long)) r["DataType"] = typeof(int);
+				r["IsReadOnly"] = false;
+			}
 			return t;
 		}
 		public override void Close() { _Reader.Close(); }

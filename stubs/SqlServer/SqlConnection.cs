@@ -58,11 +58,28 @@ namespace SqlServerStandIn
 			if (Npgsql.State == ConnectionState.Open) return;
 			try { Npgsql.Open(); }
 			catch (PostgresException ex) { throw new SqlException(ex); }
-			using (var cmd = new NpgsqlCommand("SELECT to_regprocedure('newid()') IS NOT NULL", Npgsql))
-				if (!(bool)cmd.ExecuteScalar())
-					using (var install = new NpgsqlCommand(new StreamReader(typeof(SqlConnection).Assembly
-						.GetManifestResourceStream("SqlServerStandIn.Compatibility.sql")).ReadToEnd(), Npgsql))
-						install.ExecuteNonQuery();
+			InstallCompatibility();
+		}
+
+		/// <summary>
+		/// Installs the compatibility objects into the database when they are missing or older than this stand-in's
+		/// (statement by statement: objects that exist already stay).
+		/// </summary>
+		private void InstallCompatibility()
+		{
+			string script = new StreamReader(typeof(SqlConnection).Assembly.GetManifestResourceStream("SqlServerStandIn.Compatibility.sql")).ReadToEnd();
+			string version = script.Length + "." + script.GetHashCode();
+			using (var cmd = new NpgsqlCommand("SELECT to_regprocedure('standin_compatibility()') IS NOT NULL", Npgsql))
+				if ((bool)cmd.ExecuteScalar())
+					using (var installed = new NpgsqlCommand("SELECT standin_compatibility()", Npgsql))
+						if ((string)installed.ExecuteScalar() == version) return;
+			foreach (string statement in script.Split(new[] { ";\n" }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				try { using (var cmd = new NpgsqlCommand(statement, Npgsql)) cmd.ExecuteNonQuery(); }
+				catch (PostgresException ex) when (ex.SqlState == "42710" || ex.SqlState == "42723" || ex.SqlState == "42P07") { }
+			}
+			using (var cmd = new NpgsqlCommand("CREATE OR REPLACE FUNCTION standin_compatibility() RETURNS text LANGUAGE sql AS $$SELECT '" + version + "'::text$$", Npgsql))
+				cmd.ExecuteNonQuery();
 		}
 
 		public override void Close() { Npgsql?.Close(); }

@@ -133,6 +133,7 @@ namespace SqlServerStandIn
 				if (i < tokens.Count && tokens[i].Is("END")) i++;
 				return body;
 			}
+			if (i < tokens.Count && tokens[i].Is("IF")) return new List<Statement> { ParseIf(tokens, ref i) };
 			var single = new List<Token>();
 			int depth = 0;
 			while (i < tokens.Count)
@@ -221,7 +222,10 @@ namespace SqlServerStandIn
 				switch (t.Kind)
 				{
 					case Kind.String: sb.Append('\'').Append(t.Text.Replace("'", "''")).Append('\''); break;
-					case Kind.Ident: sb.Append(Quote(t.Text)); break;
+					case Kind.Ident:
+						if (t.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase) && Next(s, i) < s.Count && s[Next(s, i)].Text == ".") { i = Next(s, i); break; }
+						sb.Append(Quote(t.Text));
+						break;
 					case Kind.Param: sb.Append(t.Text); break;
 					case Kind.Word:
 						if (t.Is("TOP") && Previous(s, i) != null && Previous(s, i).Is("SELECT", "DISTINCT"))
@@ -235,6 +239,7 @@ namespace SqlServerStandIn
 							break;
 						}
 						if (Types.TryGetValue(t.Upper, out string type)) { sb.Append(type); break; }
+						if (t.Is("DBO") && Next(s, i) < s.Count && s[Next(s, i)].Text == ".") { i = Next(s, i); break; }
 						if (t.Is("VARCHAR", "NVARCHAR", "VARBINARY") && LookingAt(s, i, "(", "MAX", ")"))
 						{ sb.Append(t.Is("VARBINARY") ? "bytea" : "text"); i = Next(s, Next(s, Next(s, i))); break; }
 						sb.Append(t.Text.StartsWith("@@") ? t.Text : Quote(t.Text));

@@ -25,12 +25,21 @@ namespace DAL.Common
 			get { return _DALItem == null; }
 		}
 
+		/// <summary>
+		/// die ID des aktuellen Datensatzes (Guid.Empty, wenn keiner geladen ist)
+		/// </summary>
+		public Guid ID
+		{
+			get { return _DALItem == null ? Guid.Empty : _DALItem.ID; }
+		}
+
 		public DataTable DefaultTable
 		{
 			get
 			{
-				DataTableMapping mapping = (DataTableMapping)((DataTableMappingCollection)da.TableMappings)["Table"];
-				return ds.Tables[mapping != null ? mapping.DataSetTable : "Table"];
+				DataTableMappingCollection mappings = (DataTableMappingCollection)da.TableMappings;
+				DataTable table = ds.Tables[mappings.Contains("Table") ? mappings["Table"].DataSetTable : "Table"];
+				return table ?? (ds.Tables.Count > 0 ? ds.Tables[0] : null);
 			}
 		}
 

@@ -17,6 +17,9 @@ namespace DAL.Common
 		public DALItemRow(DataRow dr)
 		{
 			this.dr = dr;
+			// eine neue Zeile bekommt ihre ID (Guid) gleich bei der Erstellung
+			if (dr.RowState == DataRowState.Detached && dr.Table.Columns.Contains("ID") && dr.Table.Columns["ID"].DataType == typeof(Guid) && dr["ID"] == DBNull.Value)
+				dr["ID"] = Guid.NewGuid();
 		}
 
 		public Guid ID
@@ -52,6 +55,7 @@ namespace DAL.Common
 		public void AcceptChanges()
 		{
 			if (!Detached) dr.AcceptChanges();
+			_Geaendert = false;
 		}
 
 		public void AddToTableIfModifiedAndDetached(DataTable Table)

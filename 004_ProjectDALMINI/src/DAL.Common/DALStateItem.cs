@@ -9,6 +9,11 @@ namespace DAL.Common
 	{
 		public event EventHandler Changed = null;
 
+		/// <summary>
+		/// solange true, meldet RaiseEventStateChanged keine Zustandsänderungen
+		/// </summary>
+		public bool SuspendEventStateChanged = false;
+
 		public virtual DALItemState ItemState
 		{
 			get { return DALItemState.Unchanged; }
@@ -21,7 +26,7 @@ namespace DAL.Common
 
 		public void RaiseEventStateChanged()
 		{
-			if (Changed != null) Changed(this, null);
+			if (Changed != null && !SuspendEventStateChanged) Changed(this, null);
 		}
 	}
 }

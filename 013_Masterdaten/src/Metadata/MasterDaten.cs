@@ -4,6 +4,6 @@ using DBAL.SQL.Client;
 
 namespace DAL.Masterdaten
 {
-	public enum TabellenTyp { Konstanten, Adressen, Artikel }
+	public enum TabellenTyp { Konstanten, Adressen, Artikel, Konstantentabelle = Konstanten, Adresstabelle = Adressen, Artikeltabelle = Artikel }
 
 }

@@ -5,13 +5,14 @@ namespace DAL.Common.DBAL
 {
 	/// <summary>
 	/// Liest die Zeilen eines DALItemViewDataAdapter einmal und stellt sie sortiert (SortColumn)
-	/// und gefiltert (RowFilter) bereit; Refresh liest neu, ebenso eine neue Tabellenversion.
+	/// und gefiltert (RowFilter) bereit; Refresh liest neu, ebenso eine neue Tabellenversion (höchstens alle 2 s geprüft).
 	/// </summary>
 	public class DALItemViewReader : IDALItemViewReader
 	{
 		private DALItemViewDataAdapter _DataAdapter;
 		private DataView _View = null;
 		private int _TableVersion = -1;
+		private DateTime _VersionChecked = DateTime.MinValue;
 		private object _SortColumn = null;
 		private string _RowFilter = "";
 
@@ -24,11 +25,15 @@ namespace DAL.Common.DBAL
 		{
 			get
 			{
-				if (_View != null && _DataAdapter.TableVersion != _TableVersion)
-					_View = null;
+				if (_View != null && (DateTime.Now - _VersionChecked).TotalSeconds > 2)
+				{
+					_VersionChecked = DateTime.Now;
+					if (_DataAdapter.TableVersion != _TableVersion) _View = null;
+				}
 				if (_View == null)
 				{
 					_TableVersion = _DataAdapter.TableVersion;
+					_VersionChecked = DateTime.Now;
 					_View = new DataView(_DataAdapter.Fill());
 					_View.Sort = _DataAdapter.GetSortExpression(_SortColumn);
 					_View.RowFilter = _RowFilter;

@@ -35,8 +35,13 @@ CREATE TABLE [$ADRESSEN$_Ansprechpartner] (
 )
 CREATE TABLE [$ADRESSEN$_Aktivitäten] (
 	ID uniqueidentifier NOT NULL PRIMARY KEY,
-	Kontakt uniqueidentifier,
+	ErfassungsDatum datetime,
+	Erfasser uniqueidentifier,
+	Beschreibung nvarchar(35),
 	Termin datetime,
+	Verantwortlicher uniqueidentifier,
+	Kontakt uniqueidentifier,
+	Status uniqueidentifier,
 	Bemerkung nvarchar(3000) NOT NULL DEFAULT ''
 )
 GO

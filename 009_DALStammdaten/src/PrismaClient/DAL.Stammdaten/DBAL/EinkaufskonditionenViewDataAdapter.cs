@@ -53,7 +53,7 @@ namespace DAL.Einkaufskonditionen.DBAL
                     + "FROM $EINKAUFSKONDITIONEN$, $ARTIKEL$ as Artikel, $KONSTANTEN$ as KonstantePreisliste, $KONSTANTEN$ as KonstanteWarengruppe\n"
                     + "WHERE ArtikelID = Artikel.ID AND PreislisteID = KonstantePreisliste.ID AND WarengruppeID = KonstanteWarengruppe.ID AND LieferantID = @KontatktID";
                 this.da.SelectCommand.CommandText = this.da.SelectCommand.CommandText.Replace("$KONTAKTNUMMER$", Lieferantennummer.ToString());
-                this.da.SelectCommand.CommandText = this.da.SelectCommand.CommandText.Replace("$FETCHDIR$", FetchDir.ToString());
+                this.da.SelectCommand.CommandText = this.da.SelectCommand.CommandText.Replace("$FETCHDIR$", (FetchDir.ToString() + "    ").Substring(0, 4).ToLower());
 
                 this.da.SelectCommand.CommandText = Tabellennamen.ReplaceTablenames(this.da.SelectCommand.CommandText);
             }

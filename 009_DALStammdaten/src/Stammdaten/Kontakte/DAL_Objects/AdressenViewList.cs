@@ -208,7 +208,7 @@ namespace DAL.Kontakte
 
 			string[] ColumnNames = new string[] { AdressenViewDataAdapter.ColumnNames[Column] as string, "Gelöscht"};
 
-			object[] Values = new Object[] { Value, "0" };
+			object[] Values = new Object[] { Value, false };
 
 			return IsUnique(ColumnNames, Values); 
 

@@ -42,7 +42,7 @@ namespace DAL.Textbausteine.DBAL
 		public TextbausteineViewDataAdapter(IDbConnection DbConnection, Tabellennamen Tabellennamen, Guid ID) : base(DbConnection, Tabellennamen.Textbausteine, SortColumns)
 		{
 			// Kommando Select
-			da.SelectCommand.CommandText = "SELECT ID, Kennung, Nummer, Bezeichnung, Text FROM $TEXTBAUSTEINE$ ORDER BY Nummer, Kennung,";
+			da.SelectCommand.CommandText = "SELECT ID, Kennung, Nummer, Bezeichnung, Text FROM $TEXTBAUSTEINE$ ORDER BY Nummer, Kennung";
 			da.SelectCommand.CommandText = Tabellennamen.ReplaceTablenames(da.SelectCommand.CommandText);
 		}
 		#endregion
