@@ -37,6 +37,18 @@ namespace DBAL
 			this._ServerConnection.ExecuteSQLScript(Script, Transaction);
 		}
 
+		public int ExecuteSQLQuery(string Statement)
+		{
+			return this._ServerConnection.ExecuteSQLQuery(Statement);
+		}
+
+		public int ExecuteSQLQuery(string Statement, IDbTransaction Transaction)
+		{
+			SQL.Client.SqlCommand cmd = new SQL.Client.SqlCommand(Statement, this._ServerConnection);
+			cmd.Transaction = Transaction;
+			return cmd.ExecuteNonQuery();
+		}
+
 		public void Backup(string PathFilename)
 		{
 			this._ServerConnection.ExecuteSQLQuery("BACKUP DATABASE [" + this._Name + "] TO DISK = N'" + PathFilename.Replace("'", "''") + "' WITH INIT");

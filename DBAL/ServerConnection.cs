@@ -70,7 +70,7 @@ namespace DBAL
 				if (Batch.Trim().Length == 0)
 					continue;
 				SQL.Client.SqlCommand cmd = new SQL.Client.SqlCommand(Batch, this);
-				cmd.Transaction = (System.Data.Common.DbTransaction)Transaction;
+				cmd.Transaction = Transaction;
 				cmd.ExecuteNonQuery();
 			}
 		}

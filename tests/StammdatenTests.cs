@@ -61,7 +61,8 @@ namespace MLSoft.Tests
 			Assert.Equal("Muster GmbH", s.Bezeichnung);
 			Assert.Same(f.Tabellennamen, s.Tabellennamen);
 			Assert.Same(f.Server, s.Database.ServerConnection);
-			Assert.Empty(s.Konstanten.Alle.Cast<KonstantenItemView>());
+			// a new constants table holds only the project switch 0 (program update on)
+			Assert.Equal(new[] { "PRJSCHALTER" }, s.Konstanten.Alle.Cast<KonstantenItemView>().Select(k => k.Kennung));
 			Assert.Null(s.Standardwerte.StandardWährung);
 			Assert.Null(s.Programmsteuerkonstanten.Adresse_Kunde);
 			Assert.False(s.Konfigurationen.LagerabbuchungBeiLSDruck.Value);
@@ -86,7 +87,7 @@ namespace MLSoft.Tests
 			Konstante("UNBEKANNT", 1, "wird übergangen", "");
 			FirmenStammdaten s = Öffnen("Administrator");
 
-			Assert.Equal(7, s.Konstanten.Alle.Count);
+			Assert.Equal(8, s.Konstanten.Alle.Count);
 			Assert.Equal(new[] { 1, 2 }, s.Konstanten[KonstantenKennung.Währung].Cast<KonstantenItemView>().Select(k => k.Nummer));
 			Assert.Same(s.Konstanten.Warengruppen, s.Konstanten[KonstantenKennung.Artikelgruppe]);
 			Assert.Equal("7 Fliesen", s.Konstanten.Warengruppen[0].ToString());

@@ -69,6 +69,14 @@ namespace SqlServerStandIn
 				_Variables[s[v].Text].Value = Value(Scalar(s.Skip(Next(s, v) + 1).ToList()));
 				return;
 			}
+			if (first.Is("EXEC", "EXECUTE") && s[Next(s, i)].Text.Equals("sp_xml_preparedocument", StringComparison.OrdinalIgnoreCase))
+			{
+				// the handle keeps the document's text; OPENXML reads it with XMLTABLE
+				var names = s.Where(t => t.Kind == Kind.Param).Select(t => t.Text).ToList();
+				_Variables[names[0]] = new NpgsqlParameter(names[0].TrimStart('@'), Value(ValueOf(names[1]))) { NpgsqlDbType = NpgsqlDbType.Text };
+				return;
+			}
+			if (first.Is("EXEC", "EXECUTE") && s[Next(s, i)].Text.Equals("sp_xml_removedocument", StringComparison.OrdinalIgnoreCase)) return;
 			if (first.Is("EXEC", "EXECUTE") && s[Next(s, i)].Text.Equals("sp_rename", StringComparison.OrdinalIgnoreCase))
 			{
 				var args = s.Where(t => t.Kind == Kind.String).Select(t => t.Text).ToList();
@@ -99,6 +107,13 @@ namespace SqlServerStandIn
 			}
 			DataTable result = Query(RewriteStatement(s));
 			if (result != null) Results.Add(result);
+		}
+
+		private object ValueOf(string name)
+		{
+			if (_Variables.TryGetValue(name, out NpgsqlParameter v)) return v.Value;
+			NpgsqlParameter p = _Parameters.FirstOrDefault(x => string.Equals(x.ParameterName.TrimStart('@'), name.TrimStart('@'), StringComparison.OrdinalIgnoreCase));
+			return p == null ? null : p.Value;
 		}
 
 		private static string Q(string name) => "\"" + name.Trim('[', ']').ToLowerInvariant() + "\"";

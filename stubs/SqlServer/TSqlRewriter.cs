@@ -173,7 +173,7 @@ namespace SqlServerStandIn
 		{
 			if (prev.Is("ON", "UNION", "ALL", "EXCEPT", "INTERSECT", "AS", "OF", "INSTEAD") || (prev.Kind == Kind.Symbol && prev.Text == "(")) return false;
 			Token first = cur.First(x => x.Kind == Kind.Word);
-			if (t.Is("SELECT") && first.Is("INSERT") && !cur.Any(x => x.Is("VALUES"))) return false;
+			if (t.Is("SELECT") && first.Is("INSERT") && !cur.Any(x => x.Is("VALUES", "SELECT"))) return false;
 			if (t.Is("DROP", "ALTER") && first.Is("ALTER")) return false;
 			if (t.Is("SET") && first.Is("UPDATE")) return false;
 			if (t.Is("SELECT", "INSERT", "UPDATE", "DELETE") && first.Is("DECLARE", "SET") && prev.Kind == Kind.Symbol && prev.Text == "=") return false;
@@ -212,7 +212,7 @@ namespace SqlServerStandIn
 
 		internal static string RewriteStatement(List<Token> s)
 		{
-			s = SelectAliases(Hints(AlterColumn(s)));
+			s = OpenXml(SelectAliases(Hints(AlterColumn(s))));
 			var sb = new StringBuilder();
 			var limits = new Dictionary<int, string>();
 			int depth = 0;
@@ -282,6 +282,64 @@ namespace SqlServerStandIn
 			r.AddRange(type);
 			if (nullability != null) { r.Add(new Token(Kind.Symbol, ",")); r.AddRange(Tokenize(" ALTER COLUMN ")); r.Add(s[col]); r.AddRange(Tokenize(nullability)); }
 			return r;
+		}
+
+		/// <summary>
+		/// OPENXML(@doc, 'path', flags) WITH (column type ['xpath'], ...) becomes XMLTABLE over the document's text
+		/// (sp_xml_preparedocument keeps the text in the handle); '@mp:id' is the row's ordinal.
+		/// </summary>
+		private static List<Token> OpenXml(List<Token> s)
+		{
+			int i = s.FindIndex(t => t.Is("OPENXML"));
+			if (i < 0) return s;
+			int open = Next(s, i), close = Closing(s, open);
+			var args = Split(s.GetRange(open + 1, close - open - 1));
+			bool elements = args.Count > 2 && args[2].Any(t => t.Kind == Kind.Number && (int.Parse(t.Text) & 2) != 0);
+			int with = Next(s, close), wopen = Next(s, with), wclose = Closing(s, wopen);
+			var sb = new StringBuilder("XMLTABLE(");
+			sb.Append('\'').Append(args[1].First(t => t.Kind == Kind.String).Text.Replace("'", "''")).Append("' PASSING CAST(");
+			sb.Append(string.Concat(args[0].Select(t => t.Text)).Trim()).Append(" AS xml) COLUMNS ");
+			var columns = new List<string>();
+			foreach (List<Token> def in Split(s.GetRange(wopen + 1, wclose - wopen - 1)))
+			{
+				var parts = def.Where(Significant).ToList();
+				Token path = parts.LastOrDefault(t => t.Kind == Kind.String);
+				string name = parts[0].Kind == Kind.Ident ? "[" + parts[0].Text + "]" : parts[0].Text;
+				if (path != null && path.Text == "@mp:id") { columns.Add(name + " FOR ORDINALITY"); continue; }
+				string type = string.Concat(def.Skip(def.IndexOf(parts[1])).TakeWhile(t => t != path).Select(t => t.Text)).Trim();
+				string xpath = path != null ? path.Text : (elements ? "" : "@") + parts[0].Text;
+				columns.Add(name + " " + type + " PATH '" + xpath.Replace("'", "''") + "'");
+			}
+			sb.Append(string.Join(", ", columns)).Append(")");
+			var r = s.Take(i).ToList();
+			r.AddRange(Tokenize(sb.ToString()));
+			r.AddRange(s.Skip(wclose + 1));
+			return OpenXml(r);
+		}
+
+		private static int Closing(List<Token> s, int open)
+		{
+			int depth = 0;
+			for (int k = open; k < s.Count; k++)
+			{
+				if (s[k].Text == "(") depth++;
+				if (s[k].Text == ")" && --depth == 0) return k;
+			}
+			return s.Count - 1;
+		}
+
+		private static List<List<Token>> Split(List<Token> s)
+		{
+			var parts = new List<List<Token>> { new List<Token>() };
+			int depth = 0;
+			foreach (Token t in s)
+			{
+				if (t.Text == "(") depth++;
+				if (t.Text == ")") depth--;
+				if (depth == 0 && t.Text == ",") { parts.Add(new List<Token>()); continue; }
+				parts[parts.Count - 1].Add(t);
+			}
+			return parts;
 		}
 
 		/// <summary>Drops table hints WITH (NOLOCK) and query hints OPTION (...).</summary>

@@ -89,7 +89,7 @@ namespace DAL.Common
 		{
 			if (Empty) return;
 			_DALItem.dr.Delete();
-			Update();
+			da.Update(ds);
 			Clear();
 			RaiseEventStateChanged();
 		}

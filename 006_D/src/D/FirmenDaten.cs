@@ -11,7 +11,7 @@ namespace DAL.Firmendaten
 	using DAL.Kontakte.DBAL;
 	using DAL.Adressen;
 
-	using DAL.Programmsteuerkonstanten;	
+	//using DAL.Programmsteuerkonstanten;	
 	using DAL.Masterdaten;
 	
 	using DAL.Artikel;

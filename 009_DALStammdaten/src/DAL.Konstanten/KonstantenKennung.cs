@@ -102,11 +102,12 @@ namespace DAL.Konstanten
 
 		#region einzelne Konstanten (ohne eigene Kennung in der Tabelle)
 		KeinPreiscode = 200,
-		WarengruppenDefault = 201,
-		MengeneinheitenDefault = 202,
-		LagernummerLagerhauptlager = 203,
-		LagerbewegungWareneingang = 204,
-		AuftragsartAllgemein = 205,
+		// die Vorgabe einer Kennung: ihre Konstante mit der kleinsten Nummer (s. Standardwerte)
+		WarengruppenDefault = Warengruppe,
+		MengeneinheitenDefault = Mengeneinheit,
+		LagernummerLagerhauptlager = Lagernummer,
+		LagerbewegungWareneingang = Lagerbewegung,
+		AuftragsartAllgemein = Auftragsart,
 		Bestellvorschlag978 = 206
 		#endregion
 	}

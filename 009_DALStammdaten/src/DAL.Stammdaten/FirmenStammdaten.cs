@@ -213,6 +213,40 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
+		/// der Wert des Projektschalters (Konstante PRJSCHALTER mit der Nummer des Schalters); "", wenn er nicht gesetzt ist
+		/// </summary>
+		public string Projektschalter(ProjektschalterID Schalter)
+		{
+			foreach (KonstantenItemView k in this.Konstanten[KonstantenKennung.Projektschalter])
+				if (k.Nummer == (int)Schalter) return k.Wert;
+			return "";
+		}
+
+		/// <summary>
+		/// Projektschalter 105: der Preis einer Position wird bei einer neuen Menge nicht neu ermittelt ('J')
+		/// </summary>
+		public bool PositionsPreisNichtNeuBerechnen
+		{
+			get { return Projektschalter(ProjektschalterID.PositionsPreisNichtNeuBerechnen).Trim().ToUpper().StartsWith("J"); }
+		}
+
+		/// <summary>
+		/// die Liste aller Artikel
+		/// </summary>
+		public DAL.Artikel.ArtikelViewList ArtikelViewList()
+		{
+			return ArtikelViewList(false, false);
+		}
+
+		/// <summary>
+		/// die Liste der Artikel (NurAktive: ohne inaktive Artikel; der zweite Schalter wird nicht ausgewertet)
+		/// </summary>
+		public DAL.Artikel.ArtikelViewList ArtikelViewList(bool NurAktive, bool MitGelöschten)
+		{
+			return new DAL.Artikel.ArtikelViewList(new DAL.Artikel.DBAL.ArtikelViewDataAdapter(this._Database.ServerConnection, this._Tabellennamen, NurAktive));
+		}
+
+		/// <summary>
 		/// der Kontakt des angemeldeten Benutzers (KeineAdresse, wenn seine Berechtigung keinen nennt)
 		/// </summary>
 		public KontakteItemView Benutzer

@@ -472,12 +472,12 @@ namespace DAL.Auftrag
         "AVG(ap.Preis) as Preis,SUM(ap.Liefermenge) as Liefermenge," +
         "AVG(ap.Verrechnungsmenge) as Verrechnungsmenge,AVG(ap.Konditionenrabatt) as Konditionenrabatt," +
         "AVG(ap.Sonderrabatt) as Sonderrabatt,AVG(ap.Biersteuer) as Biersteuer,AVG(ap.Provision) as Provision " +
-        "FROM Firma1_Auftragspositionen as ap, Firma1_Aufträge as a " +
-        "WHERE (ap.Auftrag = a.ID AND a.Rechnungsnummer =@Rechnungsnummer) " +
+        "FROM $AUFTRAGSPOSITIONEN$ as ap, $AUFTRÄGE$ as a " +
+        "WHERE (ap.Auftrag = a.ID AND a.Rechnungsnummer =@Rechnungsnummer AND ap.Vertreter1 IS NOT NULL) " +
         "GROUP BY ap.Vertreter1, ap.ArtikelID";
 
       global::DBAL.SQL.Client.SqlCommand cmd = new global::DBAL.SQL.Client.SqlCommand();
-      cmd.CommandText = selectsql;
+      cmd.CommandText = FirmenStammdaten.Tabellennamen.ReplaceTablenames( selectsql );
       cmd.Connection = FirmenStammdaten.Database.ServerConnection;
       cmd.Transaction = transact;
       cmd.CommandTimeout = 300;
@@ -539,7 +539,7 @@ namespace DAL.Auftrag
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@KundenID", KundenID ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Rechnungsnummer", Rechnungsnummer ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Rechnungsdatum", Rechnungsdatum ) );
-        prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Provision", Provosion ) );
+        prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Provision", Betrag.Round( Posiitionswert * Convert.ToDouble( w[7] ) / 100 ) ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Positionswert", Posiitionswert ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@WährungID", WährungID ) );
         prcmd.ExecuteNonQuery();

@@ -23,5 +23,11 @@ namespace DBAL.SQL.Client
 			get { return base.Connection; }
 			set { base.Connection = (DbConnection)value; }
 		}
+
+		public new IDbTransaction Transaction
+		{
+			get { return base.Transaction; }
+			set { base.Transaction = (DbTransaction)value; }
+		}
 	}
 }

@@ -29,7 +29,18 @@ namespace DAL.Inventur
         ProduktionsID,
         Artikel,
         Bezeichnung,
-        Inventurmenge
+        Inventurmenge,
+        LagerplatzBezeichnung,
+        LagerplatzBezeichnungdesc,
+
+        // dieselben Sortierungen unter den Namen, mit denen die Aufrufer sie nennen
+        Lagernummer = Lager,
+        Artikelnummer = Artikel,
+        Inventurbestand = Inventurmenge,
+        WarengruppeArtikelnummer = WGR_Artikelnummer,
+        WarengruppeMatchcode = WGR_MatchCode,
+        LagerplatzArtikelnummer = LP_Artikelnummer,
+        LagerplatzMatchcode = LP_MatchCode
     }
     #endregion
 

@@ -8,3 +8,5 @@ CREATE TABLE [$KONSTANTEN$] (
 	Steuerkonstante bit
 )
 GO
+INSERT INTO [$KONSTANTEN$] ([ID], [Kennung], [Bezeichnung], [Wert], [Nummer], [Steuerkonstante]) VALUES (NEWID(), 'PRJSCHALTER', 'ProgrammUpdate durchführen J/N', 'J', 0, 0)
+GO

@@ -84,7 +84,7 @@ namespace DAL.Auftrag
 
             positionsPreisNichtNeuBerechnen = fd.PositionsPreisNichtNeuBerechnen;
 
-            LKZ = Konstanten[(Guid)this["LKZ"]];
+            LKZ = Konstanten[(Guid)this["LKZ"]] ?? KonstantenItemView.Leer;
             if ((Guid)this["VerrechnungsmengeEinheit"] != Guid.Empty)
             {
                 VerrechnungsmengeEinheit = Konstanten[(Guid)this["VerrechnungsmengeEinheit"]];
@@ -96,10 +96,10 @@ namespace DAL.Auftrag
                 FremdSprachenMengenEinheit = "";
             }
             _Währung = Waehrung;
-            Warengruppe = Konstanten[(Guid)this["Warengruppe"]];
-            Preiscode = Konstanten[(Guid)this["Preiscode"]];
-            Textbaustein = Textbausteine[(Guid)this["Textbaustein"]];
-            this.Artikel = Artikel[(Guid)this["ArtikelID"]];
+            Warengruppe = Konstanten[(Guid)this["Warengruppe"]] ?? KonstantenItemView.Leer;
+            Preiscode = Konstanten[(Guid)this["Preiscode"]] ?? KonstantenItemView.Leer;
+            Textbaustein = Textbausteine[(Guid)this["Textbaustein"]] ?? Stammdaten.Standardwerte.KeinText;
+            this.Artikel = Artikel[(Guid)this["ArtikelID"]] ?? ArtikelItemView.KeinArtikel;
 
 
             BruttoNetto = BruttoNettoPreise;
@@ -108,7 +108,7 @@ namespace DAL.Auftrag
             {
                 _Artikel = new DAL.Artikel.Artikel(fd);
 
-                if (KopfzeileArt == Kopfzeilenart.Auftrag || KopfzeileArt == Kopfzeilenart.Rechnung || KopfzeileArt == Kopfzeilenart.Arbeitsauftrag)
+                if (KopfzeileArt != Kopfzeilenart.Bestellung)
                     _Artikel.RefreshVerkauf(this.Artikel, Kunde, Vertreter1, Preisliste, Datum);
                 else
                     _Artikel.RefreshEinkauf(this.Artikel, Kunde, Preisliste, Datum);
@@ -119,7 +119,7 @@ namespace DAL.Auftrag
             this.Lieferant = Lieferant;
             this.Stücklängen = Stücklängen;
 
-            Lager = Konstanten[(Guid)this["Lager"]];
+            Lager = Konstanten[(Guid)this["Lager"]] ?? KonstantenItemView.Leer;
             FremdSprachenBezeichnung = this.Artikel.Bezeichnung;
             FibuJN = false;
             AcceptChanges();
@@ -228,8 +228,6 @@ namespace DAL.Auftrag
                     Text = FremdSprachenBezeichnung;
                 }
             }
-
-            AcceptChanges();
         }
 
         /// <summary>
@@ -366,7 +364,7 @@ namespace DAL.Auftrag
         /// </summary>
         private void UpdatePreisKondition(bool force)
         {
-            if (_Artikel == null)
+            if (_Artikel == null || _Artikel.Empty)
                 return;
 
             // wenn der Preis größer als 0 ist und der Preis nicht neu berechnet werden soll (ungültigt)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using DAL.Konstanten;
 
 namespace DAL.Auftrag.DBAL
 {
@@ -47,6 +48,9 @@ namespace DAL.Auftrag.DBAL
 				case DAL.Konfiguration.Belegart.Anfrage:
 					Tabellenname = Tabellennamen.Belege_AN;
 					break;
+				case DAL.Konfiguration.Belegart.Gutschrift:
+				case DAL.Konfiguration.Belegart.Rechnungsliste:
+				case DAL.Konfiguration.Belegart.Abrechnungsliste:
 				case DAL.Konfiguration.Belegart.Rechnung:
 					Tabellenname = Tabellennamen.Belege_RE;
 					break;

@@ -188,7 +188,7 @@ namespace DAL.Auftrag
 			if (ktzi.VertreterAndruckenJN) 
 			{
 				DAL.Kontakte.Kontakt tmpk = new DAL.Kontakte.Kontakt(FirmenStammdaten);
-				tmpk.Refresh(ktzi.Kunde.Nummer, FetchDirection.Next);
+				tmpk.Refresh(ktzi.Kunde.Nummer, FetchDirection.Equal);
 
                 if (tmpk.Kundenzusatzdaten.Vertreter1 != null &&
 					tmpk.Kundenzusatzdaten.Vertreter1.Nummer != 0)

@@ -58,7 +58,7 @@ namespace DAL.Auftrag
 			int iParagrafLeerzeilen = bkv.LeerzeilenZwischenPositionen;
 
 			// Positionszeilen XML aufbereiten
-			string PositionszeilenXML = this.GetPositionszeilenXML(Belegart.Auftrag, Berechnungsgrundlage.Liefermenge, ktzi.Sprache);
+			string PositionszeilenXML = this.GetPositionszeilenXML(Belegart.BE, Berechnungsgrundlage.Liefermenge, ktzi.Sprache);
 
 			// Adresse mit etwaigem Briefkopf aufbereiten
 			string Anschrift = "";
@@ -210,7 +210,7 @@ namespace DAL.Auftrag
             CreateBelegCommand cr = new CreateBelegCommand(FirmenStammdaten.Database.ServerConnection,
                                                           FirmenStammdaten.Tabellennamen,
 														  ktzi.Auftragsart,
-														  Belegart.Auftrag,
+														  Belegart.BE,
 														  ktzi.Verwaltungsnummer,
 														  Nummer,
 														  System.DateTime.Today,
@@ -254,7 +254,7 @@ namespace DAL.Auftrag
             if (ktzi.Verwaltungsnummer == 0)
 			{
 				int intNeueNummer = 0;
-				intNeueNummer = GetBelegnummer(FirmenStammdaten, Belegart.Auftrag);
+				intNeueNummer = GetBelegnummer(FirmenStammdaten, Belegart.BE);
 				ktzi.Verwaltungsnummer = intNeueNummer;
 			}
 

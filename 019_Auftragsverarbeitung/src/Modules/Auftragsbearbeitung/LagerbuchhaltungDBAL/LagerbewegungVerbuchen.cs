@@ -45,7 +45,7 @@ namespace DAL.Lagerbuchhaltung
             {
                 foreach (PositionszeileItem pos in auftrag.PositionszeileList)
                 {
-                    if (pos.Typ != Auftrag.Typ.Artikel)
+                    if (pos.Typ != PositionszeilenTyp.Artikel)
                         continue;
 
                     Artikel.Refresh(pos.Artikel);
@@ -176,7 +176,7 @@ namespace DAL.Lagerbuchhaltung
             {
                 foreach (PositionszeileItem pos in auftrag.PositionszeileList)
                 {
-                    if (pos.Typ != Auftrag.Typ.Artikel)
+                    if (pos.Typ != PositionszeilenTyp.Artikel)
                         continue;
 
                     Artikel.Refresh(pos.Artikel);

@@ -745,7 +745,10 @@ namespace DAL.Auftrag
 
 		public double BruttoAuftragswert(Berechnungsgrundlage b)
 		{
-			return NettoAuftragswert(b) + USTBetrag(b);
+			double Brutto = 0;
+			foreach (USTPosition gu in Empty ? new USTPosition[0] : USTPositionen(b))
+				Brutto += gu.Brutto;
+			return Brutto;
 		}
 
 		public SortedList BruttoAuftragswerte(Berechnungsgrundlage b)
@@ -1116,7 +1119,7 @@ namespace DAL.Auftrag
 				si.Refresh(pi.Stücklängen);
 
 				if (!si.Empty)
-					el.SetAttribute("sl", si.Text);
+					el.SetAttribute("sl", ((StücklängenItem)si).Text);
 			}
 			else
 			{
@@ -1229,7 +1232,7 @@ namespace DAL.Auftrag
 				si.Refresh(pi.Stücklängen);
 
 				if (!si.Empty)
-					el.SetAttribute("sl", si.Text);
+					el.SetAttribute("sl", ((StücklängenItem)si).Text);
 			}
 			else
 			{

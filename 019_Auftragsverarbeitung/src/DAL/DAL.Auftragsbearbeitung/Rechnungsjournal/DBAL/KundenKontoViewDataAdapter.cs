@@ -32,8 +32,8 @@ namespace DAL.Rechnungsjournal.DBAL
 			SortColumns = new SortedList();
 
 			ColumnNames.Add(KundenKontoViewListSortColumns.Konto, "Konto");
-			ColumnNames.Add(KundenKontoViewListSortColumns.Belegdatum, "Belegdatum");
-			ColumnNames.Add(KundenKontoViewListSortColumns.Belegnummer, "Belegnummer");
+			ColumnNames.Add(KundenKontoViewListSortColumns.Belegdatum, "Beleg_Datum");
+			ColumnNames.Add(KundenKontoViewListSortColumns.Belegnummer, "Beleg_Nummer");
 			ColumnNames.Add(KundenKontoViewListSortColumns.Auftragsart, "Auftragsart");
 			ColumnNames.Add(KundenKontoViewListSortColumns.Text, "Text");
 			ColumnNames.Add(KundenKontoViewListSortColumns.Währung, "Währung");

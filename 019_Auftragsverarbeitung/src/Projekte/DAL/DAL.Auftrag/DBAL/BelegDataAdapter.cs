@@ -42,6 +42,9 @@ namespace DAL.Auftrag.DBAL
 					base.SelectCommand.CommandText = base.SelectCommand.CommandText.Replace("$BELEG_POSITIONEN$","$BELEGE_LI_POSITIONEN$");
 					break;
 
+				case Belegart.Gutschrift:
+				case Belegart.Rechnungsliste:
+				case Belegart.Abrechnungsliste:
 				case Belegart.RE:
 					base.SelectCommand.CommandText = base.SelectCommand.CommandText.Replace("$BELEG_KOPFZEILEN$","$BELEGE_RE$");
 					base.SelectCommand.CommandText = base.SelectCommand.CommandText.Replace("$BELEG_POSITIONEN$","$BELEGE_RE_POSITIONEN$");

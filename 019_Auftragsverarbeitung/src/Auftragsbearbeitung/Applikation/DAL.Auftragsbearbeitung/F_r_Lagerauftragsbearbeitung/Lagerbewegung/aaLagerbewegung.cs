@@ -6,7 +6,6 @@ namespace DAL.Lagerbuchhaltung
 	using DAL.Konstanten;
 	using DAL.Stammdaten;
 	using DAL.Common;
-	using DAL.Common.Meldung;
 	using DAL.Common.DBAL;
 	using DAL.Kontakte;
 	using DAL.Auftrag;
@@ -18,7 +17,7 @@ namespace DAL.Lagerbuchhaltung
 	{
 		readonly Stammdaten.Programmsteuerkonstanten _Programmsteuerkonstanten;
 		public readonly KonstantenItemView StandardWährung;
-		internal Konstanten.WareneingangskontoView _WareneinganteskontoView = null;
+		internal DAL.Konstanten.WareneingangskontoView _WareneinganteskontoView = null;
 		internal KonstantenItemView _Wareneinkaufskontogruppe = null;
 		public LagerbewegungItem(DataRow drLagerbewegung, Stammdaten.FirmenStammdaten fsd): base(drLagerbewegung)
 		{

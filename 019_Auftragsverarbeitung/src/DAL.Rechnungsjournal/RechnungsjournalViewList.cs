@@ -1,0 +1,24 @@
+using System;
+using DAL.Common;
+using DAL.Common.DBAL;
+using DAL.Rechnungsjournal.DBAL;
+
+namespace DAL.Rechnungsjournal
+{
+	/// <summary>
+	/// Die Einträge des Rechnungsjournals.
+	/// </summary>
+	public class RechnungsjournalViewList : DALItemViewList
+	{
+		public RechnungsjournalViewList(RechnungsjournalViewDataAdapter da) : base(new DALItemViewReader(da), typeof(RechnungsjournalItemView))
+		{
+			this.Description = "Rechnungsjournal - Alle Einträge";
+		}
+
+		public override int IndexOf(object Column, object Value, bool MatchExact)
+		{
+			string Spalte = (Column is string) ? (string)Column : RechnungsjournalViewDataAdapter.ColumnNames[Column] as string;
+			return base.IndexOf(Spalte, Value, MatchExact);
+		}
+	}
+}

@@ -1,0 +1,4 @@
+-- Eine gedruckte Sammelrechnung: die Kopfzeile (Table -> Kopfzeile) und die Positionen nach Lieferschein
+-- und in der Reihenfolge des Belegs (Table1 -> Positionszeilen).
+SELECT * FROM $BELEG_KOPFZEILEN$ WHERE ID = @BelegID
+SELECT * FROM $BELEG_POSITIONEN$ WHERE BelegID = @BelegID ORDER BY Lieferscheindatum, Lieferscheinnummer, Laufnummer
