@@ -2,7 +2,7 @@
 # Stand-in for Microsoft SQL Server: starts the PostgreSQL server that the stand-in client talks to.
 # Idempotent; listens on loopback only (port 1433, or MLSOFT_SQL_PORT). SQL login "mlsoft", password "mlsoft"; its
 # default database "mlsoft" is ML-Soft's master database. Usage: start-server.sh [master script]: when the database
-# is new, the script (T-SQL) is run into it through the stand-in's sqlcmd (built beside this file).
+# has no master tables yet, the script (T-SQL) is run into it through the stand-in's sqlcmd (built beside this file).
 set -euo pipefail
 VER=$(ls /usr/lib/postgresql | sort -n | tail -1)
 PORT=${MLSOFT_SQL_PORT:-1433}
@@ -20,9 +20,9 @@ if [ "$(su postgres -c "psql -tA -p $PORT -c \"SELECT 1 FROM pg_roles WHERE roln
 fi
 if [ "$(su postgres -c "psql -tA -p $PORT -c \"SELECT 1 FROM pg_database WHERE datname='mlsoft'\"")" != 1 ]; then
   psql_su "-c \"CREATE DATABASE mlsoft OWNER mlsoft ENCODING 'UTF8' TEMPLATE template0\""
-  if [ -n "${1:-}" ]; then
-    [ -f "$here/bin/Debug/net48/SqlServerStandIn.exe" ] || dotnet build -v q "$here/SqlServerStandIn.csproj" >/dev/null
-    mono "$here/bin/Debug/net48/SqlServerStandIn.exe" -S "localhost,$PORT" -U mlsoft -P mlsoft -i "$1"
-  fi
+fi
+if [ -n "${1:-}" ] && [ "$(su postgres -c "psql -tA -p $PORT -d mlsoft -c \"SELECT to_regclass('master_version') IS NULL\"")" = t ]; then
+  [ -f "$here/bin/Debug/net48/SqlServerStandIn.exe" ] || dotnet build -v q "$here/SqlServerStandIn.csproj" >/dev/null
+  mono "$here/bin/Debug/net48/SqlServerStandIn.exe" -S "localhost,$PORT" -U mlsoft -P mlsoft -i "$1"
 fi
 echo "SQL Server stand-in (PostgreSQL $VER) on 127.0.0.1:$PORT"

@@ -31,7 +31,7 @@ namespace DAL.Masterdaten.Forms
 			InitializeComponent();
 		}
 
-		public TabellenControl( DBAL.Database Database, MasterDaten md ): base(md)
+		public TabellenControl( global::DBAL.Database Database, MasterDaten md ): base(md)
 		{
 			InitializeComponent();
 

@@ -20,7 +20,7 @@ namespace DAL.Masterdaten.Forms
 		/// <summary>
 		/// Die angezeigte Datenbank.
 		/// </summary>
-		DBAL.Database _Database;
+		global::DBAL.Database _Database;
 		
 		#endregion Member Variables
 
@@ -31,7 +31,7 @@ namespace DAL.Masterdaten.Forms
 			InitializeComponent();
 		}
 
-		public UebersichtControl( DBAL.Database Database, MasterDaten md ): base(md)
+		public UebersichtControl( global::DBAL.Database Database, MasterDaten md ): base(md)
 		{
 			InitializeComponent();
 

@@ -22,14 +22,14 @@ namespace DAL.Masterdaten.Forms
 		private System.Windows.Forms.Label LabelFilename;
 		private System.Windows.Forms.Label LabelHilfe;
 
-		private DBAL.Database _Database;
+		private global::DBAL.Database _Database;
 
 		public SicherungControl() : base(null)
 		{
 			// Dieser Aufruf ist für den Windows Form-Designer erforderlich.
 			InitializeComponent();
 		}
-		public SicherungControl(DBAL.Database Database, MasterDaten MasterDaten) : base(MasterDaten)
+		public SicherungControl(global::DBAL.Database Database, MasterDaten MasterDaten) : base(MasterDaten)
 		{
 			_Database = Database;
 			// Dieser Aufruf ist für den Windows Form-Designer erforderlich.
@@ -201,9 +201,9 @@ namespace DAL.Masterdaten.Forms
       {
         if(TextBoxSicherungspfad.Text.Length > 0)
         {
-          if (TextBoxSicherungspfad.Text.Substring(TextBoxSicherungspfad.Text.Length-1,1) != "\\")
+          if (TextBoxSicherungspfad.Text.Substring(TextBoxSicherungspfad.Text.Length-1,1) != Path.DirectorySeparatorChar.ToString())
           {
-            TextBoxSicherungspfad.Text = TextBoxSicherungspfad.Text + "\\";
+            TextBoxSicherungspfad.Text = TextBoxSicherungspfad.Text + Path.DirectorySeparatorChar;
           }
         }
 

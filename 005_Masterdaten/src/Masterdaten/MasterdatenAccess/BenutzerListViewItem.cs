@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using DAL.Master.Masterdaten;
+using DAL.Masterdaten;
 
 namespace DAL.Masterdaten.Forms
 {

@@ -2,8 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using DAL.Common.Forms;
-using DAL.Master.Masterdaten;
-using Galtaza.Controls;
+using DAL.Masterdaten;
+using Teslab.Controls;
 
 namespace DAL.Masterdaten.Forms
 {
