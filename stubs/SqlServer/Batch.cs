@@ -33,7 +33,7 @@ namespace SqlServerStandIn
 				if (_Returned) return;
 				if (st.Condition != null)
 				{
-					if (!st.Condition.Any(t => t.Kind != Kind.Space && t.Kind != Kind.Comment)) Run(st.Then);
+					if (!st.Condition.Any(Significant)) Run(st.Then);
 					else if (Convert.ToInt32(Scalar(Tokenize("CASE WHEN ").Concat(st.Condition).Concat(Tokenize(" THEN 1 ELSE 0 END")).ToList())) == 1)
 						Run(st.Then);
 					else if (st.Else != null) Run(st.Else);
@@ -51,7 +51,7 @@ namespace SqlServerStandIn
 			if (first.Is("RETURN")) { _Returned = true; return; }
 			if (first.Is("DECLARE"))
 			{
-				foreach (List<Token> decl in Split(s.Skip(i + 1).ToList(), ","))
+				foreach (List<Token> decl in Split(s.Skip(i + 1).ToList()).Where(p => p.Any(Significant)))
 				{
 					int n = Next(decl, -1), t = Next(decl, n);
 					if (t < decl.Count && decl[t].Is("AS")) t = Next(decl, t);
@@ -89,7 +89,7 @@ namespace SqlServerStandIn
 			}
 			if (first.Is("SELECT") && IsAssignment(s, i))
 			{
-				var items = Split(SelectList(s, i, out List<Token> rest), ",");
+				var items = Split(SelectList(s, i, out List<Token> rest)).Where(p => p.Any(Significant)).ToList();
 				var targets = new List<string>();
 				var select = Tokenize("SELECT ");
 				foreach (List<Token> item in items)
@@ -146,20 +146,6 @@ namespace SqlServerStandIn
 			}
 			rest = s.Skip(k).ToList();
 			return s.GetRange(i + 1, k - i - 1);
-		}
-
-		private static List<List<Token>> Split(List<Token> s, string separator)
-		{
-			var parts = new List<List<Token>> { new List<Token>() };
-			int depth = 0;
-			foreach (Token t in s)
-			{
-				if (t.Text == "(") depth++;
-				if (t.Text == ")") depth--;
-				if (depth == 0 && t.Text == separator) { parts.Add(new List<Token>()); continue; }
-				parts[parts.Count - 1].Add(t);
-			}
-			return parts.Where(p => p.Any(t => t.Kind != Kind.Space && t.Kind != Kind.Comment)).ToList();
 		}
 
 		private object Scalar(List<Token> expr)

@@ -87,7 +87,7 @@ namespace SqlServerStandIn
 			public List<Statement> Then, Else;
 		}
 
-		private static bool Significant(Token t) => t.Kind != Kind.Space && t.Kind != Kind.Comment;
+		internal static bool Significant(Token t) => t.Kind != Kind.Space && t.Kind != Kind.Comment;
 
 		/// <summary>Splits a T-SQL batch into its statements (SQL Server needs no separator between them).</summary>
 		internal static List<Statement> Statements(List<Token> tokens, ref int i, bool block)
@@ -328,7 +328,8 @@ namespace SqlServerStandIn
 			return s.Count - 1;
 		}
 
-		private static List<List<Token>> Split(List<Token> s)
+		/// <summary>The parts of a token list between separators outside parentheses.</summary>
+		internal static List<List<Token>> Split(List<Token> s, string separator = ",")
 		{
 			var parts = new List<List<Token>> { new List<Token>() };
 			int depth = 0;
@@ -336,7 +337,7 @@ namespace SqlServerStandIn
 			{
 				if (t.Text == "(") depth++;
 				if (t.Text == ")") depth--;
-				if (depth == 0 && t.Text == ",") { parts.Add(new List<Token>()); continue; }
+				if (depth == 0 && t.Text == separator) { parts.Add(new List<Token>()); continue; }
 				parts[parts.Count - 1].Add(t);
 			}
 			return parts;
