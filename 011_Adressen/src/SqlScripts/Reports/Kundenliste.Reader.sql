@@ -1,0 +1,67 @@
+-- ML-Soft: die Kunden der Kundenliste (DAL.Adressen.Reports.DBAL.KundenlisteSQLCommand hängt ORDER BY an).
+-- Alle nicht gelöschten Adressen in den Bereichen @...VON bis @...BIS, mit den Kundendaten. Preisliste, Branche,
+-- Kundengruppe und Verkaufsgebiet sind Konstanten, ihr Bereich geht über die Nummer; fehlt sie (oder fehlen die
+-- Kundendaten), gilt wie in DAL.Stammdaten.Standardwerte die Konstante der Kennung mit der kleinsten Nummer, und gibt es
+-- keine, die Nummer 0. Vertreter 1 und 2 sind Adressen, der Bereich geht über die Nummer des Vertreters 1 (keiner: 0).
+-- Adressart ohne Leerzeichen am Ende; die Texte ohne Unterschied von Groß- und Kleinschreibung und von Umlauten
+-- (Ä wie A, ß wie SS); ein leeres Feld zählt als ''.
+SELECT adr.Nummer AS Adressnummer, ISNULL(adr.MatchCode, '') AS Matchcode, ISNULL(adr.Zuname, '') AS Zuname,
+	ISNULL(adr.Vorname, '') AS Vorname, ISNULL(adr.Strasse, '') AS Strasse, ISNULL(adr.Land, '') AS Land,
+	ISNULL(adr.PLZ, '') AS PLZ, ISNULL(adr.Ort, '') AS Ort, ISNULL(adr.Telefon, '') AS Telefon,
+	ISNULL(adr.Mobiltelefon, '') AS Mobiltelefon, ISNULL(adr.eMail, '') AS eMail,
+	ISNULL(adr.Adressgruppe, '') AS Adressgruppe, ISNULL(adr.Adressart, '') AS Adressart,
+	ISNULL(prl.Bezeichnung, '') AS Preisliste, ISNULL(branche.Wert, '') AS Branche, ISNULL(kgrp.Wert, '') AS Kundengruppe,
+	ISNULL(verkgeb.Wert, '') AS Verkaufsgebiet, ISNULL(vert1.MatchCode, '') AS Vertreter1, ISNULL(vert2.MatchCode, '') AS Vertreter2
+FROM $ADRESSEN$ AS adr
+	LEFT OUTER JOIN $KUNDENZUSATZDATEN$ AS kd ON kd.KontaktID = adr.ID
+	LEFT OUTER JOIN $KONSTANTEN$ AS prl ON prl.ID = ISNULL(kd.Preisliste,
+		(SELECT TOP 1 k.ID FROM $KONSTANTEN$ AS k WHERE k.Kennung = 'PREISLISTE' ORDER BY k.Nummer))
+	LEFT OUTER JOIN $KONSTANTEN$ AS branche ON branche.ID = ISNULL(kd.Branche,
+		(SELECT TOP 1 k.ID FROM $KONSTANTEN$ AS k WHERE k.Kennung = 'BRANCHE' ORDER BY k.Nummer))
+	LEFT OUTER JOIN $KONSTANTEN$ AS kgrp ON kgrp.ID = ISNULL(kd.Kundengruppe,
+		(SELECT TOP 1 k.ID FROM $KONSTANTEN$ AS k WHERE k.Kennung = 'KUNDENGRP' ORDER BY k.Nummer))
+	LEFT OUTER JOIN $KONSTANTEN$ AS verkgeb ON verkgeb.ID = ISNULL(kd.Verkaufsgebiet,
+		(SELECT TOP 1 k.ID FROM $KONSTANTEN$ AS k WHERE k.Kennung = 'VERKGEB' ORDER BY k.Nummer))
+	LEFT OUTER JOIN $ADRESSEN$ AS vert1 ON vert1.ID = kd.Vertreter1ID
+	LEFT OUTER JOIN $ADRESSEN$ AS vert2 ON vert2.ID = kd.Vertreter2ID
+WHERE (adr.[Gelöscht] = 0 OR adr.[Gelöscht] IS NULL)
+	AND adr.Nummer BETWEEN @ADRESSEVON AND @ADRESSEBIS
+	AND UPPER(RTRIM(ISNULL(adr.Adressart, ''))) BETWEEN UPPER(RTRIM(@ADRESSARTVON)) AND UPPER(@ADRESSARTBIS)
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Adressgruppe, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ADRESSGRUPPEVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ADRESSGRUPPEBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.MatchCode, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@MATCHCODEVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@MATCHCODEBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Zuname, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ZUNAMEVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ZUNAMEBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Vorname, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@VORNAMEVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@VORNAMEBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Strasse, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@STRASSEVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@STRASSEBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Land, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@LANDVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@LANDBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.PLZ, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@PLZVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@PLZBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Ort, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ORTVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@ORTBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Telefon, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@TELEFONVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@TELEFONBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.Mobiltelefon, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@MOBILTELEFONVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@MOBILTELEFONBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(ISNULL(adr.eMail, '')), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		BETWEEN REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@EMAILVON), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+		AND REPLACE(REPLACE(REPLACE(REPLACE(UPPER(@EMAILBIS), 'Ä', 'A'), 'Ö', 'O'), 'Ü', 'U'), 'ß', 'SS')
+	AND ISNULL(prl.Nummer, 0) BETWEEN @PREISLISTEVON AND @PREISLISTEBIS
+	AND ISNULL(branche.Nummer, 0) BETWEEN @BRANCHEVON AND @BRANCHEBIS
+	AND ISNULL(kgrp.Nummer, 0) BETWEEN @KUNDENGRUPPEVON AND @KUNDENGRUPPEBIS
+	AND ISNULL(verkgeb.Nummer, 0) BETWEEN @VERKAUFSGEBIETVON AND @VERKAUFSGEBIETBIS
+	AND ISNULL(vert1.Nummer, 0) BETWEEN @VERTRETERVON AND @VERTRETERBIS
