@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
+using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Common;
@@ -25,7 +27,7 @@ namespace MLSoft.Tests
 	/// </summary>
 	public class BelegeLagerTests : IDisposable
 	{
-		private readonly Firma f = new Firma();
+		private readonly MLSoftFenster f = new MLSoftFenster();
 		private readonly FirmenStammdaten fs;
 		private Kontakt Kunde;
 		private Artikel Ware;
@@ -217,6 +219,22 @@ namespace MLSoft.Tests
 			Assert.Equal(1000, provision.Kunde);
 			Assert.Equal(20.0, provision.Positionswert);
 			Assert.Equal(1.0, provision.Provision);
+		}
+
+		[Fact]
+		public void TheInvoiceShowsInTheCustomerInfoOfTheAddressPage()
+		{
+			string match;
+			int nummer;
+			Auftrag(2, 1).EinzelRechnungErstellen(new DateTime(2024, 3, 6), out match, out nummer);
+			f.Öffnen();
+			f.Seite("Adressen");
+			f.Eingeben("TextBoxKontakt", "1000");
+			Control kundeninfo = f.Feld<Control>("KundeninfoControl");
+			KundeninfoItemView info = Assert.Single(Eingabe.Feld<KundeninfoViewList>(kundeninfo, "KundenInfos").Cast<KundeninfoItemView>());
+			Assert.Equal(new object[] { 1, new DateTime(2024, 3, 6), "1", 2.0, 20.0 }, new object[] { info.Rechnungsnummer, info.Rechnungsdatum, info.Artikelnummer, info.Menge, info.Positionswert });
+			using (var bild = new System.Drawing.Bitmap(kundeninfo.Width, kundeninfo.Height))
+				kundeninfo.DrawToBitmap(bild, new System.Drawing.Rectangle(0, 0, bild.Width, bild.Height));
 		}
 
 		[Fact]

@@ -51,18 +51,12 @@ namespace MLSoft.Tests
 
 		private static MenuItem Menue(Menu.MenuItemCollection items, string text)
 		{
-			foreach (MenuItem mi in items)
-			{
-				if (mi.Text.Replace("&", "") == text) return mi;
-				MenuItem sub = mi.MenuItems.Count > 0 ? Menue(mi.MenuItems, text) : null;
-				if (sub != null) return sub;
-			}
-			return null;
+			return Eingabe.Menue(items, text);
 		}
 
 		private static T Feld<T>(Control seite, string name)
 		{
-			return (T)seite.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(seite);
+			return Eingabe.Feld<T>(seite, name);
 		}
 
 		[Fact]
@@ -192,48 +186,6 @@ namespace MLSoft.Tests
 			Befehl("Löschen");
 			Assert.Empty(Directory.GetFiles(ordner));
 			Directory.Delete(ordner);
-		}
-	}
-
-	/// <summary>
-	/// Answers the message boxes and file dialogs that a page opens: Yes/OK, and Datei for an open-file dialog;
-	/// keeps the messages of the boxes.
-	/// </summary>
-	public class Antworten : IDisposable
-	{
-		public readonly List<string> Meldungen = new List<string>();
-		public string Datei;
-		private readonly Timer _Timer = new Timer { Interval = 50 };
-
-		public Antworten()
-		{
-			_Timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-				{
-					if (f.GetType().Name == "MessageBoxForm")
-					{
-						FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-						Meldungen.Add(text != null ? (string)text.GetValue(f) : f.Text);
-						object knoepfe = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-						f.DialogResult = knoepfe.ToString().StartsWith("Yes") ? DialogResult.Yes : DialogResult.OK;
-					}
-					else if (f.GetType().Name == "DialogForm" && f.Visible)
-					{
-						// the file dialog: the file name typed into its name box, then "Öffnen"
-						object dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-						Func<string, object> feld = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-						((ComboBox)feld("fileNameComboBox")).Text = Datei;
-						((Button)feld("openSaveButton")).PerformClick();
-					}
-				}
-			};
-			_Timer.Start();
-		}
-
-		public void Dispose()
-		{
-			_Timer.Dispose();
 		}
 	}
 }

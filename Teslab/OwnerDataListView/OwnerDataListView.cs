@@ -69,6 +69,15 @@ namespace Teslab.OwnerDataListView
 			get { return _CurrentColumn; }
 		}
 
+		/// <summary>
+		/// Hintergrundfarbe der Liste (nur Rot, Grün und Blau zählen, wie bei einer COLORREF)
+		/// </summary>
+		public Color BkColor
+		{
+			get { return _ListView.BackColor; }
+			set { _ListView.BackColor = Color.FromArgb(value.R, value.G, value.B); }
+		}
+
 		public ImageList ImageList
 		{
 			get { return _ListView.SmallImageList; }

@@ -9,7 +9,8 @@ PORT=${MLSOFT_SQL_PORT:-1433}
 CLUSTER=mlsoft
 here=$(cd "$(dirname "$0")" && pwd)
 if ! pg_lsclusters -h | awk '{print $1, $2}' | grep -qx "$VER $CLUSTER"; then
-  pg_createcluster "$VER" "$CLUSTER" -p "$PORT" -- --auth-local=trust --auth-host=md5 >/dev/null
+  # texts compare and sort as in German (SQL Server: Ö with O, upper with lower case), not byte by byte
+  pg_createcluster "$VER" "$CLUSTER" -p "$PORT" -- --auth-local=trust --auth-host=md5 --locale-provider=icu --icu-locale=de-DE >/dev/null
   echo "listen_addresses = '127.0.0.1'" >> "/etc/postgresql/$VER/$CLUSTER/postgresql.conf"
 fi
 pg_lsclusters -h | awk -v c="$CLUSTER" '$2==c {print $4}' | grep -q online || pg_ctlcluster "$VER" "$CLUSTER" start

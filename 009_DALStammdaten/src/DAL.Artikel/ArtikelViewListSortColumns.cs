@@ -11,8 +11,10 @@ namespace DAL.Artikel
 		Artikelnummer,
 		ArtikelNummer = Artikelnummer,
 		ArtikelNr = Artikelnummer,
+		Nummer = Artikelnummer,
 		MatchCode,
 		ArtikelMatchcode = MatchCode,
+		Matchcode = MatchCode,
 		Bezeichnung,
 		Artikelcode
 	}

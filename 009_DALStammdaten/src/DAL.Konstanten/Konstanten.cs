@@ -89,11 +89,7 @@ namespace DAL.Konstanten
 			Kennung[KonstantenKennung.PFADNAME]						= "PFADNAME";
 			Kennung[KonstantenKennung.Pfadnamen]					= "PFADNAMEN";
 			Kennung[KonstantenKennung.Dateiverzeichnis]				= "DATEIVERZ";
-			Kennung[KonstantenKennung.Benutzerfilter]				= "BENUTZERFILTER";
-			Kennung[KonstantenKennung.Exporttype]					= "EXPORTTYP";
 			Kennung[KonstantenKennung.Schnittstelle]				= "SCHNITTSTELLE";
-			Kennung[KonstantenKennung.SystemStatus]					= "SYSTEMSTATUS";
-			Kennung[KonstantenKennung.SpezielleEinstellungen]		= "SPEZEINST";
 			Kennung[KonstantenKennung.APPLICATIONSETTINGS]			= "APPSETTINGS";
 			#endregion
 		}

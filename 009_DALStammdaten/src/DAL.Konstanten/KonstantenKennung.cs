@@ -92,11 +92,12 @@ namespace DAL.Konstanten
 		PFADNAME = 93,
 		Pfadnamen = 94,
 		Dateiverzeichnis = 95,
-		Benutzerfilter = 96,
-		Exporttype = 97,
+		// die Pfade der Exportdateien (PFADNAME 2: Serienbriefdatei, 3: Adressendatei) lesen Programmteile unter diesen Namen
+		Benutzerfilter = PFADNAME,
+		Exporttype = PFADNAME,
+		SystemStatus = PFADNAME,
+		SpezielleEinstellungen = PFADNAME,
 		Schnittstelle = 98,
-		SystemStatus = 99,
-		SpezielleEinstellungen = 100,
 		APPLICATIONSETTINGS = 101,
 		#endregion
 

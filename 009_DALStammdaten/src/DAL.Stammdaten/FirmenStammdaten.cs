@@ -10,6 +10,7 @@ using DAL.Konstanten.DBAL;
 using DAL.Konfiguration;
 using DAL.Konfiguration.DBAL;
 using DAL.Kontakte;
+using DAL.Kontakte.DBAL;
 using DAL.Textbausteine;
 using DAL.Textbausteine.DBAL;
 using DAL.Berechtigungen.DBAL;
@@ -244,6 +245,29 @@ namespace DAL.Stammdaten
 		public DAL.Artikel.ArtikelViewList ArtikelViewList(bool NurAktive, bool MitGelöschten)
 		{
 			return new DAL.Artikel.ArtikelViewList(new DAL.Artikel.DBAL.ArtikelViewDataAdapter(this._Database.ServerConnection, this._Tabellennamen, NurAktive));
+		}
+
+		/// <summary>
+		/// die Listen der Adressen (alle, Kunden, Lieferanten, Vertreter) über den DataAdapter der Adressentabelle
+		/// </summary>
+		public AdressenViewList AdressenViewList
+		{
+			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Alle); }
+		}
+
+		public AdressenViewList KundenViewList
+		{
+			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Kunden); }
+		}
+
+		public AdressenViewList LieferantenViewList
+		{
+			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Lieferanten); }
+		}
+
+		public AdressenViewList VertreterViewList
+		{
+			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Vertreter); }
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace DAL.Adressen.Forms
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.ComboBoxSortierung = new System.Windows.Forms.ComboBox();
             this.LabelSortierung = new System.Windows.Forms.Label();
             this.LabelVonMobiltelefon = new System.Windows.Forms.Label();

@@ -84,7 +84,7 @@ namespace DAL.Adressen.Forms
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisVertreter;
 		private System.Windows.Forms.Label LabelSortierung;
 		private System.Windows.Forms.ComboBox ComboBoxSortierung;
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 
 		public Kundenliste() : base(null)
 		{

@@ -47,7 +47,7 @@ namespace DAL.Kontakte.Forms
 		private System.Windows.Forms.TextBox TextBoxMitarbeiterAustrittsdatum;
 		private System.Windows.Forms.Label LabelMitarbeiterBemerkung1;
 		private System.Windows.Forms.TextBox TextBoxMitarbeiterBemerkung1;
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		#region public Ereignisse
 
 		#endregion public Ereignisse
@@ -135,7 +135,7 @@ namespace DAL.Kontakte.Forms
             this.TextBoxMitarbeiterGeburtsdatum = new System.Windows.Forms.TextBox();
             this.LabelMitarbeiterEintrittsdatum = new System.Windows.Forms.Label();
             this.TextBoxMitarbeiterEintrittsdatum = new System.Windows.Forms.TextBox();
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.TextBoxMitarbeiterBemerkung1 = new System.Windows.Forms.TextBox();
             this.LabelMitarbeiterBemerkung1 = new System.Windows.Forms.Label();
             this.TextBoxMitarbeiterAustrittsdatum = new System.Windows.Forms.TextBox();

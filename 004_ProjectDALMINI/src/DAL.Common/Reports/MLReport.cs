@@ -47,6 +47,10 @@ namespace DAL.Common.Reports
 		/// Print hat die Liste beendet, aber es sind noch Reste einer abgeschnittenen Zeile zu drucken
 		/// </summary>
 		private bool _NurReste = false;
+		/// <summary>
+		/// Druck auf dem Drucker unter Mono: Textpositionen in Punkt (s. Schreiben)
+		/// </summary>
+		private bool _TextInPunkten = false;
 
 		/// <summary>
 		/// der Datensatz, bei dem der Druck auf der nächsten Seite weitergeht
@@ -177,6 +181,7 @@ namespace DAL.Common.Reports
 			this._PageNumber = 1;
 			this._Reste = null;
 			this._NurReste = false;
+			this._TextInPunkten = Type.GetType("Mono.Runtime") != null && !this.PrintController.IsPreview;
 			this.InitReport();
 		}
 
@@ -427,18 +432,23 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// ein Text in einer Zeile ab y mit der Höhe der Schrift, Breite und Ausrichtung nach dem Format. Das Rechteck
-		/// reicht eine halbe Zeile höher und der Text steht unten darin, damit die Punkte großer Umlaute nicht abgeschnitten werden.
+		/// ein Text in einer Zeile ab y mit der Höhe der Schrift, Breite und Ausrichtung nach dem Format; was nicht in die
+		/// Breite passt, wird abgeschnitten. Das Rechteck reicht eine halbe Zeile höher und der Text steht unten darin, damit
+		/// die Punkte großer Umlaute nicht abgeschnitten werden. Beim Druck auf dem Drucker setzt Mono (libgdiplus) Texte in
+		/// Punkt (1/72 Zoll) statt in 1/100 Zoll wie Linien: dort wird das Rechteck umgerechnet und nicht beschnitten.
 		/// </summary>
 		private void Schreiben(string Inhalt, Font font, float x, float y, float Breite, StringFormat sf)
 		{
 			float h = TextHeight(font);
-			if (sf.LineAlignment != StringAlignment.Far)
-			{
-				sf = (StringFormat)sf.Clone();
-				sf.LineAlignment = StringAlignment.Far;
-			}
-			this._Graphics.DrawString(Inhalt, font, Brushes.Black, new RectangleF(x, y - h / 2f, Breite, h * 1.5f), sf);
+			while (Inhalt.Length > 1 && Textbreite(Inhalt, font) > Breite)
+				Inhalt = Inhalt.Substring(0, Inhalt.Length - 1);
+			RectangleF r = new RectangleF(x, y - h / 2f, Breite, h * 1.5f);
+			if (this._TextInPunkten)
+				r = new RectangleF(r.X * 0.72f, r.Y * 0.72f, r.Width * 0.72f, r.Height * 0.72f);
+			sf = (StringFormat)sf.Clone();
+			sf.LineAlignment = StringAlignment.Far;
+			sf.FormatFlags |= StringFormatFlags.NoClip;
+			this._Graphics.DrawString(Inhalt, font, Brushes.Black, r, sf);
 		}
 
 		/// <summary>

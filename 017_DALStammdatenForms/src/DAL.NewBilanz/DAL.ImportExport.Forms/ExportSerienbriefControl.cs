@@ -19,11 +19,11 @@ namespace DAL.ImportExport.Forms
 	using DAL.Kontakte.Forms;
 	using DAL.Kontakte.DBAL;
 
-	using Galtaza.AutoScalePanel;
+	using Teslab.AutoScalePanel;
 
 	public class ExportSerienbriefControl : ControlBaseFirmenDaten
 	{
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		private System.Windows.Forms.Label LabelVonKontakt;
 		private TextBoxKontakt TextBoxVonKontakt;
 		private System.Windows.Forms.Label LabelVonAdressart;
@@ -51,7 +51,7 @@ namespace DAL.ImportExport.Forms
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisVertreternummer;
 		private System.Windows.Forms.Label LabelVonPLZ;
 		private System.Windows.Forms.Label LabelBisPLZ;
-		private Galtaza.YesNoControl.YesNoControl YesNoWerbecode;
+		private Teslab.YesNoControl.YesNoControl YesNoWerbecode;
 		private System.Windows.Forms.Label LabelWerbecode;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxVonAdressgruppe;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisAdressgruppe;
@@ -65,7 +65,7 @@ namespace DAL.ImportExport.Forms
 		private System.Windows.Forms.Label LabelBisAdressart;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxVonPLZ;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisPLZ;
-		private Galtaza.BlinkLabel.BlinkLabel LabelProgrammState;
+		private Teslab.BlinkLabel.BlinkLabel LabelProgrammState;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxVonMatchcode;
 		private System.Windows.Forms.Label LabelVonMatchcode;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisMatchcode;
@@ -192,7 +192,7 @@ namespace DAL.ImportExport.Forms
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.TextBoxBisOrt = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.LabelBisOrt = new System.Windows.Forms.Label();
 			this.TextBoxVonOrt = new DAL.Kontakte.Forms.TextBoxKontakt();
@@ -217,7 +217,7 @@ namespace DAL.ImportExport.Forms
 			this.LabelBisMatchcode = new System.Windows.Forms.Label();
 			this.TextBoxVonMatchcode = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.LabelVonMatchcode = new System.Windows.Forms.Label();
-			this.LabelProgrammState = new Galtaza.BlinkLabel.BlinkLabel();
+			this.LabelProgrammState = new Teslab.BlinkLabel.BlinkLabel();
 			this.TextBoxBisPLZ = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.TextBoxVonPLZ = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.ComboBoxBisAdressart = new DAL.Konstanten.Forms.ComboBoxKonstante();
@@ -227,7 +227,7 @@ namespace DAL.ImportExport.Forms
 			this.TextBoxBisAdressgruppe = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.TextBoxVonAdressgruppe = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.LabelWerbecode = new System.Windows.Forms.Label();
-			this.YesNoWerbecode = new Galtaza.YesNoControl.YesNoControl();
+			this.YesNoWerbecode = new Teslab.YesNoControl.YesNoControl();
 			this.LabelVonPLZ = new System.Windows.Forms.Label();
 			this.LabelBisPLZ = new System.Windows.Forms.Label();
 			this.LabelVonVertreternummer = new System.Windows.Forms.Label();

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using Galtaza.Controls;
+using Teslab.Controls;
 
 
 using DAL.Common.Forms;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Galtaza.Controls;
+using Teslab.Controls;
 
 using DAL.Common.Forms;
 

@@ -165,7 +165,7 @@ namespace DAL.Adressen.Forms
 			#endregion
 
 			#region Initialisieren der Konstanten-Felder
-			Konstanten k = ((FirmenStammdaten)this._FirmenDaten).Konstanten;
+			DAL.Stammdaten.Konstanten k = ((FirmenStammdaten)this._FirmenDaten).Konstanten;
 			#endregion
 			this.ComboBoxSortierung.SelectedIndex = 0;
 		}

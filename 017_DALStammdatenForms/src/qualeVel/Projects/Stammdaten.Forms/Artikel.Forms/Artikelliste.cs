@@ -183,7 +183,7 @@ namespace DAL.Artikel.Forms
       this.TextBoxArtikelnummerVon.Location = new System.Drawing.Point(119, 8);
       this.TextBoxArtikelnummerVon.MaxLength = 9;
       this.TextBoxArtikelnummerVon.Name = "TextBoxArtikelnummerVon";
-      this.TextBoxArtikelnummerVon.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Nummer;
+      this.TextBoxArtikelnummerVon.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Nummer;
       this.TextBoxArtikelnummerVon.Size = new System.Drawing.Size(104, 20);
       this.TextBoxArtikelnummerVon.TabIndex = 1;
       this.TextBoxArtikelnummerVon.Text = "0";
@@ -205,7 +205,7 @@ namespace DAL.Artikel.Forms
       this.TextBoxArtikelnummerBis.Location = new System.Drawing.Point(390, 8);
       this.TextBoxArtikelnummerBis.MaxLength = 9;
       this.TextBoxArtikelnummerBis.Name = "TextBoxArtikelnummerBis";
-      this.TextBoxArtikelnummerBis.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Nummer;
+      this.TextBoxArtikelnummerBis.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Nummer;
       this.TextBoxArtikelnummerBis.Size = new System.Drawing.Size(104, 20);
       this.TextBoxArtikelnummerBis.TabIndex = 2;
       this.TextBoxArtikelnummerBis.Text = "999999999";
@@ -272,7 +272,7 @@ namespace DAL.Artikel.Forms
       this.TextBoxMatchcodeVon.Location = new System.Drawing.Point(119, 56);
       this.TextBoxMatchcodeVon.MaxLength = 45;
       this.TextBoxMatchcodeVon.Name = "TextBoxMatchcodeVon";
-      this.TextBoxMatchcodeVon.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Matchcode;
+      this.TextBoxMatchcodeVon.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Matchcode;
       this.TextBoxMatchcodeVon.Size = new System.Drawing.Size(184, 20);
       this.TextBoxMatchcodeVon.TabIndex = 5;
       // 
@@ -293,7 +293,7 @@ namespace DAL.Artikel.Forms
       this.TextBoxMatchcodeBis.Location = new System.Drawing.Point(390, 56);
       this.TextBoxMatchcodeBis.MaxLength = 45;
       this.TextBoxMatchcodeBis.Name = "TextBoxMatchcodeBis";
-      this.TextBoxMatchcodeBis.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Matchcode;
+      this.TextBoxMatchcodeBis.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Matchcode;
       this.TextBoxMatchcodeBis.Size = new System.Drawing.Size(184, 20);
       this.TextBoxMatchcodeBis.TabIndex = 6;
       this.TextBoxMatchcodeBis.Text = "ZZZZZZZZZZ";
@@ -358,7 +358,7 @@ namespace DAL.Artikel.Forms
       this.TxtBezeichnungVon.Location = new System.Drawing.Point(119, 104);
       this.TxtBezeichnungVon.MaxLength = 2147483647;
       this.TxtBezeichnungVon.Name = "TxtBezeichnungVon";
-      this.TxtBezeichnungVon.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Bezeichnung;
+      this.TxtBezeichnungVon.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Bezeichnung;
       this.TxtBezeichnungVon.Size = new System.Drawing.Size(184, 20);
       this.TxtBezeichnungVon.TabIndex = 9;
       // 
@@ -378,7 +378,7 @@ namespace DAL.Artikel.Forms
       this.TxtBezeichnungBis.Location = new System.Drawing.Point(390, 104);
       this.TxtBezeichnungBis.MaxLength = 2147483647;
       this.TxtBezeichnungBis.Name = "TxtBezeichnungBis";
-      this.TxtBezeichnungBis.SearchColumn = DAL.Artikel.Forms.ArtikelViewListSortColumns.Bezeichnung;
+      this.TxtBezeichnungBis.SearchColumn = DAL.Artikel.ArtikelViewListSortColumns.Bezeichnung;
       this.TxtBezeichnungBis.Size = new System.Drawing.Size(184, 20);
       this.TxtBezeichnungBis.TabIndex = 10;
       this.TxtBezeichnungBis.Text = "zzzzzzzzzz";

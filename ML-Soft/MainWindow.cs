@@ -1,0 +1,92 @@
+using System;
+using System.Windows.Forms;
+using System.Reflection;
+
+using DAL.Common;
+using DAL.Common.Forms;
+using DAL.Firmendaten;
+using DAL.Masterdaten;
+using DAL.Adressen.Forms;
+using DAL.Artikel.Forms;
+using DAL.ImportExport.Forms;
+using DAL.Kontakte.Forms;
+
+using DBAL;
+
+namespace ML_Soft
+{
+	/// <summary>
+	/// Hauptfenster von ML-Soft für eine Firma: ihre Seiten, jede über einen Eintrag des Menüs (MainMenu.xml).
+	/// </summary>
+	public class MLSoftMainWindow : MainWindowFrame
+	{
+		private FirmenDaten _FirmenDaten = null;
+
+		public MLSoftMainWindow()
+		{
+		}
+
+		public MLSoftMainWindow(Database Database, DAL.Masterdaten.MasterDaten MasterDaten, BenutzerItemView BenutzerItemView, FirmenDaten FirmenDaten)
+			: base(Database, MasterDaten, BenutzerItemView)
+		{
+			this._FirmenDaten = FirmenDaten;
+			string MainMenuFilename = "ML_Soft.MainMenu.xml";
+			MenuXML.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream(MainMenuFilename));
+		}
+
+		protected override string GetSecurity(ApplicationControls ac)
+		{
+			return "A";
+		}
+
+		protected override void InitializeCommonApplicationControls()
+		{
+			_AktuelleControls = new ApplicationControls();
+			_AktuelleControls[MLSoftControl.Adressen] = new KontakteControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Adressliste] = new Adressliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Kundenliste] = new Kundenliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Lieferantenliste] = new Lieferantenliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Mitarbeiterliste] = new Mitarbeiterliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ExportAdressendatei] = new ExportAdressendateiControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ExportSerienbriefdatei] = new ExportSerienbriefControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Artikelliste] = new Artikelliste(_FirmenDaten);
+
+			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
+
+			foreach (ControlBase aktControl in _AktuelleControls.AllControls)
+				SetupControl(aktControl);
+		}
+
+		protected override void MenuItem_Click(string ID, EventArgs e)
+		{
+			try
+			{
+				if (ID == "MainWindow.Load")
+					SwitchTo(_AktuelleControls, MLSoftControl.Adressen, null);
+				else if (Enum.IsDefined(typeof(MLSoftControl), ID))
+					SwitchTo(_AktuelleControls, Enum.Parse(typeof(MLSoftControl), ID), e);
+				else
+					base.MenuItem_Click(ID, e);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message, "Exception in MenuItemClick");
+			}
+		}
+	}
+
+	/// <summary>
+	/// Die Seiten von ML-Soft; ihr Name ist die ID ihres Menüeintrags.
+	/// </summary>
+	public enum MLSoftControl
+	{
+		Adressen = 0,
+		Adressliste,
+		Kundenliste,
+		Lieferantenliste,
+		Mitarbeiterliste,
+		ExportAdressendatei,
+		ExportSerienbriefdatei,
+		Artikelliste
+	}
+}
