@@ -61,11 +61,16 @@ namespace DBAL
 		}
 
 		/// <summary>
-		/// Führt ein Skript aus, dessen Batches durch GO-Zeilen getrennt sind.
+		/// Führt ein Skript aus, dessen Batches durch GO getrennt sind (allein oder am Ende einer Zeile).
 		/// </summary>
+		public void ExecuteSQLScript(string Script)
+		{
+			ExecuteSQLScript(Script, null);
+		}
+
 		public void ExecuteSQLScript(string Script, IDbTransaction Transaction)
 		{
-			foreach (string Batch in Regex.Split(Script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+			foreach (string Batch in Regex.Split(Script, @"(?:^|\s)GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
 			{
 				if (Batch.Trim().Length == 0)
 					continue;

@@ -9,6 +9,8 @@ using DAL.Masterdaten;
 using DAL.Adressen.Forms;
 using DAL.Artikel.Forms;
 using DAL.ImportExport.Forms;
+using DAL.Inventur.Forms;
+using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
 
 using DBAL;
@@ -50,6 +52,13 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.ExportAdressendatei] = new ExportAdressendateiControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ExportSerienbriefdatei] = new ExportSerienbriefControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelliste] = new Artikelliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Lagerbewegungsliste] = new Lagerbewegungsliste(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Lagerbestandsliste] = new LagerbestandslisteControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Inventur] = new InventurControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Inventuruebersicht] = new InventurÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -87,6 +96,13 @@ namespace ML_Soft
 		Mitarbeiterliste,
 		ExportAdressendatei,
 		ExportSerienbriefdatei,
-		Artikelliste
+		Artikelliste,
+		Lagerbewegungsliste,
+		Lagerbestandsliste,
+		Inventur,
+		Inventuruebersicht,
+		Inventurliste,
+		Artikelbestandliste,
+		NegativBestandNull
 	}
 }

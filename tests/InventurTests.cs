@@ -19,7 +19,7 @@ namespace MLSoft.Tests
 	/// </summary>
 	public class InventurTests
 	{
-		private static readonly DateTime Stichtag = new DateTime(2023, 12, 31);
+		internal static readonly DateTime Stichtag = new DateTime(2023, 12, 31);
 		private const string Von = "00000000000000000000", Bis = "99999999999999999999";
 
 		/// <summary>
@@ -28,9 +28,9 @@ namespace MLSoft.Tests
 		/// 1 Schraube (WG 10, place A01, 2.50): 100 in store 1, 7 in store 2; 2 Mutter (WG 10, place B02, 1.00): -5 in store 1;
 		/// 3 Fliese (WG 20, place A02, 20.00): 40 in store 1.
 		/// </summary>
-		private class Lager : IDisposable
+		internal class Lager : IDisposable
 		{
-			public readonly Firma f = new Firma();
+			public readonly MLSoftFenster f = new MLSoftFenster();
 			public readonly FirmenDaten fd;
 			public readonly Guid Lager1, Lager2, Schraube, Mutter, Fliese;
 

@@ -1,5 +1,7 @@
 using System;
 using System.Drawing.Printing;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using DAL.Common.Forms;
 using DAL.Firmendaten;
@@ -10,13 +12,20 @@ namespace MLSoft.Tests
 	/// <summary>
 	/// ML-Soft for the test company behind the licence check: its main window constructed for the company as the start
 	/// constructs it once the check has passed (FirmenDaten for the user Administrator), after the test has written the
-	/// company's master data; pages opened through the menu, commands given through the menu Bearbeiten.
+	/// company's master data; pages opened through the menu, commands given through the menu Bearbeiten. The program runs
+	/// in German (dates and numbers as a German user types them and as its SQL writes them).
 	/// </summary>
 	public class MLSoftFenster : Firma
 	{
 		public FirmenDaten FirmenDaten;
 		public MLSoftMainWindow Fenster;
 		public readonly Antworten Antworten = new Antworten();
+		private readonly CultureInfo _Kultur = Thread.CurrentThread.CurrentCulture;
+
+		public MLSoftFenster()
+		{
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+		}
 
 		public void Öffnen()
 		{
@@ -29,6 +38,7 @@ namespace MLSoft.Tests
 		{
 			Antworten.Dispose();
 			if (Fenster != null) Fenster.Dispose();
+			Thread.CurrentThread.CurrentCulture = _Kultur;
 			base.Dispose();
 		}
 
@@ -39,9 +49,10 @@ namespace MLSoft.Tests
 			return Fenster.AktuelleSeite;
 		}
 
+		/// <summary>a command of the page (menu Bearbeiten) or of the window (menu Datei)</summary>
 		public void Befehl(string text)
 		{
-			Eingabe.Menue(Fenster.Menu.MenuItems, text).PerformClick();
+			(Eingabe.Menue(Eingabe.Menue(Fenster.Menu.MenuItems, "Bearbeiten").MenuItems, text) ?? Eingabe.Menue(Fenster.Menu.MenuItems, text)).PerformClick();
 			Application.DoEvents();
 		}
 

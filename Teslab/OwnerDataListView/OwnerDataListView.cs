@@ -32,7 +32,7 @@ namespace Teslab.OwnerDataListView
 			this.ContextMenuChanged += new EventHandler(OnContextMenuChanged);
 		}
 
-		public event EventHandler SelectedItemChanged;
+		public event EventHandler SelectedIndexChanged;
 
 		protected void AddColumn(string Name, int Width, HorizontalAlignment Align)
 		{
@@ -136,7 +136,7 @@ namespace Teslab.OwnerDataListView
 
 		private void OnListViewSelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (SelectedItemChanged != null) SelectedItemChanged(this, e);
+			if (SelectedIndexChanged != null) SelectedIndexChanged(this, e);
 		}
 
 		private void OnInvalidated(object sender, InvalidateEventArgs e)

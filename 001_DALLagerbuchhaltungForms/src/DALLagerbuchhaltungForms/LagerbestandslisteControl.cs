@@ -32,8 +32,8 @@ namespace DAL.Lagerbuchhaltung.Forms
 		private System.Windows.Forms.Label LabelBisLagerplatz;
 		private System.Windows.Forms.TextBox TextBoxBisLagerplatz;
 		private System.Windows.Forms.Label LabelMitPreis;
-		private Galtaza.YesNoControl.YesNoControl YesNoControlMitPreis;
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.YesNoControl.YesNoControl YesNoControlMitPreis;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 
 		public LagerbestandslisteControl() 
 			: base((DAL.Firmendaten.FirmenDaten)null)
@@ -78,7 +78,7 @@ namespace DAL.Lagerbuchhaltung.Forms
 			YesNoControlMitPreis.Value = false;
 		}
 		private void InitializeComponent() {
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.LabelVonLager = new System.Windows.Forms.Label();
 			this.ComboBoxVonLager = new DAL.Konstanten.Forms.ComboBoxKonstante();
 			this.LabelBisLager = new System.Windows.Forms.Label();
@@ -96,7 +96,7 @@ namespace DAL.Lagerbuchhaltung.Forms
 			this.LabelBisLagerplatz = new System.Windows.Forms.Label();
 			this.TextBoxBisLagerplatz = new System.Windows.Forms.TextBox();
 			this.LabelMitPreis = new System.Windows.Forms.Label();
-			this.YesNoControlMitPreis = new Galtaza.YesNoControl.YesNoControl();
+			this.YesNoControlMitPreis = new Teslab.YesNoControl.YesNoControl();
 			this.Panel.SuspendLayout();
 			this.SuspendLayout();
 			// 

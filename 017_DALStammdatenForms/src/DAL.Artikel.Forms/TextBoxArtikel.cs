@@ -9,11 +9,16 @@ namespace DAL.Artikel.Forms
 	/// <summary>
 	/// Eingabefeld für einen Artikel: der eingegebene Text wird beim Verlassen in der ArtikelViewList in der
 	/// Spalte SearchColumn gesucht (die Artikelnummer in der Anzeigeform); ein gefundener Artikel steht in
-	/// ArtikelItemView. Mit AllowNewArtikelnummer bleibt ein Text ohne Treffer stehen (z.B. Bereichsgrenzen),
-	/// sonst wird wieder der Text des bisherigen Artikels angezeigt.
+	/// ArtikelItemView und meldet ArtikelChanged. Mit AllowNewArtikelnummer bleibt ein Text ohne Treffer stehen
+	/// (z.B. Bereichsgrenzen), sonst wird wieder der Text des bisherigen Artikels angezeigt.
 	/// </summary>
 	public class TextBoxArtikel : TextBox
 	{
+		/// <summary>
+		/// ein anderer Artikel wurde gefunden
+		/// </summary>
+		public event EventHandler ArtikelChanged;
+
 		#region private Membervariablen
 		private ArtikelViewList _ArtikelViewList = null;
 		private ArtikelItemView _ArtikelItemView = null;
@@ -109,7 +114,12 @@ namespace DAL.Artikel.Forms
 			}
 			int Index = Suchen();
 			if (Index >= 0)
-				this.ArtikelItemView = this._ArtikelViewList[Index];
+			{
+				ArtikelItemView Artikel = this._ArtikelViewList[Index];
+				bool Geändert = this._ArtikelItemView == null || this._ArtikelItemView.ID != Artikel.ID;
+				this.ArtikelItemView = Artikel;
+				if (Geändert && ArtikelChanged != null) ArtikelChanged(this, EventArgs.Empty);
+			}
 			else if (!this._AllowNewArtikelnummer && this._ArtikelItemView != null)
 				this.Text = SuchText(this._ArtikelItemView);
 		}

@@ -434,21 +434,26 @@ namespace DAL.Common.Reports
 		/// <summary>
 		/// ein Text in einer Zeile ab y mit der Höhe der Schrift, Breite und Ausrichtung nach dem Format; was nicht in die
 		/// Breite passt, wird abgeschnitten. Das Rechteck reicht eine halbe Zeile höher und der Text steht unten darin, damit
-		/// die Punkte großer Umlaute nicht abgeschnitten werden. Beim Druck auf dem Drucker setzt Mono (libgdiplus) Texte in
-		/// Punkt (1/72 Zoll) statt in 1/100 Zoll wie Linien: dort wird das Rechteck umgerechnet und nicht beschnitten.
+		/// die Punkte großer Umlaute nicht abgeschnitten werden. Beim Druck auf dem Drucker vergrößert Mono (libgdiplus)
+		/// Texte um 100/72 (Punkt statt 1/100 Zoll wie bei Linien): dort werden Rechteck und Schrift umgerechnet und nicht
+		/// beschnitten.
 		/// </summary>
 		private void Schreiben(string Inhalt, Font font, float x, float y, float Breite, StringFormat sf)
 		{
 			float h = TextHeight(font);
 			while (Inhalt.Length > 1 && Textbreite(Inhalt, font) > Breite)
 				Inhalt = Inhalt.Substring(0, Inhalt.Length - 1);
-			RectangleF r = new RectangleF(x, y - h / 2f, Breite, h * 1.5f);
-			if (this._TextInPunkten)
-				r = new RectangleF(r.X * 0.72f, r.Y * 0.72f, r.Width * 0.72f, r.Height * 0.72f);
 			sf = (StringFormat)sf.Clone();
 			sf.LineAlignment = StringAlignment.Far;
 			sf.FormatFlags |= StringFormatFlags.NoClip;
-			this._Graphics.DrawString(Inhalt, font, Brushes.Black, r, sf);
+			RectangleF r = new RectangleF(x, y - h / 2f, Breite, h * 1.5f);
+			if (!this._TextInPunkten)
+			{
+				this._Graphics.DrawString(Inhalt, font, Brushes.Black, r, sf);
+				return;
+			}
+			using (Font Druckschrift = new Font(font.FontFamily, font.SizeInPoints * 0.72f, font.Style, GraphicsUnit.Point))
+				this._Graphics.DrawString(Inhalt, Druckschrift, Brushes.Black, new RectangleF(r.X * 0.72f, r.Y * 0.72f, r.Width * 0.72f, r.Height * 0.72f), sf);
 		}
 
 		/// <summary>

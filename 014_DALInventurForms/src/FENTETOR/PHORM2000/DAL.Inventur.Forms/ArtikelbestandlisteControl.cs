@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using Galtaza.Controls.EditControls;
+using Teslab.Controls.EditControls;
 using DAL;
 using DAL.Stammdaten.Forms.AuswahlControls;
 using DAL.Common.Forms.AuswahlControls;
