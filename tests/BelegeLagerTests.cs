@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using DAL.Konstanten;
 using DAL.Kontakte;
 using DAL.Lagerbuchhaltung;
 using DAL.Lagerbuchhaltung.DBAL;
+using DAL.Lagerbuchhaltung.Reports;
 using DAL.Rechnungsjournal;
 using DAL.Rechnungsjournal.DBAL;
 using DAL.Rechnungsanschriften;
@@ -342,6 +344,25 @@ namespace MLSoft.Tests
 			lb.AuftragLoeschen(auftrag);
 			Assert.Equal(2, Anzahl("$LAGERBEWEGUNGEN$", artikel));
 			Assert.Equal(0.0, Convert.ToDouble(Sql("SELECT Bestand FROM $LAGERMENGEN$ WHERE " + artikel)));
+		}
+
+		[Fact]
+		public void TheMovementAndStockListsPreviewTheBookedOrder()
+		{
+			AuftragKopfzeile auftrag = Auftrag(4, 1);
+			((KopfzeileItem)auftrag).VerwaltungsID = Guid.NewGuid();
+			new LagerbewegungVerbuchen(fs).AuftragVerbuchen(auftrag, true);
+			f.Öffnen();
+			f.Seite("Lagerbewegungsliste");
+			f.Feld<DateTimePicker>("DateTimePickerZeitraumVon").Value = new DateTime(2024, 1, 1);     // booked on the delivery date
+			System.Drawing.Printing.PrintDocument report;
+			f.Vorschau("Druckvorschau", out report);
+			LagerbewegungslisteData bewegung = Eingabe.Feld<List<LagerbewegungslisteData>>(report, "_Daten").Single();
+			Assert.Equal(-4.0, bewegung.Menge);
+			Assert.Equal(((KopfzeileItem)auftrag).Verwaltungsnummer, bewegung.Belegnummer);   // no delivery note yet: the order's number
+			f.Seite("Lagerbestandsliste");
+			f.Vorschau("Druckvorschau", out report);
+			Assert.Equal(-4.0, Eingabe.Feld<List<LagerbestandslisteData>>(report, "_Daten").Single().Bestand);
 		}
 
 		[Fact]

@@ -23,7 +23,7 @@ namespace MLSoft.Tests
 			return null;
 		}
 
-		public static T Feld<T>(Control seite, string name)
+		public static T Feld<T>(object seite, string name)
 		{
 			return (T)seite.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(seite);
 		}

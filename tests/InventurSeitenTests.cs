@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DAL.Common.Reports;
 using DAL.Inventur;
 using DAL.Inventur.Forms;
 using Xunit;
@@ -113,6 +116,44 @@ namespace MLSoft.Tests
 			f.Befehl("Minusbestände auf NULL stellen");
 			Assert.Equal("1 Position(en) auf NULL gestellt", f.Antworten.Meldungen.Single());
 			Assert.Equal(0, l.Lagermenge(l.Mutter, 1));
+		}
+
+		[Fact]
+		public void TheInventoryListPreviewsTheRowsAndTheFinalOneBooksTheDifferences()
+		{
+			Inventur inventur = new Inventur(l.fd);
+			inventur.Refresh(l.Zeile(l.fd.InventurViewList(InventurTests.Stichtag), "3", 1));
+			((InventurItem)inventur).Inventurbestand = 41;
+			inventur.Update();
+			f.Öffnen();
+			f.Seite("Druck Inventurliste");
+			PrintDocument report;
+			f.Vorschau("Druckvorschau", out report);
+			Assert.Equal(5, Eingabe.Feld<InventurItemView[]>(report, "Inventureinträge").Length);
+			Assert.StartsWith("Vorläufige  Inventurliste", ((MLReport)report).Überschrift);
+			Assert.Equal(40, l.Lagermenge(l.Fliese, 1));
+
+			f.Feld<Teslab.YesNoControl.YesNoControl>("AuswahlVorlaeufigEndgueltig").Value = false;
+			f.Vorschau("Druckvorschau", out report);
+			Assert.Equal(41, l.Lagermenge(l.Fliese, 1));
+
+			// a range that holds no article lists nothing
+			f.Eingeben("TextBoxVonArtikelnummer", "900");
+			f.Vorschau("Druckvorschau", out report);
+			Assert.Empty(Eingabe.Feld<InventurItemView[]>(report, "Inventureinträge"));
+		}
+
+		[Fact]
+		public void TheStockListAndTheCountingListPreviewTheRowsOfTheCutOffDate()
+		{
+			f.Öffnen();
+			f.Seite("Druck Artikelbestand / Zählliste");
+			PrintDocument report;
+			f.Vorschau("Druckvorschau", out report);
+			Assert.Equal(5, Eingabe.Feld<List<InventurItemView>>(report, "_Inventureinträge").Count);
+			f.Feld<Teslab.YesNoControl.YesNoControl>("YesNoZählliste").Value = true;
+			f.Vorschau("Druckvorschau", out report);
+			Assert.StartsWith("Zählliste vom", ((MLReport)report).Überschrift);
 		}
 	}
 }
