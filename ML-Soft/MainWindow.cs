@@ -12,6 +12,8 @@ using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
+using DAL.Statistik.Forms;
+using DAL.Diverses.Forms;
 
 using DBAL;
 
@@ -59,6 +61,9 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.StatistikExport] = new CSVExportControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.CocaColaStatistik] = new CocaColaStatistik(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.DatabaseTools] = new DatabaseTools(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -103,6 +108,9 @@ namespace ML_Soft
 		Inventuruebersicht,
 		Inventurliste,
 		Artikelbestandliste,
-		NegativBestandNull
+		NegativBestandNull,
+		StatistikExport,
+		CocaColaStatistik,
+		DatabaseTools
 	}
 }

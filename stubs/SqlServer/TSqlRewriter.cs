@@ -47,7 +47,7 @@ namespace SqlServerStandIn
 					var sb = new StringBuilder();
 					while (i < n) { if (sql[i] == '\'') { if (i + 1 < n && sql[i + 1] == '\'') { sb.Append('\''); i += 2; continue; } break; } sb.Append(sql[i++]); }
 					i++;
-					list.Add(new Token(Kind.String, sb.ToString()));
+					list.Add(new Token(Kind.String, DayMonth(sb.ToString())));
 				}
 				else if (c == '[' || c == '"')
 				{
@@ -57,7 +57,15 @@ namespace SqlServerStandIn
 				}
 				else if (c == '@' && i + 1 < n && sql[i + 1] == '@') { i += 2; while (i < n && IsWordChar(sql[i])) i++; list.Add(new Token(Kind.Word, sql.Substring(start, i - start))); }
 				else if (c == '@') { i++; while (i < n && IsWordChar(sql[i])) i++; list.Add(new Token(Kind.Param, sql.Substring(start, i - start))); }
-				else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(sql[i + 1]))) { while (i < n && (char.IsLetterOrDigit(sql[i]) || sql[i] == '.')) i++; list.Add(new Token(Kind.Number, sql.Substring(start, i - start))); }
+				else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(sql[i + 1])))
+				{
+					// a number ends where a word begins ("!= 0BEGIN" is "!= 0 BEGIN"), except a hex number or an exponent
+					bool hex = c == '0' && i + 1 < n && (sql[i + 1] == 'x' || sql[i + 1] == 'X');
+					while (i < n && (char.IsDigit(sql[i]) || sql[i] == '.' || (hex && char.IsLetterOrDigit(sql[i]))
+						|| ((sql[i] == 'e' || sql[i] == 'E') && i + 1 < n && (char.IsDigit(sql[i + 1]) || sql[i + 1] == '-' || sql[i + 1] == '+'))
+						|| ((sql[i] == '-' || sql[i] == '+') && (sql[i - 1] == 'e' || sql[i - 1] == 'E') && !hex))) i++;
+					list.Add(new Token(Kind.Number, sql.Substring(start, i - start)));
+				}
 				else if (IsWordChar(c)) { while (i < n && IsWordChar(sql[i])) i++; list.Add(new Token(Kind.Word, sql.Substring(start, i - start))); }
 				else
 				{
@@ -67,6 +75,15 @@ namespace SqlServerStandIn
 				}
 			}
 			return list;
+		}
+
+		private static readonly System.Text.RegularExpressions.Regex YearDayMonth = new System.Text.RegularExpressions.Regex(@"^(\d{4})-(\d{2})-(\d{2})( \d{2}:\d{2}:\d{2}(\.\d{1,3})?)?$");
+
+		/// <summary>SQL Server's dmy (a German login) reads a datetime literal 'yyyy-dd-MM[ hh:mm:ss[.fff]]' as year, day, month.</summary>
+		private static string DayMonth(string s)
+		{
+			var m = YearDayMonth.Match(s);
+			return m.Success ? m.Groups[1].Value + "-" + m.Groups[3].Value + "-" + m.Groups[2].Value + m.Groups[4].Value : s;
 		}
 
 		private static bool IsWordChar(char c) => char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#';

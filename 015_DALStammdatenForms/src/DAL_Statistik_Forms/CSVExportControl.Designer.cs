@@ -43,7 +43,7 @@ namespace DAL.Statistik.Forms
 		private System.Windows.Forms.Label lblPosition;
 		private System.Windows.Forms.Button btnCancel;
 		private bool mitKopf = true;
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 
 		#endregion
 
@@ -64,7 +64,7 @@ namespace DAL.Statistik.Forms
 		}
 
 		private void InitializeComponent() {
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.btnExport = new System.Windows.Forms.Button();
 			this.sfdlgExport = new System.Windows.Forms.SaveFileDialog();
 			this.LabelKontaktNrBis = new System.Windows.Forms.Label();

@@ -62,7 +62,7 @@ namespace DAL.Auftrag.DBAL
 				"k.Auftragsdatum, ISNULL(k.Auftragswert, 0) AS NettoAuftragswert, " +
 				"ISNULL(k.[Auftragsbestätigungsnummer], 0) AS [Auftragsbestätigungsnummer], ISNULL(k.Lieferscheinnummer, 0) AS Lieferscheinnummer, " +
 				"k.Lieferdatum, ISNULL(k.Rechnungsnummer, 0) AS Rechnungsnummer, k.Rechnungsdatum, " +
-				"ISNULL(st.Wert, '') AS Status, ISNULL(k.Bezeichnung, '') AS Bezeichnung, k.Preisliste " +
+				"ISNULL(st.Wert, '') AS Status, ISNULL(k.Bezeichnung, '') AS Bezeichnung, k.Preisliste, ISNULL(k.[Währungskurs], '') AS [Währungskurs] " +
 				"FROM $AUFTRÄGE$ k " +
 				"LEFT JOIN $ADRESSEN$ a ON a.ID = k.KundenID " +
 				"LEFT JOIN $KONSTANTEN$ aa ON aa.ID = k.Auftragsart " +

@@ -163,7 +163,8 @@ namespace DAL.Auftrag
 		private static readonly string[] KonstantenSpalten = new string[]
 			{
 				"Status", "Auftragsart", "Rechnungsart", "Währung", "Sprache", "Umsatzsteuerbefreiungstext", "Zahlungsbedingung",
-				"Lieferbedingung", "Versandart", "Bankverbindungstext", "Preisliste", "Umsatzsteuergruppe", "Erlöskontogruppe"
+				"Lieferbedingung", "Versandart", "Bankverbindungstext", "Preisliste", "Umsatzsteuergruppe", "Erlöskontogruppe",
+				"Kundengruppe", "Verkaufsgebiet"
 			};
 
 		/// <summary>
@@ -459,6 +460,22 @@ namespace DAL.Auftrag
 		{
 			get { return Konstante("Erlöskontogruppe"); }
 			set { Konstante("Erlöskontogruppe", value); }
+		}
+
+		/// <summary>
+		/// Kundengruppe des Kunden (aus seinen Kundendaten, beim Lesen des Belegs)
+		/// </summary>
+		public KonstantenItemView Kundengruppe
+		{
+			get { return dr.Table.Columns.Contains("Kundengruppe") ? Konstante("Kundengruppe") : KonstantenItemView.Leer; }
+		}
+
+		/// <summary>
+		/// Verkaufsgebiet des Kunden (aus seinen Kundendaten, beim Lesen des Belegs)
+		/// </summary>
+		public KonstantenItemView Verkaufsgebiet
+		{
+			get { return dr.Table.Columns.Contains("Verkaufsgebiet") ? Konstante("Verkaufsgebiet") : KonstantenItemView.Leer; }
 		}
 		#endregion
 

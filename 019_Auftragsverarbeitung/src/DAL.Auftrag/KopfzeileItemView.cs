@@ -25,6 +25,7 @@ namespace DAL.Auftrag
 		public readonly string Status;
 		public readonly string Bezeichnung;
 		public readonly Guid Preisliste;
+		public readonly string Waehrungskurs;
 		#endregion
 
 		#region Konstruktoren
@@ -39,6 +40,7 @@ namespace DAL.Auftrag
 			Lieferdatum = DateTime.MinValue;
 			Rechnungsdatum = DateTime.MinValue;
 			Preisliste = Guid.Empty;
+			Waehrungskurs = "";
 		}
 
 		/// <summary>
@@ -61,6 +63,7 @@ namespace DAL.Auftrag
 			Status = Kopfzeile.Status.Bezeichnung;
 			Bezeichnung = Kopfzeile.Bezeichnung;
 			Preisliste = Kopfzeile.Preisliste.ID;
+			Waehrungskurs = Kopfzeile.Währungskurs;
 		}
 
 		/// <summary>
@@ -83,6 +86,7 @@ namespace DAL.Auftrag
 			Status = Text(drKopfzeile, "Status");
 			Bezeichnung = Text(drKopfzeile, "Bezeichnung");
 			Preisliste = drKopfzeile.Table.Columns.Contains("Preisliste") && drKopfzeile["Preisliste"] is Guid ? (Guid)drKopfzeile["Preisliste"] : Guid.Empty;
+			Waehrungskurs = Text(drKopfzeile, "Währungskurs");
 		}
 		#endregion
 

@@ -11,7 +11,7 @@ using DAL.Masterdaten;
 using DAL.Stammdaten;
 using DAL.Firmendaten;
 using DAL.Konstanten;
-using Galtaza.Controls;
+using Teslab.Controls;
 
 namespace DAL.Diverses.Forms
 {
@@ -49,7 +49,7 @@ namespace DAL.Diverses.Forms
         private Button ButtonProvisionsabrechnungenLoeschen;
         private Label LabelAnzeigeProvisionsabrechnungenLoeschdatum;
         private Button ButtonReorganisation;
-        private Galtaza.BlinkLabel.BlinkLabel LabelProgrammState;
+        private Teslab.BlinkLabel.BlinkLabel LabelProgrammState;
         private Button ButtonTestFuerNeugierige;
 
  
@@ -90,7 +90,7 @@ namespace DAL.Diverses.Forms
             this.LabelAnzeigeVertreterprovisionenGueltigBis = new Label();
             this.ButtonTestFuerNeugierige = new Button();
             this.ButtonReorganisation = new Button();
-            this.LabelProgrammState = new Galtaza.BlinkLabel.BlinkLabel();
+            this.LabelProgrammState = new Teslab.BlinkLabel.BlinkLabel();
             this.SuspendLayout();
             
             this.LabelAnzeigeDatensicherungshinweis.AutoSize = true;
@@ -1515,9 +1515,9 @@ END";
                 // Wenn das Verzeichnis nicht mit "\" abgeschlossen ist, ergänze ein "\"
                 if (GalleLinDatenbankSicherungen.Length > 0)
                 {
-                    if (GalleLinDatenbankSicherungen.Substring(GalleLinDatenbankSicherungen.Length - 1, 1) != @"\")
+                    if (GalleLinDatenbankSicherungen.Substring(GalleLinDatenbankSicherungen.Length - 1, 1) != Path.DirectorySeparatorChar.ToString())
                     {
-                        GalleLinDatenbankSicherungen = GalleLinDatenbankSicherungen + @"\";
+                        GalleLinDatenbankSicherungen = GalleLinDatenbankSicherungen + Path.DirectorySeparatorChar;
                     }
                 }
                 // Sicherungsdateiname setzen: Verzeichnis + Datum

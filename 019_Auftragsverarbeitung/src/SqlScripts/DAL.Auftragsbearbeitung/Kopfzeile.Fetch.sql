@@ -4,7 +4,7 @@
 --            'Nummer'  Verwaltungsnummer @Verwaltungsnummer und Richtung @FetchDirection
 --            'Kunde'   wie 'Nummer', nur Belege des Kunden @KundeID
 -- @FetchDirection: 'Next'/'Following' der nächste, 'Previous' der vorige Beleg; sonst genau dieser.
--- Ergebnismengen: Kopfzeile, Kunde (eine Zeile), Rechnungsempfänger (keine oder eine Zeile), Positionszeilen
+-- Ergebnismengen: Kopfzeile (mit Kundengruppe und Verkaufsgebiet des Kunden), Kunde (eine Zeile), Rechnungsempfänger (keine oder eine Zeile), Positionszeilen
 -- (nach Positionsnummer; fehlende Werte als leere ID, 0, '' oder false), und je Positionszeile in derselben Reihenfolge Vertreter1, Vertreter2, Lieferant, Stücklängen.
 DECLARE @AuftragID uniqueidentifier
 DECLARE @Leer uniqueidentifier
@@ -25,7 +25,7 @@ IF @Suchart <> 'ID' AND @FetchDirection <> 'Next' AND @FetchDirection <> 'Follow
 	SET @AuftragID = (SELECT TOP 1 ID FROM $AUFTRÄGE$
 		WHERE (@Suchart <> 'Kunde' OR KundenID = @KundeID) AND Verwaltungsnummer = @Verwaltungsnummer)
 
-SELECT * FROM $AUFTRÄGE$ WHERE ID = @AuftragID
+SELECT k.*, kd.Kundengruppe, kd.Verkaufsgebiet FROM $AUFTRÄGE$ k LEFT JOIN $KUNDENZUSATZDATEN$ kd ON kd.KontaktID = k.KundenID WHERE k.ID = @AuftragID
 
 SELECT
 	ISNULL(k.KundenID, @Leer) AS ID, ISNULL(a.Nummer, 0) AS Nummer, ISNULL(a.MatchCode, '') AS MatchCode,

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
-using Galtaza.Controls;
+using Teslab.Controls;
 using DAL.Firmendaten;
 using DAL.Common;
 using DAL.Auftragsbearbeitung.Auftragsdatei;
@@ -67,12 +67,12 @@ namespace DAL.Statistik.Forms
 		private System.Windows.Forms.TextBox TextBoxArtikelnummerListe;
 		private System.Windows.Forms.Label label1;
 
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.RadioButton RadioButtonRechnungsempfänger;
 		private System.Windows.Forms.RadioButton RadioButtonWarenempfänger;
         private System.Windows.Forms.Label LabelAktuelleAuftraege;
-        protected Galtaza.YesNoControl.YesNoControl JaNeinAktuelleAuftraege;
+        protected Teslab.YesNoControl.YesNoControl JaNeinAktuelleAuftraege;
 
 		#endregion
 
@@ -159,7 +159,7 @@ namespace DAL.Statistik.Forms
 
 		private void InitializeComponent()
 		{
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.RadioButtonRechnungsempfänger = new System.Windows.Forms.RadioButton();
             this.RadioButtonWarenempfänger = new System.Windows.Forms.RadioButton();
@@ -204,7 +204,7 @@ namespace DAL.Statistik.Forms
             this.LabelWarengruppeBis = new System.Windows.Forms.Label();
             this.LabelWarengruppeVon = new System.Windows.Forms.Label();
             this.LabelAktuelleAuftraege = new System.Windows.Forms.Label();
-            this.JaNeinAktuelleAuftraege = new Galtaza.YesNoControl.YesNoControl();
+            this.JaNeinAktuelleAuftraege = new Teslab.YesNoControl.YesNoControl();
             this.Panel.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.SuspendLayout();
