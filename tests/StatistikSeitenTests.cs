@@ -24,10 +24,15 @@ namespace MLSoft.Tests
 
 		private string Datei(string name) { return f.Antworten.Datei = Path.Combine(ordner, name); }
 
-		/// <summary>an order of the customer invoiced today</summary>
-		private AuftragKopfzeile Rechnung(double Menge)
+		/// <summary>an order of the customer invoiced today, to the address with the number Rechnungsanschrift (0: the customer)</summary>
+		private AuftragKopfzeile Rechnung(double Menge, int Rechnungsanschrift)
 		{
 			AuftragKopfzeile a = b.Auftrag(Menge, 1);
+			if (Rechnungsanschrift > 0)
+			{
+				((KopfzeileItem)a).RechnungsanschriftID = (Guid)f.Sql("SELECT ID FROM $ADRESSEN$ WHERE Nummer = " + Rechnungsanschrift);
+				a.Update();
+			}
 			string match;
 			int nummer;
 			a.EinzelRechnungErstellen(DateTime.Today, out match, out nummer);
@@ -65,10 +70,10 @@ namespace MLSoft.Tests
 			f.Konstante("VERKGEB", 1, "Wien", "1");
 			f.Sql("UPDATE $ARTIKEL$ SET Statistik = '" + cola + "', Litermenge = 0.5");
 			// the daily closing archives an invoiced order and takes it out of the current orders
-			AuftragKopfzeile abgeschlossen = Rechnung(3);
+			AuftragKopfzeile abgeschlossen = Rechnung(3, 0);
 			Kopfzeile.Archivieren(b.fs.Database.ServerConnection, f.Tabellennamen, new KopfzeileItemView((KopfzeileItem)abgeschlossen), Kopfzeilenart.Auftrag);
 			abgeschlossen.Delete();
-			Rechnung(2);
+			Rechnung(2, 500);
 			f.Öffnen();
 			f.Seite("Coca Cola Statistik");
 			string monat = ";" + DateTime.Today.Month + ";" + DateTime.Today.Year;
@@ -83,6 +88,13 @@ namespace MLSoft.Tests
 			datei = Datei("cola2.csv");
 			f.Befehl("Liste exportieren");
 			Assert.EndsWith(";5;2,5;Stk;Stk" + monat, File.ReadAllLines(datei, Encoding.Default)[1]);
+
+			// the invoice recipient as the outlet
+			f.Feld<RadioButton>("RadioButtonRechnungsempfänger").Checked = true;
+			datei = Datei("cola3.csv");
+			f.Befehl("Liste exportieren");
+			Assert.Equal(new[] { "500;Maier Max;1010;Wien;;Gastronomie;1;Schraube M6;;2;1;Stk;Stk" + monat, "1000;Huber Anna;1010;Wien;Hauptstraße 1;Gastronomie;1;Schraube M6;;3;1,5;Stk;Stk" + monat },
+				File.ReadAllLines(datei, Encoding.Default).Skip(1));
 
 			f.Eingeben("TextBoxKundennummerVon", "2000");
 			f.Befehl("Liste exportieren");
