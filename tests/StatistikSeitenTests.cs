@@ -108,7 +108,11 @@ namespace MLSoft.Tests
 				new { Knopf = "ButtonAdressAktivitaetenPerTerminLoeschen", Nr = 10, Tabelle = "$AKTIVITAETEN$", Spalte = "Termin" },
 				new { Knopf = "ButonArchivAngeboteLoeschen", Nr = 12, Tabelle = "$ARCHIVANGEBOTE$", Spalte = "Angebotsdatum" },
 				new { Knopf = "ButonArchivAuftraegeLoeschen", Nr = 13, Tabelle = "$ARCHIVAUFTRÄGE$", Spalte = "Auftragsdatum" },
-				new { Knopf = "ButtonBelegeLoeschen", Nr = 15, Tabelle = "$BELEGE_RE$", Spalte = "Belegdatum" },
+				new { Knopf = "ButtonBelegeLoeschen", Nr = 15, Tabelle = "$BELEGE_AB$", Spalte = "Belegdatum" },
+				new { Knopf = "ButtonBelegeLoeschen", Nr = 0, Tabelle = "$BELEGE_AN$", Spalte = "Belegdatum" },
+				new { Knopf = "ButtonBelegeLoeschen", Nr = 0, Tabelle = "$BELEGE_BE$", Spalte = "Belegdatum" },
+				new { Knopf = "ButtonBelegeLoeschen", Nr = 0, Tabelle = "$BELEGE_LI$", Spalte = "Belegdatum" },
+				new { Knopf = "ButtonBelegeLoeschen", Nr = 0, Tabelle = "$BELEGE_RE$", Spalte = "Belegdatum" },
 				new { Knopf = "ButtonEinkaufskonditionenLoeschen", Nr = 50, Tabelle = "$EINKAUFSKONDITIONEN$", Spalte = "GültigBis" },
 				new { Knopf = "ButtonKundeninfoLoeschen", Nr = 110, Tabelle = "$KUNDENINFO$", Spalte = "Rechnungsdatum" },
 				new { Knopf = "ButtonLagerbewegungenLoeschen", Nr = 120, Tabelle = "$LAGERBEWEGUNGEN$", Spalte = "Datum" },
@@ -117,7 +121,7 @@ namespace MLSoft.Tests
 				new { Knopf = "ButtonVertreterprovisionenLoeschen", Nr = 222, Tabelle = "$VERTRETERPROVISIONEN$", Spalte = "GültigBis" } };
 			foreach (var t in tabellen)
 			{
-				f.Konstante("PROGSCHALTER", t.Nr, "Löschdatum", "15.03.2024");
+				if (t.Nr > 0) f.Konstante("PROGSCHALTER", t.Nr, "Löschdatum", "15.03.2024");
 				f.Sql("INSERT INTO " + t.Tabelle + " (ID, [" + t.Spalte + "]) VALUES (NEWID(), '14.03.2024')");
 				f.Sql("INSERT INTO " + t.Tabelle + " (ID, [" + t.Spalte + "]) VALUES (NEWID(), '16.03.2024')");
 			}
