@@ -59,6 +59,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ImportStammdaten] = new ImportControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ExportStammdaten] = new ExportControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -103,6 +105,8 @@ namespace ML_Soft
 		Inventuruebersicht,
 		Inventurliste,
 		Artikelbestandliste,
-		NegativBestandNull
+		NegativBestandNull,
+		ImportStammdaten,
+		ExportStammdaten
 	}
 }

@@ -607,6 +607,15 @@ namespace DAL.ImportExport.Forms
 			}
 		}
 
+		/// <summary>die Import- oder Exportklasse der Unterklasse: ihre Meldungen an die Zeilen, ihre Dateien in die Zeilen</summary>
+		protected void SetImportExport(ImportExport ImportExport)
+		{
+			this._ImportExport = ImportExport;
+			ImportExport.ImportExportItemCount += new ImportExportItemCountEventHandler(this.SetItemCount);
+			ImportExport.ImportExportStatus += new ImportExportStatusEventHandler(this.UpdateView);
+			this.TextBoxPath_TextChanged(this, EventArgs.Empty);
+		}
+
 		protected virtual void ImportExport_Click(object sender, System.EventArgs e)
 		{
 			//Tabelle leeren

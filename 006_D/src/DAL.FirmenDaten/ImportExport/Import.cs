@@ -5,7 +5,7 @@ using System.Threading;
 using System.Data;
 using System.Text;
 
-using ML.Soft.Bw.Sql;
+using DAL.ImportExport.Forms;
 
 namespace DAL.ImportExport {
     public class Import : ImportExport {
@@ -1058,6 +1058,7 @@ namespace DAL.ImportExport {
                     FireImportExportStatus(ItemTyp, true);
                 }
                 catch (ImportException ie) {
+                    ((ArrayList)ImportExceptions[ItemTyp]).Add(ie);
                     swLog.WriteLine(ie.ImportLine.Line);
                     swException.WriteLine(ie.Description);
                     FireImportExportStatus(ItemTyp, false);

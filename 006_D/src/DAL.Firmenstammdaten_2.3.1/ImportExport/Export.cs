@@ -4,8 +4,7 @@ using System.IO;
 using System.Text;
 using DAL.Firmendaten;
 using DAL.Konstanten;
-using DBConnection;
-using Utils;
+using DAL.ImportExport.Forms;
 
 namespace DAL.ImportExport
 {

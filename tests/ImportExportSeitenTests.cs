@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DAL.Artikel;
+using DAL.ImportExport.Forms;
+using DAL.Konstanten;
+using DAL.Kontakte;
+using DAL.Stammdaten;
+using Xunit;
+
+namespace MLSoft.Tests
+{
+	/// <summary>
+	/// The import and export pages (part 002 with 006's Import, Export, DeleteDatabase) in ML-Soft's main window, on
+	/// constants, addresses and an article made through the 009 data layer: exported, the database cleared, imported
+	/// again; a failed line corrected in ImportLinesDialog and imported.
+	/// </summary>
+	public class ImportExportSeitenTests : IDisposable
+	{
+		private readonly MLSoftFenster f = new MLSoftFenster();
+		private readonly string ordner = Path.Combine(Path.GetTempPath(), "mlsoft-import-" + Guid.NewGuid());
+		public void Dispose()
+		{
+			foreach (Form dialog in Application.OpenForms.OfType<ImportLinesDialog>().ToArray()) dialog.Close();
+			f.Dispose();
+			Directory.Delete(ordner, true);
+		}
+
+		public ImportExportSeitenTests()
+		{
+			Directory.CreateDirectory(ordner);
+			f.Konstante("WARENGRP", 1, "Schrauben", "1");
+			f.Konstante("WARENGRP", 2, "Muttern", "2");
+			f.Sql("UPDATE $KONSTANTEN$ SET Steuerkonstante = 1 WHERE ID = '" + f.Konstante("UST_SCHL", 1, "20 %", "20") + "'");
+			FirmenStammdaten fs = new FirmenStammdaten(f.Server.CurrentDatabase, f.FirmaItem, f.Tabellennamen, f.MasterDaten, "Administrator");
+			foreach (string zuname in new[] { "Huber", "Maier" })
+			{
+				Kontakt k = new Kontakt(fs);
+				k.New(zuname == "Huber" ? 1 : 2);
+				KontakteItem item = k;
+				item.Zuname = zuname;
+				item.MatchCode = zuname.ToUpper();
+				item.Adressart = "K";
+				item.Ort = "Wien";
+				k.Update();
+			}
+			Artikel artikel = new Artikel(fs);
+			artikel.New(fs.Standardwerte);
+			ArtikelItem a = artikel;
+			a.Bezeichnung = "Schraube";
+			a.Warengruppe = fs.Konstanten.Warengruppen.Cast<KonstantenItemView>().Single(k => k.Nummer == 2);
+			artikel.Update();
+		}
+
+		/// <summary>the page from the menu Extras with the folder typed in and the data kinds ticked</summary>
+		private Control Seite(string menue, params string[] arten)
+		{
+			Control seite = f.Seite(menue);
+			f.Eingeben("TextBoxPath", ordner);
+			foreach (string art in arten)
+				((ImportExportInfo)seite.Controls.Find("ImportExportInfo" + art, true).Single()).Checked = true;
+			return seite;
+		}
+
+		private static void Klicken(Control link)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		private static string Zähler(Control seite, string art, string label)
+		{
+			return Eingabe.Feld<Label>(seite.Controls.Find("ImportExportInfo" + art, true).Single(), label).Text;
+		}
+
+		private ImportLinesDialog Dialog()
+		{
+			return Application.OpenForms.OfType<ImportLinesDialog>().Single();
+		}
+
+		[Fact]
+		public void ExportedMasterDataComeBackAfterTheDatabaseIsCleared()
+		{
+			f.Öffnen();
+			Seite("Export Stammdaten", "Konstanten", "Adressen", "Artikel");
+			f.Eingeben("TextBoxKontaktnummerTo", "1");
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			Assert.Single(File.ReadAllLines(Path.Combine(ordner, "Adressen.mls")));
+			object konstanten = f.Sql("SELECT COUNT(*) FROM $KONSTANTEN$");
+
+			Control seite = Seite("Import Stammdaten", "Konstanten", "Adressen", "Artikel");
+			((CheckBox)seite.Controls.Find("chkbDelete", true).Single()).Checked = true;
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			Assert.Equal("Huber", f.Sql("SELECT Zuname FROM $ADRESSEN$"));
+			Assert.Equal("Muttern", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Bezeichnung = 'Schraube'"));
+			Assert.Equal(konstanten, f.Sql("SELECT COUNT(*) FROM $KONSTANTEN$"));
+			Assert.Equal("1", Zähler(seite, "Adressen", "LabelSuccess"));
+			Assert.Equal("1", Zähler(seite, "Konstanten", "LabelFail"));
+			Assert.Equal("Fehler beim Import von Konstanten", Dialog().Text);
+			Dialog().TextBox.Select(15, 0);
+			Assert.Equal("Die Steuerkonstante UST_SCHL 1 existiert bereits und darf nicht geändert werden", Eingabe.Feld<StatusBarPanel>(Dialog(), "Fehlerbeschreibung").Text);
+		}
+
+		[Fact]
+		public void ALineWithAnUnknownProductGroupFailsAndIsImportedOnceCorrectedInTheDialog()
+		{
+			f.Öffnen();
+			Seite("Export Stammdaten", "Artikel");
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			string zeile = File.ReadAllLines(Path.Combine(ordner, "Artikel.mls"), Encoding.Default).Single();
+			// Artikelnummer 7 in Warengruppe 9 (columns 1116-1119), which does not exist
+			File.WriteAllText(Path.Combine(ordner, "Artikel.mls"), "7".PadRight(20) + zeile.Substring(20, 1095) + "   9" + zeile.Substring(1119) + "\r\n", Encoding.Default);
+
+			Control seite = Seite("Import Stammdaten", "Artikel");
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			Assert.Equal("1", Zähler(seite, "Artikel", "LabelFail"));
+			ImportLinesDialog dialog = Dialog();
+			dialog.TextBox.Select(15, 0);
+			Assert.Equal("Ungültige Warengruppe 9", Eingabe.Feld<StatusBarPanel>(dialog, "Fehlerbeschreibung").Text);
+			string text = dialog.TextBox.Text;
+			Assert.StartsWith("Zeile 00000" + "7".PadRight(20), text);
+			dialog.TextBox.Text = text.Substring(0, 11 + 1115) + "   1" + text.Substring(11 + 1119);
+			Eingabe.Feld<Button>(dialog, "ButtonImport").PerformClick();
+			Assert.Equal("Schrauben", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Artikelnummer = '00000000000000000007'"));
+			Assert.Equal("", dialog.TextBox.Text.Trim());
+		}
+	}
+}
