@@ -23,6 +23,8 @@ namespace DAL.ImportExport.Forms
 		{
 			HeaderText = "Export Stammdaten";
 			this.LinkLabel.Text = "Export starten";
+			// Mono zeichnet einen LinkLabel mit rechtsbündigem Text nicht
+			this.LinkLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			this._Export = new Export(this.TextBoxPath.Text, fd);
 			this.SetImportExport(this._Export);
 		}

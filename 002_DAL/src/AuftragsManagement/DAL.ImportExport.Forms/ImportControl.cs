@@ -26,6 +26,8 @@ namespace DAL.ImportExport.Forms
 		{
 			HeaderText = "Import Stammdaten";
 			this.LinkLabel.Text = "Import starten";
+			// Mono zeichnet einen LinkLabel mit rechtsbündigem Text nicht
+			this.LinkLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			this._Import = new Import(this.TextBoxPath.Text, fd);
 			this.SetImportExport(this._Import);
 		}

@@ -235,7 +235,7 @@ namespace DAL.ImportExport.Forms
 			this.Panel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.Panel.Location = new System.Drawing.Point(0, 0);
 			this.Panel.Name = "Panel";
-			this.Panel.Size = new System.Drawing.Size(848, 21);
+			this.Panel.Size = new System.Drawing.Size(848, 24);
 			this.Panel.TabIndex = 3;
 			// 
 			// Save
