@@ -15,8 +15,8 @@ namespace MLSoft.Tests
 {
 	/// <summary>
 	/// The import and export pages (part 002 with 006's Import, Export, DeleteDatabase) in ML-Soft's main window, on
-	/// constants, addresses and an article made through the 009 data layer: exported, the database cleared, imported
-	/// again; a failed line corrected in ImportLinesDialog and imported.
+	/// constants, addresses and an article made through the 009 data layer (and one row of each further data kind): exported,
+	/// the database cleared, imported again; a failed line corrected in ImportLinesDialog and imported.
 	/// </summary>
 	public class ImportExportSeitenTests : IDisposable
 	{
@@ -126,6 +126,51 @@ namespace MLSoft.Tests
 			Eingabe.Feld<Button>(dialog, "ButtonImport").PerformClick();
 			Assert.Equal("Schrauben", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Artikelnummer = '00000000000000000007'"));
 			Assert.Equal("", dialog.TextBox.Text.Trim());
+		}
+
+		[Fact]
+		public void EveryDataKindExportedComesBackAfterTheDatabaseIsCleared()
+		{
+			string A1 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 1)", A2 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 2)", ART = "(SELECT ID FROM $ARTIKEL$)";
+			Func<string, string> K = kennung => "(SELECT ID FROM $KONSTANTEN$ WHERE Kennung = '" + kennung + "' AND Nummer = 1)";
+			foreach (string kennung in new[] { "WAEHRUNG", "LAGERNR", "LAGERBEW", "AKTSTATUS", "SPRACHE" })
+				f.Konstante(kennung, 1, kennung, "EUR");
+			foreach (string sql in new[] {
+				"DELETE FROM $KUNDENZUSATZDATEN$",
+				"INSERT INTO $KUNDENZUSATZDATEN$ (ID, KontaktID, [Währung], Vertreter1ID, UID_NR) VALUES (NEWID(), " + A1 + ", " + K("WAEHRUNG") + ", " + A2 + ", 'ATU1')",
+				"INSERT INTO $LIEFERANTENZUSATZDATEN$ (ID, KontaktID, Kundennummer) VALUES (NEWID(), " + A2 + ", 'K-7')",
+				"INSERT INTO $VERTRETERPROVISIONEN$ (ID, VertreterID, KundeID, WarengruppeID, [GültigVon], Provision_1) VALUES (NEWID(), " + A2 + ", " + A1 + ", " + K("WARENGRP") + ", '01.01.2024', 2.5)",
+				"INSERT INTO $RECHNUNGSANSCHRIFTEN$ (ID, KundenID, Zuname, Strasse, Ort) VALUES (NEWID(), " + A1 + ", 'Huber', 'Gasse 1', 'Graz')",
+				"INSERT INTO $KUNDENINFO$ (ID, KundenID, Rechnungsnummer, Rechnungsdatum, Menge, [Währung], Positionsnummer) VALUES (NEWID(), " + A1 + ", 100, '02.03.2024', 5, 'EUR', 1)",
+				"INSERT INTO $ARTIKELZUSATZDATEN$ (ID, ArtikelID, Gewicht) VALUES (NEWID(), " + ART + ", 1.25)",
+				"INSERT INTO $EINKAUFSPREISE$ (ID, ArtikelID, Lieferant, Einkaufspreis) VALUES (NEWID(), " + ART + ", " + A2 + ", 3.5)",
+				"INSERT INTO $PREISLISTEN$ (ID, ArtikelID, GueltigAb, Verkaufspreis) VALUES (NEWID(), " + ART + ", '01.01.2024', 9.9)",
+				"INSERT INTO $EINKAUFSKONDITIONEN$ (ID, LieferantID, WarengruppeID, [GültigVon], [GültigBis]) VALUES (NEWID(), " + A2 + ", " + K("WARENGRP") + ", '01.01.2024', '31.12.2099')",
+				"INSERT INTO $VERKAUFSKONDITIONEN$ (ID, KundeID, ArtikelID, [GültigVon], [GültigBis]) VALUES (NEWID(), " + A1 + ", " + ART + ", '01.01.2024', '31.12.2099')",
+				"INSERT INTO $ARTIKELBATCHNUMMER$ (ID, ArtikelID, Batchnummer) VALUES (NEWID(), " + ART + ", 7)",
+				"INSERT INTO $ARTIKELSTAFFELPREIS$ (ID, ArtikelID, Ab_Menge1, Preis1) VALUES (NEWID(), " + ART + ", 10, 8.5)",
+				"INSERT INTO $ARTIKELFREMDSPRACHE$ (ID, ArtikelID, Sprache, Bezeichnung) VALUES (NEWID(), " + ART + ", " + K("SPRACHE") + ", 'Screw')",
+				"INSERT INTO $TEXTBAUSTEINE$ (ID, Kennung, Nummer, Bezeichnung) VALUES (NEWID(), 'TEXT', 1, 'Gruss')",
+				"INSERT INTO $AKTIVITAETEN$ (ID, ErfassungsDatum, Erfasser, Beschreibung, Kontakt, Status) VALUES (NEWID(), '03.03.2024', " + A2 + ", 'Anruf', " + A1 + ", " + K("AKTSTATUS") + ")",
+				"INSERT INTO $LAGERMENGEN$ (ID, ArtikelID, Lagernummer, ProduktionsID, Bestand) VALUES (NEWID(), " + ART + ", 1, '', 42)",
+				"INSERT INTO $LAGERBEWEGUNGEN$ (ID, Satzart, Datum, Lager, ArtikelID, Menge) VALUES (NEWID(), " + K("LAGERBEW") + ", '04.04.2024', " + K("LAGERNR") + ", " + ART + ", 42)",
+				"INSERT INTO $STÜCKLÄNGEN$ (ID, ArtikelID, Nummer, Stueck1, Menge1) VALUES (NEWID(), " + ART + ", 1, 3, 2.5)" })
+				f.Sql(sql);
+			string[] tabellen = { "ADRESSEN", "KUNDENZUSATZDATEN", "LIEFERANTENZUSATZDATEN", "VERTRETERPROVISIONEN", "RECHNUNGSANSCHRIFTEN", "KUNDENINFO",
+				"ARTIKEL", "ARTIKELZUSATZDATEN", "EINKAUFSPREISE", "PREISLISTEN", "EINKAUFSKONDITIONEN", "VERKAUFSKONDITIONEN", "ARTIKELBATCHNUMMER",
+				"ARTIKELSTAFFELPREIS", "ARTIKELFREMDSPRACHE", "TEXTBAUSTEINE", "AKTIVITAETEN", "LAGERMENGEN", "LAGERBEWEGUNGEN", "STÜCKLÄNGEN" };
+			f.Öffnen();
+			foreach (string menue in new[] { "Export Stammdaten", "Import Stammdaten" })
+			{
+				Control seite = Seite(menue);
+				foreach (ImportExportInfo art in seite.Controls.Find("autoScalePanel1", true).Single().Controls.OfType<ImportExportInfo>())
+					art.Checked = true;
+				((CheckBox)seite.Controls.Find("chkbDelete", true).Single()).Checked = menue == "Import Stammdaten";
+				Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			}
+			Assert.Equal(tabellen.Select(t => t == "ADRESSEN" ? 2 : 1), tabellen.Select(t => Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $" + t + "$"))));
+			Assert.Equal("EUR", f.Sql("SELECT [Währung] FROM $KUNDENINFO$"));
+			Assert.Equal(42.0, f.Sql("SELECT Bestand FROM $LAGERMENGEN$ WHERE Lagernummer = 1"));
 		}
 	}
 }
