@@ -64,6 +64,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.StatistikExport] = new CSVExportControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.CocaColaStatistik] = new CocaColaStatistik(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.DatabaseTools] = new DatabaseTools(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ImportStammdaten] = new ImportControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ExportStammdaten] = new ExportControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -111,6 +113,8 @@ namespace ML_Soft
 		NegativBestandNull,
 		StatistikExport,
 		CocaColaStatistik,
-		DatabaseTools
+		DatabaseTools,
+		ImportStammdaten,
+		ExportStammdaten
 	}
 }
