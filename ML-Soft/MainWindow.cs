@@ -8,6 +8,7 @@ using DAL.Firmendaten;
 using DAL.Masterdaten;
 using DAL.Adressen.Forms;
 using DAL.Artikel.Forms;
+using DAL.Bestellwesen.Forms;
 using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
@@ -59,6 +60,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Bestellvorschlag] = new BestellvorschlagControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffeneBestellungen] = new BestellListenControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -103,6 +106,8 @@ namespace ML_Soft
 		Inventuruebersicht,
 		Inventurliste,
 		Artikelbestandliste,
-		NegativBestandNull
+		NegativBestandNull,
+		Bestellvorschlag,
+		OffeneBestellungen
 	}
 }

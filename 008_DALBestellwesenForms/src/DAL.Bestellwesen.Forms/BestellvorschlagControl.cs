@@ -372,7 +372,7 @@ namespace DAL.Bestellwesen.Forms
 			this.BestellvorschlagListView.ItemCount = 0;
 			this.BestellvorschlagListView.Location = new System.Drawing.Point(0, 195);
 			this.BestellvorschlagListView.Name = "BestellvorschlagListView";
-			this.BestellvorschlagListView.SelectedDALItemViewArrayList = ((System.Collections.ArrayList)(resources.GetObject("BestellvorschlagListView.SelectedDALItemViewArrayList")));
+			this.BestellvorschlagListView.SelectedDALItemViewArrayList = new System.Collections.ArrayList();
 			this.BestellvorschlagListView.SelectedItem = -1;
 			this.BestellvorschlagListView.Size = new System.Drawing.Size(704, 213);
 			this.BestellvorschlagListView.SortColumn = null;

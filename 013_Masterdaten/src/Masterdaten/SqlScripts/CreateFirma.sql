@@ -896,8 +896,15 @@ CREATE TABLE [$MATERIALPOSITIONEN$] (
 )
 CREATE TABLE [$BESTELLVORSCHLAG$] (
 	ID uniqueidentifier NOT NULL PRIMARY KEY,
+	Nummer int,
+	Datum datetime,
+	Bestellart uniqueidentifier,
 	ArtikelID uniqueidentifier,
-	LieferantID uniqueidentifier
+	LieferantID uniqueidentifier,
+	Bestand float,
+	Mindestbestand float,
+	Vorschlagsmenge float,
+	Einkaufspreis float
 )
 CREATE TABLE [$BESTELLUNGEN$] (
 	ID uniqueidentifier NOT NULL PRIMARY KEY,

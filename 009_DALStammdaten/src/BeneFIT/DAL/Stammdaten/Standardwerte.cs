@@ -104,6 +104,8 @@ namespace DAL.Stammdaten
                 }
             }
             StandardWährung = this[KonstantenKennung.Währung];
+            // die Bestellart der Bestellungen aus dem Bestellvorschlag: die Standard-Bestellart
+            this.Konstanten[KonstantenKennung.Bestellvorschlag978] = this[KonstantenKennung.Bestellart] ?? KonstantenItemView.Leer;
         }
 
         /// <summary>
