@@ -90,15 +90,22 @@ namespace MLSoft.Tests
 				.Select(v => v.Nummer + " " + v.Artikelnummer + " " + v.Lieferant + " " + v.VorschlagsmengeMitEinheit + " " + v.EinkaufspreisMitWährung).ToArray();
 		}
 
-		/// <summary>the Lfd.Nr. typed into its field, then Enter</summary>
-		private void Auswählen(int nummer)
+		/// <summary>a number typed into a field, then Enter</summary>
+		private TextBox Enter(string name, int nummer)
 		{
-			TextBox feld = f.Feld<TextBox>("TextBoxLFDNr");
+			TextBox feld = f.Feld<TextBox>(name);
 			f.Fenster.Activate();
 			feld.Focus();
 			feld.Text = nummer.ToString();
 			typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feld, new object[] { Keys.Return });
 			Application.DoEvents();
+			return feld;
+		}
+
+		/// <summary>the Lfd.Nr. of a line typed in, then Enter</summary>
+		private void Auswählen(int nummer)
+		{
+			Enter("TextBoxLFDNr", nummer);
 		}
 
 		private void Neu()
@@ -171,10 +178,12 @@ namespace MLSoft.Tests
 			Assert.Equal(new[] { "70001 400 3", "70002 100 180", "70002 500 10" },
 				zeilen.Rows.Cast<DataRow>().Select(r => r["Lieferantennummer"] + " " + ArtikelnummerConverter.ToView(r["Artikelnummer"].ToString()) + " " + r["Rückstandsmenge"]));
 
-			// only the orders of the supplier range
-			f.Eingeben("TextBoxLieferantVon", "70002");
+			// an order number that isn't there goes back to 0; with a range of order numbers only those orders
+			Assert.Equal("0", Enter("TextBoxBestellauftragVon", 9).Text);
+			Enter("TextBoxBestellauftragVon", 2);
+			Assert.Equal("2 Bauer", f.Feld<DAL.Auftrag.Forms.TextBoxKopfzeile>("TextBoxBestellauftragVon").KopfzeileItemView.ToString());
 			f.Vorschau("Druckvorschau", out report);
-			Assert.Equal(2, ((DataTable)report.GetType().GetField("_Daten", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report)).Rows.Count);
+			Assert.Equal(1, ((DataTable)report.GetType().GetField("_Daten", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report)).Rows.Count);
 		}
 
 		[Fact]

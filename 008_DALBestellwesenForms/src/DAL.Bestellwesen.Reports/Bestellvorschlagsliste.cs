@@ -22,15 +22,15 @@ namespace DAL.Bestellwesen.Reports
 			Listenbeschreibung = "";
 
 			Spalten = new Spalte[] {
-				new Spalte("Lfd.Nr.", 10, false, sfRight),
+				new Spalte("Lfd.Nr.", 14, false, sfRight),
 				new Spalte("Artikel", 18, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
 				new Spalte("Bezeichnung", 0, true, sfLeftTrim),
 				new Spalte("Lieferant", 30, false, sfLeftTrim),
-				new Spalte("Bestand", 14, false, sfRight),
-				new Spalte("Mindestbest.", 14, false, sfRight),
+				new Spalte("Bestand", 18, false, sfRight),
+				new Spalte("Mindestbest.", 22, false, sfRight),
 				new Spalte("Menge", 18, false, sfRight),
-				new Spalte("Einkaufspreis", 18, false, sfRight)};
+				new Spalte("Einkaufspreis", 24, false, sfRight)};
 		}
 
 		protected override bool Print(int Pagenumber)

@@ -22,7 +22,7 @@ namespace DAL.Bestellwesen.Reports
 			Listenbeschreibung = Bestellungen.Length.ToString() + " Bestellungen";
 
 			Spalten = new Spalte[] {
-				new Spalte("Bestellung", 14, false, sfRight),
+				new Spalte("Bestellung", 20, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
 				new Spalte("Lieferant", 40, false, sfLeftTrim),
 				new Spalte("Pos.", 8, false, sfRight),

@@ -26,11 +26,11 @@ namespace DAL.Bestellwesen.Reports
 				+ ", Bestellung von " + res.AuftragVon + " bis " + res.AuftragBis + "\nSortierung: " + res.Sortierkriterium;
 
 			Spalten = new Spalte[] {
-				new Spalte("Bestellung", 14, false, sfRight),
-				new Spalte("Lieferant", 14, false, sfRight),
+				new Spalte("Bestellung", 20, false, sfRight),
+				new Spalte("Lieferant", 18, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
 				new Spalte("Name", 30, false, sfLeftTrim),
-				new Spalte("Lief-Datum", 16, false, sfLeft),
+				new Spalte("Lief-Datum", 22, false, sfLeft),
 				new Spalte("Artikel", 18, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
 				new Spalte("Bezeichnung", 0, true, sfLeftTrim),
