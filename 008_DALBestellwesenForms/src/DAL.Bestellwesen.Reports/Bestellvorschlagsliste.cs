@@ -8,7 +8,7 @@ namespace DAL.Bestellwesen.Reports
 	/// Die Bestellvorschlagsliste: je Vorschlag Lfd.Nr., Artikel, Lieferant, verfügbarer Bestand, Mindestbestand,
 	/// vorgeschlagene Menge und Einkaufspreis.
 	/// </summary>
-	public class Bestellvorschlagsliste : StatistikReport
+	public class Bestellvorschlagsliste : BestellwesenListe
 	{
 		private BestellvorschlagViewList _Bestellvorschläge;
 
@@ -31,39 +31,13 @@ namespace DAL.Bestellwesen.Reports
 				new Spalte("Mindestbest.", 22, false, sfRight),
 				new Spalte("Menge", 18, false, sfRight),
 				new Spalte("Einkaufspreis", 24, false, sfRight)};
-		}
 
-		protected override bool Print(int Pagenumber)
-		{
-			float y = Margins.Top;
-			if (Pagenumber == 1)
-			{
-				iIndex = 0;
-				y = DrawReportHeader(y);
-			}
-			y = DrawPageHeader(y);
-
-			int Anzahl = this._Bestellvorschläge == null ? 0 : this._Bestellvorschläge.Count;
-			for (; iIndex < Anzahl; iIndex++)
-			{
-				if (y + TextHeight(SmallFont) > Margins.Bottom)
-				{
-					y = DrawHorizontalLine(y);
-					return true;
-				}
-				BestellvorschlagItemView biv = this._Bestellvorschläge[iIndex];
-				object[] Row = new object[] {
-					biv.Nummer, biv.Artikelnummer, " ", biv.Bezeichnung, biv.Lieferant, MengenString(biv.Bestand, 2),
-					MengenString(biv.Mindestbestand, 2), biv.VorschlagsmengeMitEinheit, biv.EinkaufspreisMitWährung };
-				y = DrawItemsLine(Row, SmallFont, y);
-			}
-
-			if (y + TextHeight(StandardFont) + 10 > Margins.Bottom)
-				return true;
-			y += 5;
-			y = DrawHorizontalLine(y);
-			y = DrawTextLine(Anzahl.ToString() + " Bestellvorschläge", StandardFont, y);
-			return false;
+			if (Bestellvorschläge != null)
+				foreach (BestellvorschlagItemView biv in Bestellvorschläge)
+					this._Zeilen.Add(new object[] {
+						biv.Nummer, biv.Artikelnummer, " ", biv.Bezeichnung, biv.Lieferant, MengenString(biv.Bestand, 2),
+						MengenString(biv.Mindestbestand, 2), biv.VorschlagsmengeMitEinheit, biv.EinkaufspreisMitWährung });
+			this._Schlusszeile = this._Zeilen.Count.ToString() + " Bestellvorschläge";
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using DAL.Auftrag;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
@@ -10,10 +9,8 @@ namespace DAL.Bestellwesen.Reports
 	/// Liste der erzeugten Bestellungen: je Bestellung Nummer und Lieferant, darunter ihre Positionen mit Artikel,
 	/// Menge und Preis, und der Bestellwert.
 	/// </summary>
-	public class ErzeugteBestellungen : StatistikReport
+	public class ErzeugteBestellungen : BestellwesenListe
 	{
-		private ArrayList _Zeilen = new ArrayList();
-
 		public ErzeugteBestellungen(FirmenDaten fd, BestellKopfzeile[] Bestellungen)
 			: base(fd)
 		{
@@ -41,28 +38,6 @@ namespace DAL.Bestellwesen.Reports
 					this._Zeilen.Add(new object[] { "", "", "", p.Positionsnummer, p.Artikel.ArtikelnummerView, " ", p.Artikel.Bezeichnung,
 						MengenString(p.Bestellmenge, 2), MengenString(p.Preis, 2) });
 			}
-		}
-
-		protected override bool Print(int Pagenumber)
-		{
-			float y = Margins.Top;
-			if (Pagenumber == 1)
-			{
-				iIndex = 0;
-				y = DrawReportHeader(y);
-			}
-			y = DrawPageHeader(y);
-
-			for (; iIndex < this._Zeilen.Count; iIndex++)
-			{
-				if (y + TextHeight(SmallFont) > Margins.Bottom)
-				{
-					y = DrawHorizontalLine(y);
-					return true;
-				}
-				y = DrawItemsLine((object[])this._Zeilen[iIndex], SmallFont, y);
-			}
-			return false;
 		}
 	}
 }

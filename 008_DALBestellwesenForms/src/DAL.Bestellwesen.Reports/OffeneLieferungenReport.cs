@@ -10,7 +10,7 @@ namespace DAL.Bestellwesen.Reports
 	/// Liste der offenen Lieferungen: je offene Bestellposition Bestellnummer, Lieferant, Lieferdatum, Artikel,
 	/// bestellte und offene Menge.
 	/// </summary>
-	public class OffeneLieferungenReport : StatistikReport
+	public class OffeneLieferungenReport : BestellwesenListe
 	{
 		private DataTable _Daten;
 
@@ -36,39 +36,13 @@ namespace DAL.Bestellwesen.Reports
 				new Spalte("Bezeichnung", 0, true, sfLeftTrim),
 				new Spalte("bestellt", 16, false, sfRight),
 				new Spalte("offen", 16, false, sfRight)};
-		}
 
-		protected override bool Print(int Pagenumber)
-		{
-			float y = Margins.Top;
-			if (Pagenumber == 1)
-			{
-				iIndex = 0;
-				y = DrawReportHeader(y);
-			}
-			y = DrawPageHeader(y);
-
-			for (; iIndex < this._Daten.Rows.Count; iIndex++)
-			{
-				if (y + TextHeight(SmallFont) > Margins.Bottom)
-				{
-					y = DrawHorizontalLine(y);
-					return true;
-				}
-				DataRow r = this._Daten.Rows[iIndex];
-				object[] Row = new object[] {
+			foreach (DataRow r in OffeneLieferungen.Rows)
+				this._Zeilen.Add(new object[] {
 					r["Verwaltungsnummer"], r["Lieferantennummer"], " ", r["Lieferant"], ((DateTime)r["Lieferdatum"]).ToShortDateString(),
 					ArtikelnummerConverter.ToView(r["Artikelnummer"].ToString()), " ", r["Bezeichnung"],
-					MengenString(Convert.ToDouble(r["Bestellmenge"]), 2), MengenString(Convert.ToDouble(r["Rückstandsmenge"]), 2) };
-				y = DrawItemsLine(Row, SmallFont, y);
-			}
-
-			if (y + TextHeight(StandardFont) + 10 > Margins.Bottom)
-				return true;
-			y += 5;
-			y = DrawHorizontalLine(y);
-			y = DrawTextLine(this._Daten.Rows.Count.ToString() + " offene Positionen", StandardFont, y);
-			return false;
+					MengenString(Convert.ToDouble(r["Bestellmenge"]), 2), MengenString(Convert.ToDouble(r["Rückstandsmenge"]), 2) });
+			this._Schlusszeile = this._Zeilen.Count.ToString() + " offene Positionen";
 		}
 	}
 }
