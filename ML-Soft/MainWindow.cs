@@ -8,6 +8,7 @@ using DAL.Firmendaten;
 using DAL.Masterdaten;
 using DAL.Adressen.Forms;
 using DAL.Artikel.Forms;
+using DAL.Bestellwesen.Forms;
 using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
@@ -66,6 +67,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.DatabaseTools] = new DatabaseTools(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ImportStammdaten] = new ImportControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ExportStammdaten] = new ExportControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Bestellvorschlag] = new BestellvorschlagControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffeneBestellungen] = new BestellListenControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -115,6 +118,8 @@ namespace ML_Soft
 		CocaColaStatistik,
 		DatabaseTools,
 		ImportStammdaten,
-		ExportStammdaten
+		ExportStammdaten,
+		Bestellvorschlag,
+		OffeneBestellungen
 	}
 }
