@@ -255,6 +255,14 @@ namespace DAL.Stammdaten
 			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Alle); }
 		}
 
+		/// <summary>
+		/// die Adressen der Firma als Verzeichnis der Postleitzahlen und Orte (ComboBoxKontaktOrt)
+		/// </summary>
+		public AdressenViewList Postleitzahlen
+		{
+			get { return this.AdressenViewList; }
+		}
+
 		public AdressenViewList KundenViewList
 		{
 			get { return new AdressenViewList((AdressenViewDataAdapter)GetDataAdapter(this._Tabellennamen.Adressen), Adressart.Kunden); }
