@@ -12,6 +12,7 @@ using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
+using DAL.Auftrag.Forms;
 
 using DBAL;
 
@@ -59,6 +60,7 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -103,6 +105,7 @@ namespace ML_Soft
 		Inventuruebersicht,
 		Inventurliste,
 		Artikelbestandliste,
-		NegativBestandNull
+		NegativBestandNull,
+		AngebotSchnellerfassung
 	}
 }

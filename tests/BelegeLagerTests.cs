@@ -27,7 +27,7 @@ namespace MLSoft.Tests
 	/// </summary>
 	public class BelegeLagerTests : IDisposable
 	{
-		private readonly MLSoftFenster f = new MLSoftFenster();
+		internal readonly MLSoftFenster f = new MLSoftFenster();
 		private readonly FirmenStammdaten fs;
 		private Kontakt Kunde;
 		private Artikel Ware;

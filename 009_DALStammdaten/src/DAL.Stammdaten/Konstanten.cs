@@ -121,6 +121,21 @@ namespace DAL.Stammdaten
 			get { return this[KonstantenKennung.Mengeneinheit]; }
 		}
 
+		public KonstantenViewList Versandart
+		{
+			get { return this[KonstantenKennung.Versandart]; }
+		}
+
+		public KonstantenViewList Lieferbedingung
+		{
+			get { return this[KonstantenKennung.Lieferbedingung]; }
+		}
+
+		public KonstantenViewList Zahlungsbedingung
+		{
+			get { return this[KonstantenKennung.Zahlungsbedingung]; }
+		}
+
 		public KonstantenViewList Lagernummer
 		{
 			get { return this[KonstantenKennung.Lagernummer]; }

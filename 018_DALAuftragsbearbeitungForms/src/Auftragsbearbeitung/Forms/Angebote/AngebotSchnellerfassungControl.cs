@@ -148,7 +148,7 @@ namespace DAL.Auftrag.Forms
 
 			if (this._AktuelleKopfzeile.Empty == false)
 			{
-				AngebotKopfzeile Angebotkopfzeile = (AngebotKopfzeile)this._AktuelleKopfzeile;
+				KopfzeileItem Angebotkopfzeile = this._AktuelleKopfzeile;
 				this.KundenTextBoxes.KontaktView = Angebotkopfzeile.Kunde;
 			}
 
@@ -540,7 +540,7 @@ namespace DAL.Auftrag.Forms
 		{
 			if (this._AktuelleKopfzeile.Empty == false)
 			{
-				AngebotKopfzeile Angebotkopfzeile = (AngebotKopfzeile)this._AktuelleKopfzeile;
+				KopfzeileItem Angebotkopfzeile = this._AktuelleKopfzeile;
 				this.TextBoxAuftragsnummer.Enabled = (Angebotkopfzeile.ItemState != DALItemState.New);
 				this.KundenTextBoxes.KontaktView = Angebotkopfzeile.Kunde;
 				this._AktuellerKunde = this.KundenTextBoxes.KontaktView;
@@ -559,7 +559,7 @@ namespace DAL.Auftrag.Forms
 
 				this.positionszeilenOverview1.Enabled = true;
 				this.panel1.Enabled = true;
-				AngebotKopfzeile Angebot = (AngebotKopfzeile)this._AktuelleKopfzeile;
+				KopfzeileItem Angebot = this._AktuelleKopfzeile;
 				this.ComboBoxLieferbedingung.SelectedDALItemView = Angebot.Lieferbedingung;
 				this.ComboBoxVersandart.SelectedDALItemView = Angebot.Versandart;
 				this.ComboBoxZahlungsbedingung.SelectedDALItemView = Angebot.Zahlungsbedingung;
@@ -624,7 +624,7 @@ namespace DAL.Auftrag.Forms
 		protected void Backward_Click(object sender, System.EventArgs e)
 		{
 			if (this._AktuelleKopfzeile.Empty == true) return;
-			AngebotKopfzeile Angebot = (AngebotKopfzeile)this._AktuelleKopfzeile;
+			KopfzeileItem Angebot = this._AktuelleKopfzeile;
 			Int32 VZBNummer = (Angebot==null?Int32.MaxValue:Angebot.Verwaltungsnummer);
 			this.SwitchToAngebot(null,VZBNummer,FetchDirection.Previous);
 
@@ -633,7 +633,7 @@ namespace DAL.Auftrag.Forms
 		protected void Forward_Click(object sender, System.EventArgs e)
 		{
 			if (this._AktuelleKopfzeile.Empty == true) return;
-			AngebotKopfzeile Angebot = (AngebotKopfzeile)this._AktuelleKopfzeile;
+			KopfzeileItem Angebot = this._AktuelleKopfzeile;
 			Int32 VZBNummer = (Angebot==null?-1:Angebot.Verwaltungsnummer);
 
 			this.SwitchToAngebot(null,VZBNummer,FetchDirection.Next);
@@ -651,7 +651,7 @@ namespace DAL.Auftrag.Forms
 
 			this.CancelCurrentEdit();
 			this.ClearDataBindings();
-			AngebotKopfzeile Angebot = (AngebotKopfzeile)this._AktuelleKopfzeile;
+			KopfzeileItem Angebot = this._AktuelleKopfzeile;
 			Int32 VZBNummer = (Angebot==null?Int32.MaxValue:Angebot.Verwaltungsnummer);
 			this._AktuelleKopfzeile.Delete();
 			this.SwitchToAngebot(this._AktuellerKunde,VZBNummer,FetchDirection.Previous);
@@ -666,7 +666,7 @@ namespace DAL.Auftrag.Forms
 
 			KonstantenItemView AngebotErfasst = _FirmenDaten.Programmsteuerkonstanten.Angebot_erfasst;
 
-			AngebotKopfzeile Angebot = (AngebotKopfzeile)this._AktuelleKopfzeile;
+			KopfzeileItem Angebot = this._AktuelleKopfzeile;
 			
 			Angebot.Versandart           = ((ComboBoxVersandart).SelectedKonstante as KonstantenItemView);
 			Angebot.Lieferbedingung      = ((ComboBoxLieferbedingung).SelectedKonstante as KonstantenItemView);

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DAL.Auftrag.Forms;
+using Xunit;
+
+namespace MLSoft.Tests
+{
+	/// <summary>
+	/// The offer pages of part 018 in ML-Soft's main window, on the customer 1000 and the article 1 (10.00 net, 20 % VAT)
+	/// of BelegeLagerTests and a text block: an offer entered line by line in the quick entry, saved and previewed,
+	/// its lines changed and deleted.
+	/// </summary>
+	public class AngebotSeitenTests : IDisposable
+	{
+		private readonly BelegeLagerTests b = new BelegeLagerTests();
+		private MLSoftFenster f { get { return b.f; } }
+		public void Dispose() { b.Dispose(); }
+
+		public AngebotSeitenTests()
+		{
+			f.Konstante("DURCHFART", 1, "Angebot", "1");
+			f.Sql("INSERT INTO $TEXTBAUSTEINE$ (ID, Kennung, Nummer, Bezeichnung, [Text], Warengruppe, [Umsatzsteuerschlüssel], [Erlöskonto], Mengeneinheit)"
+				+ " SELECT NEWID(), 'ANGE', 1, 'Gültigkeit', 'Gültig 30 Tage', Warengruppe, [Umsatzsteuerschlüssel], [Erlöskonto], VerrechnungsmengeEinheit FROM $ARTIKEL$");
+		}
+
+		private PositionszeilenOverviewEx_Angebot Zeilen { get { return f.Feld<PositionszeilenOverviewEx_Angebot>("positionszeilenOverview1"); } }
+
+		/// <summary>a command of the line grid (its context menu while it has the focus)</summary>
+		private void Zeile(string befehl)
+		{
+			Zeilen.Focus();
+			Application.DoEvents();
+			Eingabe.Menue(Zeilen.ContextMenu.MenuItems, befehl).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>a field of the open line editor: text typed, then on to the next field</summary>
+		private void Eingeben(string name, string text)
+		{
+			Control zeile = Eingabe.Feld<Control>(Zeilen, "positionszeileEdit");
+			Control feld = Eingabe.Feld<Control>(zeile, name);
+			feld.Focus();
+			feld.Text = text;
+			zeile.SelectNextControl(feld, true, true, true, true);
+			Application.DoEvents();
+		}
+
+		/// <summary>a new offer for the customer with the article lines (quantities) and, with Text, the text block</summary>
+		private void NeuesAngebot(bool Text, params string[] Mengen)
+		{
+			f.Öffnen();
+			f.Seite("Angebot Schnellerfassung");
+			f.Eingeben("TextBoxKundennummer", "1000");
+			f.Befehl("Neues Angebot");
+			foreach (string Menge in Mengen)
+			{
+				Eingeben("TextBoxArtikelnummer", "1");
+				Eingeben("TextBoxMenge", Menge);
+				Zeile("Positionszeile speichern");
+			}
+			if (Text)
+			{
+				Eingabe.Feld<ComboBox>(Eingabe.Feld<Control>(Zeilen, "positionszeileEdit"), "ComboBoxTextbaustein").SelectedIndex = 1;
+				Zeile("Positionszeile speichern");
+			}
+		}
+
+		[Fact]
+		public void ANewOfferWithTwoArticleLinesAndATextBlockIsSavedAndPreviewed()
+		{
+			NeuesAngebot(true, "2", "3");
+			Assert.Equal(1, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $ANGEBOTE$")));
+			Assert.Equal("50,00 EUR", f.Feld<Label>("LabelAuftragswertWährung").Text);
+			Assert.Equal("10,00 EUR", f.Feld<Label>("LabelUSTBetragWährung").Text);
+			Assert.Equal("60,00 EUR", f.Feld<Label>("LabelBrutto").Text);
+
+			f.Feld<Teslab.YesNoControl.YesNoControl>("YesNoSofortdruck").Value = true;
+			f.Feld<ComboBox>("ComboBoxDrucker").SelectedIndex = 1;
+			PrintDocument report;
+			Assert.Equal(1, f.Vorschau("Angebot Speichern", out report));
+			DataTable zeilen = (DataTable)report.GetType().GetField("_Positionen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+			Assert.Equal(new[] { "10 Schraube M6 20", "20 Schraube M6 30", "30 Gültig 30 Tage 0" },
+				zeilen.Rows.Cast<DataRow>().Select(z => z["Positionsnummer"] + " " + z["Text"] + " " + z["Positionspreis"]).ToArray());
+			string[] summen = (string[])report.GetType().GetMethod("Summenzeilen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+			Assert.Equal(new[] { "50,00", "10,00", "60,00" }, new[] { summen[1], summen[3], summen[5] });
+			Assert.Equal(12, Convert.ToInt32(f.Sql("SELECT k.Nummer FROM $ANGEBOTE$ a JOIN $KONSTANTEN$ k ON k.ID = a.Status")));
+		}
+	}
+}
