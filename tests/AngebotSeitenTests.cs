@@ -89,5 +89,50 @@ namespace MLSoft.Tests
 			Assert.Equal(new[] { "50,00", "10,00", "60,00" }, new[] { summen[1], summen[3], summen[5] });
 			Assert.Equal(12, Convert.ToInt32(f.Sql("SELECT k.Nummer FROM $ANGEBOTE$ a JOIN $KONSTANTEN$ k ON k.ID = a.Status")));
 		}
+
+		private int Positionen()
+		{
+			return Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $ANGEBOTSPOSITIONEN$"));
+		}
+
+		[Fact]
+		public void ALineIsChangedAnotherDeletedADuplicateNumberRefusedAndTheOfferDeleted()
+		{
+			NeuesAngebot(false, "2", "3");
+			Eingeben("TextBoxPositionsnummer", "10");
+			Eingeben("TextBoxArtikelnummer", "1");
+			Zeile("Positionszeile speichern");
+			Assert.Equal("Es existiert bereits eine Positionszeile mit der Nummer 10!", f.Antworten.Meldungen.Last());
+			Assert.Equal(2, Positionen());
+			Zeile("Positionszeile löschen");
+
+			Zeilen.SelectedIndex = 0;
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Zeilen, new object[] { EventArgs.Empty });
+			Eingeben("TextBoxMenge", "5");
+			Zeile("Positionszeile speichern");
+			Zeilen.SelectedIndex = 1;
+			Zeile("Positionszeile löschen");
+			Assert.Equal(1, Positionen());
+			Assert.Equal(5.0, Convert.ToDouble(f.Sql("SELECT Bestellmenge FROM $ANGEBOTSPOSITIONEN$ WHERE Positionsnummer = 10")));
+			Assert.Equal("50,00 EUR", f.Feld<Label>("LabelAuftragswertWährung").Text);
+
+			f.Befehl("Angebot Löschen");
+			Assert.Equal("Soll das aktuelle Angebot tatsächlich gelöscht werden?", f.Antworten.Meldungen.Last());
+			Assert.Equal(0, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $ANGEBOTE$")) + Positionen());
+		}
+
+		[Fact]
+		public void ALineNeedsAnArticleAndIsRoundedUpToWholePackagesWhereTheSwitchSaysSo()
+		{
+			f.Konstante("PRJSCHALTER", 155, "Präfix Artikel", "FLIESEN");
+			f.Sql("UPDATE $ARTIKEL$ SET Verpackungsmenge = 4");
+			NeuesAngebot(false);
+			Zeile("Positionszeile speichern");
+			Assert.Equal("Kein Artikel eingegeben!", f.Antworten.Meldungen.Last());
+			Eingeben("TextBoxArtikelnummer", "1");
+			Eingeben("TextBoxMenge", "5");
+			Zeile("Positionszeile speichern");
+			Assert.Equal(8.0, Convert.ToDouble(f.Sql("SELECT Bestellmenge FROM $ANGEBOTSPOSITIONEN$")));
+		}
 	}
 }
