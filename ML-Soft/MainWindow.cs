@@ -61,6 +61,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -106,6 +108,8 @@ namespace ML_Soft
 		Inventurliste,
 		Artikelbestandliste,
 		NegativBestandNull,
-		AngebotSchnellerfassung
+		AngebotSchnellerfassung,
+		Auftragserfassung,
+		Materialerfassung
 	}
 }

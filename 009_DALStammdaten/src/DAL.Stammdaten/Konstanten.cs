@@ -121,6 +121,26 @@ namespace DAL.Stammdaten
 			get { return this[KonstantenKennung.Mengeneinheit]; }
 		}
 
+		public KonstantenViewList Erlöskontogruppe
+		{
+			get { return this[KonstantenKennung.Erlöskontogruppe]; }
+		}
+
+		public KonstantenViewList Umsatzsteuergruppe
+		{
+			get { return this[KonstantenKennung.Umsatzsteuergruppe]; }
+		}
+
+		public KonstantenViewList Umsatzsteuerbefreiungstext
+		{
+			get { return this[KonstantenKennung.Umsatzsteuerbefreiungstext]; }
+		}
+
+		public KonstantenViewList Währung
+		{
+			get { return this[KonstantenKennung.Währung]; }
+		}
+
 		public KonstantenViewList Versandart
 		{
 			get { return this[KonstantenKennung.Versandart]; }

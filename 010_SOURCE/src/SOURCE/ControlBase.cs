@@ -30,6 +30,11 @@ namespace DAL.Common.Forms
 		internal		SortedContextMenu			_SortedContextMenu = new SortedContextMenu();
 		public			DALStateItem				_AktuellesDALStateItem;
 
+		public ControlBase()
+		{
+			this.ContextMenuChanged += new System.EventHandler( ContexMenuItemChangedHandler);
+		}
+
 		public void PerformMenuItemClick( string s)
 		{
 			PerformMenuItemClick( s, null);
@@ -129,7 +134,24 @@ namespace DAL.Common.Forms
 				return true;
 			ClearDataBindings();
 			_BoundToData = this.BindToData();
+			NullBleibtNull( this);
 			return _BoundToData;
+		}
+
+		/// <summary>
+		/// ein Steuerelement ohne Auswahl (null) schreibt null in das Objekt, nicht DBNull (so Mono);
+		/// ein Label zeigt nur an und schreibt nichts zurück
+		/// </summary>
+		private static void NullBleibtNull( System.Windows.Forms.Control ctrl)
+		{
+			foreach( System.Windows.Forms.Binding b in ctrl.DataBindings)
+			{
+				b.DataSourceNullValue = null;
+				if (ctrl is System.Windows.Forms.Label)
+					b.DataSourceUpdateMode = System.Windows.Forms.DataSourceUpdateMode.Never;
+			}
+			foreach( System.Windows.Forms.Control ctrl2 in ctrl.Controls)
+				NullBleibtNull( ctrl2);
 		}
 
 		public virtual bool BindToData()

@@ -17,9 +17,9 @@ namespace DAL.Auftrag.Forms
   using DAL.Rechnungsanschriften;
   using DAL.Rechnungsanschriften.Forms;
   using DAL.Stammdaten;
-  using Galtaza.AutoScalePanel;
-  using Galtaza.DoubleTextBox;
-  using Galtaza.BlinkLabel;
+  using Teslab.AutoScalePanel;
+  using Teslab.DoubleTextBox;
+  using Teslab.BlinkLabel;
 
 
 	public class Kopfzeile1Control : ControlBaseFirmenDaten
@@ -144,7 +144,7 @@ namespace DAL.Auftrag.Forms
         if( DesignMode )
           return;
 
-        Konstanten Konstanten = _AuftragControl._FirmenDaten.Konstanten;
+        Stammdaten.Konstanten Konstanten = _AuftragControl._FirmenDaten.Konstanten;
 
         ComboBoxOrt.Postleitzahlen = _AuftragControl._FirmenDaten.Postleitzahlen;
         ComboBoxPreisliste.Konstanten = Konstanten.Preisliste;
@@ -178,7 +178,7 @@ namespace DAL.Auftrag.Forms
         this.TextBoxLand = new System.Windows.Forms.TextBox();
         this.LabelName2 = new System.Windows.Forms.Label();
         this.TextBoxAnrede = new System.Windows.Forms.TextBox();
-        this.TextBoxPLZ = new Galtaza.DoubleTextBox.DoubleTextBox();
+        this.TextBoxPLZ = new Teslab.DoubleTextBox.DoubleTextBox();
         this.TextBoxName2 = new System.Windows.Forms.TextBox();
         this.LabelZuname = new System.Windows.Forms.Label();
         this.TextBoxName3 = new System.Windows.Forms.TextBox();
@@ -194,17 +194,17 @@ namespace DAL.Auftrag.Forms
         this.LabelRechnungsempfänger = new System.Windows.Forms.Label();
         this.LabelStatus1 = new System.Windows.Forms.Label();
         this.LabelStatus = new System.Windows.Forms.Label();
-        this.Panel1 = new Galtaza.AutoScalePanel.AutoScalePanel();
+        this.Panel1 = new Teslab.AutoScalePanel.AutoScalePanel();
         this.TextBoxBearbeiter = new System.Windows.Forms.TextBox();
         this.LabelBearbeiter = new System.Windows.Forms.Label();
         this.LabelAuftragswert = new System.Windows.Forms.Label();
         this.LabelAuftragswertWährung = new System.Windows.Forms.Label();
-        this.LabelUngültigeUIDNummer = new Galtaza.BlinkLabel.BlinkLabel();
+        this.LabelUngültigeUIDNummer = new Teslab.BlinkLabel.BlinkLabel();
         this.ComboBoxUmsatzsteuerbefreiungstext = new DAL.Konstanten.Forms.ComboBoxKonstante();
         this.LabelUmsatzsteuerbefreiungstext = new System.Windows.Forms.Label();
         this.TextBoxUID = new System.Windows.Forms.TextBox();
         this.LabelUID = new System.Windows.Forms.Label();
-        this.LabelWarnIfPrinted = new Galtaza.BlinkLabel.BlinkLabel();
+        this.LabelWarnIfPrinted = new Teslab.BlinkLabel.BlinkLabel();
         this.TextBoxKundennummer = new DAL.Kontakte.Forms.TextBoxKontakt();
         this.TextBoxKundenMatchCode = new DAL.Kontakte.Forms.TextBoxKontakt();
         this.TextBoxAuftragsnummer = new DAL.Auftrag.Forms.TextBoxKopfzeile();
@@ -220,7 +220,7 @@ namespace DAL.Auftrag.Forms
         this.ComboBoxOrt = new DAL.Kontakte.Forms.ComboBoxKontaktOrt();
         this.LabelAktuelleWährung = new System.Windows.Forms.Label();
         this.LabelVorname = new System.Windows.Forms.Label();
-        this.BlinkLabelBemerkungLesen = new Galtaza.BlinkLabel.BlinkLabel();
+        this.BlinkLabelBemerkungLesen = new Teslab.BlinkLabel.BlinkLabel();
         this.LblBezeichnung = new System.Windows.Forms.Label();
         this.TxtBezeichnung = new System.Windows.Forms.TextBox();
         this.TextBoxAnschriftnummer = new DAL.Kontakte.Forms.TextBoxKontakt();

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Teslab.DatenDB;
 
 using DAL.Konfiguration;
 using DAL.Konstanten;
@@ -383,9 +382,9 @@ namespace DAL.Auftrag.Forms
                         int cntr = 0;
 
 						if( kopf.Rechnungsart.Nummer == 1)
-							sbid = AuftragKopfzeile.SammelrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, ref refernz, ref cntr);
+							sbid = AuftragKopfzeile.SammelrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, out refernz, out cntr);
 						else
-							sbid = AuftragKopfzeile.MonatsrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, ref refernz, ref cntr);
+							sbid = AuftragKopfzeile.MonatsrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, out refernz, out cntr);
 						_AuftragControl._AktuelleKopfzeile.Refresh(kopf.Verwaltungsnummer, _AuftragControl._FirmenDaten.Konstanten);
 						akopf = _AuftragControl._AktuelleKopfzeile as AuftragKopfzeile;
 						kopf = (KopfzeileItem)(Kopfzeile)akopf;

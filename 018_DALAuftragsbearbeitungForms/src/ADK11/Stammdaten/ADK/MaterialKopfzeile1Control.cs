@@ -275,7 +275,7 @@ namespace DAL.Auftrag.Forms
 		{
 			if(_AuftragControl._AktuelleKopfzeile.Empty) return;
 
-			if(_AuftragControl._AktuelleKopfzeile.ItemState!=ItemState.Unchanged)
+			if(_AuftragControl._AktuelleKopfzeile.ItemState!=DALItemState.Unchanged)
 				if(MessageBox.Show(null,"Soll der aktuellen Materialerfassungen tatsächlich gelöscht werden?","Sicherheitsabfrage",MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2)==DialogResult.No) return;
 
 			base.Delete_Click(sender, e);

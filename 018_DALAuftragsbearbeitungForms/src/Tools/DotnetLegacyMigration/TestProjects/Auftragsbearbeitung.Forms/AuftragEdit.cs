@@ -9,7 +9,6 @@ using DAL.Artikel;
 using DAL.Firmendaten;
 using DAL.Auftrag;
 using DAL.Konstanten;
-using DAL.Preislisten;
 using DAL.Kontakte;
 
 
@@ -116,6 +115,12 @@ namespace DAL.Auftrag.Forms
 			{
 				_Firmendaten = value;
 			}
+		}
+
+		public Color BkColor
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
 		}
 
 		public int SelectedIndex

@@ -1359,6 +1359,22 @@ namespace DAL.Auftrag
 				return (KopfzeileItem)_DALItem;
 			}
 		}
+
+		/// <summary>
+		/// die Auftragsart der Kopfzeile
+		/// </summary>
+		public KonstantenItemView Auftragsart
+		{
+			get { return ((KopfzeileItem)_DALItem).Auftragsart; }
+		}
+
+		/// <summary>
+		/// die Zahl der Lieferscheine, die gedruckt werden
+		/// </summary>
+		public int Anzahl_Lieferscheine
+		{
+			get { return ((KopfzeileItem)_DALItem).Anzahl_Lieferscheine; }
+		}
 	}
 
 	#endregion

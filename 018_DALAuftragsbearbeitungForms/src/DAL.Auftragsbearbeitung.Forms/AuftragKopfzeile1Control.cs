@@ -1,0 +1,35 @@
+using System;
+using System.Windows.Forms;
+using DAL.Common;
+
+namespace DAL.Auftrag.Forms
+{
+	/// <summary>
+	/// Maske 1 der Auftragserfassung: Kunde, Auftragsnummer und Anschrift des Auftrags mit seinen Befehlen.
+	/// </summary>
+	public class AuftragKopfzeile1Control : Kopfzeile1Control
+	{
+		public AuftragKopfzeile1Control() : base(Kopfzeilenart.Auftragsdaten)
+		{
+			AddMenuItem("Neuer Auftrag", new System.EventHandler(New_Click), Shortcut.F2);
+			AddMenuItem("Vorheriger Auftrag", new System.EventHandler(Backward_Click), Shortcut.F3);
+			AddMenuItem("Nächster Auftrag", new System.EventHandler(Forward_Click), Shortcut.F4);
+			AddMenuItem("Speichern", new System.EventHandler(Save_Click), Shortcut.F6);
+			AddMenuItem("Löschen", new System.EventHandler(Delete_Click), Shortcut.F7);
+			this.Name = "AuftragKopfzeile1Control";
+		}
+
+		public override void InitViewLists()
+		{
+			if (DesignMode) return;
+
+			Stammdaten.FirmenStammdaten fd = (Stammdaten.FirmenStammdaten)this._AuftragControl._FirmenDaten;
+			ComboBoxErlöskontogruppe.Konstanten = fd.Konstanten.Erlöskontogruppe;
+			ComboBoxAuftragsart.Konstanten = fd.Konstanten.Auftragsart;
+			KundenTextBoxes.AdressenViewList = fd.KundenViewList;
+			AnschriftTextBoxes.AdressenViewList = fd.KundenViewList;
+
+			base.InitViewLists();
+		}
+	}
+}

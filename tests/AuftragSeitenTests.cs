@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DAL.Auftrag.Forms;
+using Xunit;
+
+namespace MLSoft.Tests
+{
+	/// <summary>
+	/// Order entry (part 018) in ML-Soft's main window, on the customer 1000 and the article 1 (10.00 net, 20 % VAT)
+	/// of BelegeLagerTests and a text block: the host AuftragControl with its masks (header, mask 2, positions,
+	/// shipping header), the documents printed from mask 2 and the material slips.
+	/// </summary>
+	public class AuftragSeitenTests : IDisposable
+	{
+		private readonly BelegeLagerTests b = new BelegeLagerTests();
+		private MLSoftFenster f { get { return b.f; } }
+		public void Dispose() { b.Dispose(); }
+
+		public AuftragSeitenTests()
+		{
+			f.Sql("INSERT INTO $TEXTBAUSTEINE$ (ID, Kennung, Nummer, Bezeichnung, [Text], Warengruppe, [Umsatzsteuerschlüssel], [Erlöskonto], Mengeneinheit)"
+				+ " SELECT NEWID(), 'AUFT', 7, 'Lieferhinweis', 'Lieferung frei Haus', Warengruppe, [Umsatzsteuerschlüssel], [Erlöskonto], VerrechnungsmengeEinheit FROM $ARTIKEL$");
+		}
+
+		private Control Maske { get { return ((AuftragControl)f.Fenster.AktuelleSeite).CurrentMaskeControl; } }
+
+		private T Feld<T>(string name) { return Eingabe.Feld<T>(Maske, name); }
+
+		/// <summary>text typed into a field of the current mask (or of a control in it), then on to the next field</summary>
+		private void Eingeben(Control c, string name, string text)
+		{
+			Control feld = Eingabe.Feld<Control>(c, name);
+			f.Fenster.Activate();
+			feld.Focus();
+			feld.Text = text;
+			c.SelectNextControl(feld, true, true, true, true);
+			Application.DoEvents();
+		}
+
+		private void Enter(Control feld)
+		{
+			feld.Focus();
+			feld.GetType().GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feld, new object[] { Keys.Return });
+			Application.DoEvents();
+		}
+
+		private int Anzahl(string tabelle) { return Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM " + tabelle)); }
+
+		/// <summary>a new order for the customer 1000 ("0" + Enter in the order number), on mask 2</summary>
+		private void NeuerAuftrag()
+		{
+			f.Öffnen();
+			f.Seite("Auftragserfassung");
+			Eingeben(Maske, "TextBoxKundennummer", "1000");
+			Feld<TextBox>("TextBoxAuftragsnummer").Text = "0";
+			Enter(Feld<TextBox>("TextBoxAuftragsnummer"));
+		}
+
+		/// <summary>the positions: an article line per quantity, then the text block 7</summary>
+		private void Positionen(params string[] Mengen)
+		{
+			f.Befehl("Positionen");
+			Control zeilen = Feld<Control>("PositionszeileListView");
+			foreach (string Menge in Mengen)
+			{
+				f.Befehl("Neue Positionszeile");
+				Control zeile = Eingabe.Feld<Control>(zeilen, "positionszeileEdit");
+				Eingeben(zeile, "TextBoxArtikelnummer", "1");
+				Eingeben(zeile, "TextBoxMenge", Menge);
+				f.Befehl("Positionszeile speichern");
+			}
+			f.Befehl("Neue Positionszeile");
+			Control text = Eingabe.Feld<Control>(zeilen, "positionszeileEdit");
+			Eingabe.Feld<ComboBox>(text, "ComboBoxTyp").SelectedIndex = 1;
+			Eingeben(text, "TextBoxTextbaustein", "7");
+			f.Befehl("Positionszeile speichern");
+			f.Befehl("Kopfzeile");
+		}
+
+		/// <summary>mask 2 saved with Sofortdruck to the screen; the document previewed and its lines</summary>
+		private string[] Drucken(string schalter)
+		{
+			Feld<Teslab.YesNoControl.YesNoControl>("YesNoSofortdruck").Value = true;
+			Feld<Teslab.YesNoControl.YesNoControl>("YesNoAuftragsbestätigung").Value = schalter == "AB";
+			Feld<Teslab.YesNoControl.YesNoControl>("YesNoLieferschein").Value = schalter == "LS";
+			Feld<ComboBox>("ComboBoxDrucker").SelectedIndex = 1;
+			PrintDocument report;
+			Assert.Equal(1, f.Vorschau("Speichern", out report));
+			DataTable zeilen = (DataTable)report.GetType().GetField("_Positionen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+			DataRow kopf = (DataRow)report.GetType().GetField("_Kopfzeile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+			string[] summen = (string[])report.GetType().GetMethod("Summenzeilen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report, null);
+			Assert.Contains("Huber", kopf["Anschrift"].ToString());
+			return zeilen.Rows.Cast<DataRow>().Select(z => z["Positionsnummer"] + " " + z["Text"] + " " + z["Positionspreis"])
+				.Concat(new[] { summen.Last() }).ToArray();
+		}
+
+		[Fact]
+		public void ANewOrderGetsItsConfirmationDeliveryNoteAndInvoiceWithJournalOpenItemAndStock()
+		{
+			NeuerAuftrag();
+			Assert.IsType<AuftragKopfzeile2Control>(Maske);
+			Positionen("2", "3");
+			Assert.Equal(3, Anzahl("$AUFTRAGSPOSITIONEN$"));
+
+			string[] ab = Drucken("AB");
+			Assert.Equal(new[] { "10 Schraube M6 20", "20 Schraube M6 30", "30 Lieferung frei Haus 0", "60,00" }, ab);
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			f.Befehl("Speichern");
+			Drucken("LS");
+			f.Befehl("Speichern");
+			Assert.Equal("60,00", Drucken("RE").Last());
+
+			Assert.Equal(3, Anzahl("$BELEGE_AB$") + Anzahl("$BELEGE_LI$") + Anzahl("$BELEGE_RE$"));
+			Assert.Equal(1, Anzahl("$RECHNUNGSJOURNAL$"));
+			Assert.Equal(1, Anzahl("$OFFENEPOSTEN$"));
+			Assert.Equal(-5.0, Convert.ToDouble(f.Sql("SELECT SUM(Menge) FROM $LAGERBEWEGUNGEN$")));
+		}
+	}
+}
