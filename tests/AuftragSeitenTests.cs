@@ -118,6 +118,60 @@ namespace MLSoft.Tests
 			Assert.Equal(1, Anzahl("$RECHNUNGSJOURNAL$"));
 			Assert.Equal(1, Anzahl("$OFFENEPOSTEN$"));
 			Assert.Equal(-5.0, Convert.ToDouble(f.Sql("SELECT SUM(Menge) FROM $LAGERBEWEGUNGEN$")));
+
+			f.Befehl("Speichern");
+			Assert.Equal("Bereits gedruckte Rechnung darf nicht verändert werden!", f.Antworten.Meldungen.Last());
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			f.Befehl("Löschen");
+			Assert.Equal(0, Anzahl("$AUFTRÄGE$") + Anzahl("$AUFTRAGSPOSITIONEN$") + Anzahl("$RECHNUNGSJOURNAL$") + Anzahl("$OFFENEPOSTEN$"));
+			Assert.Equal(0.0, Convert.ToDouble(f.Sql("SELECT ISNULL(SUM(Menge), 0) FROM $LAGERBEWEGUNGEN$")));
+		}
+
+		[Fact]
+		public void AnUnknownCustomerNumberStartsNoOrder()
+		{
+			f.Öffnen();
+			f.Seite("Auftragserfassung");
+			Eingeben(Maske, "TextBoxKundennummer", "9999");
+			f.Befehl("Neuer Auftrag");
+			f.Befehl("Speichern");
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			Assert.Equal(0, Anzahl("$AUFTRÄGE$"));
+		}
+
+		[Fact]
+		public void TheShippingHeaderIsSavedWithTheOrder()
+		{
+			f.Konstante("PRJSCHALTER", 152, "Spediteur", "SPEDITION");
+			NeuerAuftrag();
+			Assert.IsType<SpeditionkopfzeileControl>(Maske);
+			Eingeben(Maske, "TextBoxKundenMatchCode", "HUBER");
+			Eingeben(Maske, "TextBoxVon", "Wien");
+			Eingeben(Maske, "TextBoxNach", "Graz");
+			Eingeben(Maske, "TextBoxInhalt1", "Schrauben");
+			f.Befehl("Speichern");
+			Assert.IsType<AuftragKopfzeile2Control>(Maske);
+			f.Befehl("Speichern");
+			Assert.Equal("Wien Graz Schrauben Huber", f.Sql("SELECT Von + ' ' + Nach + ' ' + Inhalt1 + ' ' + Zuname FROM $SPEDITIONKOPFDATEN$"));
+		}
+
+		[Fact]
+		public void AMaterialSlipIsSavedAndDeletedWithTheQuestionOnlyWhenChanged()
+		{
+			f.Öffnen();
+			f.Seite("Materialerfassung");
+			Eingeben(Maske, "TextBoxKundennummer", "1000");
+			f.Befehl("Neuer Materialschein");
+			f.Befehl("Speichern");
+			Assert.IsType<Kopfzeile2Control>(Maske);
+			f.Befehl("Speichern");
+			Assert.Equal(1, Anzahl("$MATERIAL$"));
+			f.Befehl("Löschen");
+			Assert.Empty(f.Antworten.Meldungen);
+			Assert.Equal(0, Anzahl("$MATERIAL$"));
+			f.Befehl("Neuer Materialschein");
+			f.Befehl("Löschen");
+			Assert.Equal("Soll der aktuellen Materialerfassungen tatsächlich gelöscht werden?", f.Antworten.Meldungen.Single());
 		}
 	}
 }
