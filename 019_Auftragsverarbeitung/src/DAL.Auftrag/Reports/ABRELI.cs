@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
+using DAL.Artikel;
 using DAL.Common;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
@@ -54,9 +56,10 @@ namespace DAL.Auftrag.Reports
 			this._Firmenbezeichnung = fd == null ? "" : fd.Bezeichnung;
 			this._MitPreis = Feld(this._Kopfzeile, "MitPreis") is bool && (bool)this._Kopfzeile["MitPreis"];
 
-			Überschrift = Text(this._Kopfzeile, "Überschrift");
-			if (Überschrift == "")
-				Überschrift = _Belegart.ToString() + " " + Text(this._Kopfzeile, "Belegnummer");
+			// ohne Formulartext für die Überschrift: der Name der Belegart vor der Nummer
+			Überschrift = Text(this._Kopfzeile, "Überschrift").Trim();
+			if (!Überschrift.Any(char.IsLetter))
+				Überschrift = (Belegname(_Belegart) + " " + Text(this._Kopfzeile, "Belegnummer")).ToUpper();
 
 			if (this._MitPreis)
 				this._Positionsspalten = new Spalte[] {
@@ -184,7 +187,7 @@ namespace DAL.Auftrag.Reports
 			int nks = Feld(Pos, "Nachkommastellen") is int ? (int)Pos["Nachkommastellen"] : 2;
 			object[] Row = new object[this._Positionsspalten.Length];
 			Row[0] = Text(Pos, "Positionsnummer");
-			Row[2] = Artikel;
+			Row[2] = Artikel == "" ? "" : ArtikelnummerConverter.ToView(Artikel);
 			Row[3] = Text(Pos, "Text").TrimEnd();
 			if (!Textposition)
 			{
@@ -262,6 +265,20 @@ namespace DAL.Auftrag.Reports
 					t += (t == "" ? "" : "\n\n") + s;
 			}
 			return t;
+		}
+
+		private static string Belegname(Belegart art)
+		{
+			switch (art)
+			{
+				case Belegart.Angebot: return "Angebot";
+				case Belegart.Auftragsbestätigung: return "Auftragsbestätigung";
+				case Belegart.Lieferschein: return "Lieferschein";
+				case Belegart.Rechnung: return "Rechnung";
+				case Belegart.Bestellung: return "Bestellung";
+				case Belegart.Gutschrift: return "Gutschrift";
+				default: return "Beleg";
+			}
 		}
 
 		private static object Feld(DataRow Row, string Spalte)
