@@ -4,6 +4,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DAL.Auftrag;
 using DAL.Auftrag.Forms;
 using Xunit;
 
@@ -99,7 +100,7 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
-		public void ANewOrderGetsItsConfirmationDeliveryNoteAndInvoiceWithJournalOpenItemAndStock()
+		public void ANewOrderGetsItsDocumentsJournalOpenItemAndStockThenRefusesChangesAndIsDeleted()
 		{
 			NeuerAuftrag();
 			Assert.IsType<AuftragKopfzeile2Control>(Maske);
@@ -125,6 +126,23 @@ namespace MLSoft.Tests
 			f.Befehl("Löschen");
 			Assert.Equal(0, Anzahl("$AUFTRÄGE$") + Anzahl("$AUFTRAGSPOSITIONEN$") + Anzahl("$RECHNUNGSJOURNAL$") + Anzahl("$OFFENEPOSTEN$"));
 			Assert.Equal(0.0, Convert.ToDouble(f.Sql("SELECT ISNULL(SUM(Menge), 0) FROM $LAGERBEWEGUNGEN$")));
+		}
+
+		[Fact]
+		public void TheOverviewListsTheOrdersAndOpensTheChosenOne()
+		{
+			NeuerAuftrag();
+			f.Befehl("Speichern");
+			Feld<TextBox>("TextBoxAuftragsnummer").Text = "0";
+			Enter(Feld<TextBox>("TextBoxAuftragsnummer"));
+			f.Befehl("Speichern");
+			f.Befehl("Übersicht");
+			KopfzeileListView liste = Feld<KopfzeileListView>("KopfzeileListView");
+			Assert.Equal(2, liste.KopfzeileViewList.Count);
+			liste.SelectedItem = ((KopfzeileItemView)liste.KopfzeileViewList[0]).Verwaltungsnummer == 1 ? 0 : 1;
+			f.Befehl("Öffnen");
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			Assert.Equal("1", Feld<TextBox>("TextBoxAuftragsnummer").Text);
 		}
 
 		[Fact]

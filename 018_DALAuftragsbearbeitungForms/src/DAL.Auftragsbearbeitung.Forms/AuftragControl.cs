@@ -52,6 +52,7 @@ namespace DAL.Auftrag.Forms
 				NeueMaske(AuftragMaske.Maske2, new AuftragKopfzeile2Control());
 				NeueMaske(AuftragMaske.Maske3, new PositionszeilenControl());
 				NeueMaske(AuftragMaske.Speditionkopfdaten, new SpeditionkopfzeileControl());
+				NeueMaske(AuftragMaske.Übersicht, new KopfzeileÜbersichtControl());
 			}
 		}
 
@@ -112,6 +113,19 @@ namespace DAL.Auftrag.Forms
 			neu.UpdateView();
 			this.ContextMenu = new SortedContextMenu(neu).CreateContextMenu();
 			neu.Focus();
+		}
+
+		/// <summary>
+		/// zeigt die Kopfzeile (aus der Übersicht) mit ihrem Kunden in der Maske 1
+		/// </summary>
+		public void Öffnen(KopfzeileItemView Kopfzeile)
+		{
+			this._AktuelleKopfzeile.Refresh(Kopfzeile, this._FirmenDaten.Konstanten);
+			if (this._AktuelleKopfzeile.Empty)
+				return;
+			this._AktuellerKunde.Refresh(((KopfzeileItem)this._AktuelleKopfzeile).Kunde.ID);
+			((Kopfzeile1Control)this._Masken[AuftragMaske.Maske1]).UpdateKopfzeilenÜbersicht();
+			SwitchTo(AuftragMaske.Maske1);
 		}
 
 		protected override void OnCreateControl()

@@ -16,7 +16,14 @@ namespace DAL.Auftrag.Forms
 			AddMenuItem("Nächster Auftrag", new System.EventHandler(Forward_Click), Shortcut.F4);
 			AddMenuItem("Speichern", new System.EventHandler(Save_Click), Shortcut.F6);
 			AddMenuItem("Löschen", new System.EventHandler(Delete_Click), Shortcut.F7);
+			AddMenuItem("Übersicht", new System.EventHandler(Übersicht_Click), Shortcut.F11);
 			this.Name = "AuftragKopfzeile1Control";
+		}
+
+		private void Übersicht_Click(object sender, System.EventArgs e)
+		{
+			this.CancelCurrentEdit();
+			this._AuftragControl.SwitchTo(AuftragMaske.Übersicht);
 		}
 
 		public override void InitViewLists()
