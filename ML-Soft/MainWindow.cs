@@ -12,6 +12,9 @@ using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
+using DAL.Auftrag.Forms;
+using DAL.Auftragsbearbeitung;
+using DAL.Rechnungsjournal.Forms;
 
 using DBAL;
 
@@ -59,6 +62,13 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Rechnungsjournal] = new RechnungsjournalControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Mahnungen] = new MahnungDruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.RechnungsjournalUebersicht] = new RechnungsjournalÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.KundenkontenUebersicht] = new KundenkontenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffenePostenUebersicht] = new OffenePostenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ProvisionenUebersicht] = new ProvisionenÜbersichtControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -103,6 +113,13 @@ namespace ML_Soft
 		Inventuruebersicht,
 		Inventurliste,
 		Artikelbestandliste,
-		NegativBestandNull
+		NegativBestandNull,
+		Tagesabschluss,
+		Rechnungsjournal,
+		Mahnungen,
+		RechnungsjournalUebersicht,
+		KundenkontenUebersicht,
+		OffenePostenUebersicht,
+		ProvisionenUebersicht
 	}
 }

@@ -27,8 +27,8 @@ namespace MLSoft.Tests
 	/// </summary>
 	public class BelegeLagerTests : IDisposable
 	{
-		private readonly MLSoftFenster f = new MLSoftFenster();
-		private readonly FirmenStammdaten fs;
+		internal readonly MLSoftFenster f = new MLSoftFenster();
+		internal readonly FirmenStammdaten fs;
 		private Kontakt Kunde;
 		private Artikel Ware;
 		private KontakteItemView Vertreter;
@@ -93,7 +93,7 @@ namespace MLSoft.Tests
 			Ware.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);
 		}
 
-		private KonstantenItemView K(string Kennung, int Nummer)
+		internal KonstantenItemView K(string Kennung, int Nummer)
 		{
 			foreach (KonstantenItemView k in fs.Konstanten.Alle)
 				if (k.Kennung == Kennung && k.Nummer == Nummer) return k;
@@ -110,7 +110,7 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>A saved order of the customer with one article position.</summary>
-		private AuftragKopfzeile Auftrag(double Menge, int Auftragsart)
+		internal AuftragKopfzeile Auftrag(double Menge, int Auftragsart)
 		{
 			AuftragKopfzeile auftrag = new AuftragKopfzeile(fs, false);
 			auftrag.New(K("AUFTRAGART", Auftragsart), Kunde, RechnungsanschriftenItemView.Leer, fs);

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using Galtaza.AutoScalePanel;
-using Galtaza.OwnerDataListView;
+using Teslab.AutoScalePanel;
+using Teslab.OwnerDataListView;
 
 using DAL.Common.Forms;
 using DALCommon = DAL.Common;
@@ -25,7 +25,7 @@ namespace DAL.Rechnungsjournal.Forms
 	{
 
 		#region Controls
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
         private System.Windows.Forms.Label LabelVonAuftragsnummer;
         private System.Windows.Forms.Label LabelBisAuftragsnummer;
 		private System.Windows.Forms.Label Variante;
@@ -96,7 +96,7 @@ namespace DAL.Rechnungsjournal.Forms
 
 		private void InitializeComponent()
 		{
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.ComboBoxVariante = new System.Windows.Forms.ComboBox();
             this.LabelVonAuftragsnummer = new System.Windows.Forms.Label();
             this.Variante = new System.Windows.Forms.Label();
@@ -250,9 +250,9 @@ namespace DAL.Rechnungsjournal.Forms
 			{
 				if (Pfad.Length > 0)
 				{//wenn vorhanden, \setzen
-					if (Pfad.Substring(Pfad.Length-1, 1) != @"\")
+					if (Pfad.Substring(Pfad.Length-1, 1) != System.IO.Path.DirectorySeparatorChar.ToString())
 					{
-						Pfad = Pfad + @"\";
+						Pfad = Pfad + System.IO.Path.DirectorySeparatorChar;
 					}
 				}
 			}

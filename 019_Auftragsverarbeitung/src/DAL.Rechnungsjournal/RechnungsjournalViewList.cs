@@ -20,5 +20,13 @@ namespace DAL.Rechnungsjournal
 			string Spalte = (Column is string) ? (string)Column : RechnungsjournalViewDataAdapter.ColumnNames[Column] as string;
 			return base.IndexOf(Spalte, Value, MatchExact);
 		}
+
+		/// <summary>
+		/// die Stelle des Eintrags mit der Rechnungsnummer (-1, wenn er nicht in der Liste steht)
+		/// </summary>
+		public int IndexOf(int Rechnungsnummer)
+		{
+			return IndexOf("Rechnungsnummer", Rechnungsnummer, true);
+		}
 	}
 }

@@ -4,13 +4,13 @@ using System.Windows.Forms;
 using System.Collections;
 using DAL.Common;
 using DAL.Common.Forms;
-using Galtaza.AutoScalePanel;
+using Teslab.AutoScalePanel;
 using DAL.Lagerbuchhaltung;
 using DAL.Konstanten;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Kontakte;
-using Galtaza.BlinkLabel;
+using Teslab.BlinkLabel;
 
 namespace DAL.Auftrag.Forms
 {
