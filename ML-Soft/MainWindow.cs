@@ -63,6 +63,9 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Stapeldruck] = new StapeldruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Wiederholungsdruck] = new WiederholungsdruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.MaterialPreiseAktualisieren] = new MaterialPreiseAktualisierenControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Rechnungsjournal] = new RechnungsjournalControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Mahnungen] = new MahnungDruckControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.RechnungsjournalUebersicht] = new RechnungsjournalÜbersichtControl(_FirmenDaten);
@@ -120,6 +123,9 @@ namespace ML_Soft
 		RechnungsjournalUebersicht,
 		KundenkontenUebersicht,
 		OffenePostenUebersicht,
-		ProvisionenUebersicht
+		ProvisionenUebersicht,
+		Stapeldruck,
+		Wiederholungsdruck,
+		MaterialPreiseAktualisieren
 	}
 }

@@ -29,7 +29,7 @@ namespace MLSoft.Tests
 	{
 		internal readonly MLSoftFenster f = new MLSoftFenster();
 		internal readonly FirmenStammdaten fs;
-		private Kontakt Kunde;
+		internal Kontakt Kunde;
 		private Artikel Ware;
 		private KontakteItemView Vertreter;
 
@@ -101,7 +101,7 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>the article as an order position needs it: loaded for sale to the customer</summary>
-		private Artikel Verkaufsartikel()
+		internal Artikel Verkaufsartikel()
 		{
 			Artikel a = new Artikel(fs);
 			a.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);

@@ -1,9 +1,15 @@
 using System;
 using System.Drawing.Printing;
 using System.IO;
+using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DAL.Auftrag;
+using DAL.Auftrag.Reports;
+using DAL.Konfiguration;
+using DAL.Konstanten;
+using DAL.Rechnungsanschriften;
 using DAL.Common.Forms;
 using Xunit;
 
@@ -29,6 +35,89 @@ namespace MLSoft.Tests
 			int nummer;
 			a.EinzelRechnungErstellen(new DateTime(2024, 3, 6), out match, out nummer);
 			return a;
+		}
+
+		/// <summary>a saved order released for single invoicing, under the name Zuname</summary>
+		private AuftragKopfzeile Freigegeben(string Zuname)
+		{
+			AuftragKopfzeile a = b.Auftrag(1, 1);
+			KopfzeileItem kz = a;
+			kz.Zuname = Zuname;
+			kz.Rechnungsart = b.K("RECH_ART", 0);
+			kz.RE_Drucken = true;
+			kz.Status = b.fs.Programmsteuerkonstanten.Auftrag_für_Fakturierung_frei;
+			a.Update();
+			return a;
+		}
+
+		/// <summary>the document numbers of the previews, in the order they were shown</summary>
+		private int[] Belegnummern()
+		{
+			FieldInfo kopf = typeof(ABRELI).GetField("_Kopfzeile", BindingFlags.NonPublic | BindingFlags.Instance);
+			return f.Antworten.Vorschauen.Select(r => Convert.ToInt32(((DataRow)kopf.GetValue(r))["Belegnummer"])).ToArray();
+		}
+
+		[Fact]
+		public void ReleasedOrdersAreInvoicedInABatchAndPreviewedInTheChosenOrder()
+		{
+			int huber = ((KopfzeileItem)Freigegeben("Huber")).Verwaltungsnummer;
+			int aicher = ((KopfzeileItem)Freigegeben("Aicher")).Verwaltungsnummer;
+			int offen = ((KopfzeileItem)b.Auftrag(1, 1)).Verwaltungsnummer;
+			f.Öffnen();
+			f.Seite("Stapeldruck Rechnungen");
+			f.Feld<RadioButton>("RadioButtonNameSortiert").Checked = true;
+			f.Antworten.Vorschauen.Clear();
+			f.Befehl("Seitenansicht");
+			Application.DoEvents();
+
+			Func<int, int> rechnung = nr => Convert.ToInt32(f.Sql("SELECT Rechnungsnummer FROM $AUFTRÄGE$ WHERE Verwaltungsnummer = " + nr));
+			Assert.Equal(new[] { rechnung(aicher), rechnung(huber) }, Belegnummern());
+			Assert.Equal(new[] { 1, 2 }, new[] { rechnung(huber), rechnung(aicher) }.OrderBy(n => n));
+			Assert.Equal(0, rechnung(offen));
+			Assert.Equal(2, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $RECHNUNGSJOURNAL$")));
+		}
+
+		[Fact]
+		public void AnInvoiceIsPrintedAgainByItsNumber()
+		{
+			Rechnung(2, 2);
+			Rechnung(1, 1);
+			f.Öffnen();
+			f.Seite("Wiederholungsdruck");
+			f.Feld<ComboBox>("ComboBoxBelegart").SelectedItem = Belegart.Rechnung;
+			f.Eingeben("TextBoxVonBelegnummer", "2");
+			f.Eingeben("TextBoxBisBelegnummer", "2");
+			PrintDocument beleg;
+			Assert.Equal(1, f.Vorschau("Druckvorschau", out beleg));
+			Assert.Equal(new[] { 2 }, Belegnummern());
+
+			// no delivery note was printed: nothing to print again
+			f.Feld<ComboBox>("ComboBoxBelegart").SelectedItem = Belegart.Lieferschein;
+			f.Antworten.Vorschauen.Clear();
+			f.Befehl("Druckvorschau");
+			Application.DoEvents();
+			Assert.Empty(f.Antworten.Vorschauen);
+		}
+
+		[Fact]
+		public void EarlierLinesOfAnArticleTakeThePriceOfItsLastLine()
+		{
+			MaterialerfassungKopfzeile m = new MaterialerfassungKopfzeile(b.fs);
+			m.New(b.K("AUFTRAGART", 1), b.Kunde, RechnungsanschriftenItemView.Leer, b.fs);
+			foreach (int nr in new[] { 10, 20, 30 })
+			{
+				PositionszeileItem pos = m.NewPosition(nr, b.Kunde, b.Verkaufsartikel(), b.fs, DateTime.Today, KonstantenItemView.Leer);
+				pos.Bestellmenge = 1;
+				pos.Nettopreis = nr;
+				m.PositionszeileList.Add(pos);
+			}
+			m.Update();
+			f.Öffnen();
+			f.Seite("Materialpreise aktualisieren");
+			f.Befehl("Preise aktualisieren");
+
+			Assert.Equal("Auftrag 1 wird verarbeitet (1 von 1)", f.Feld<Label>("LabelProgress").Text);
+			Assert.Equal(3, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $MATERIALPOSITIONEN$ WHERE Nettopreis = 30")));
 		}
 
 		[Fact]

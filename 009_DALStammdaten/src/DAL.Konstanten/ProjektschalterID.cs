@@ -38,6 +38,7 @@ namespace DAL.Konstanten
 		PositionKopierenRotieren = 160,
 		Produktion02 = 161,
 		Rechnung_an_Empf = 162,
+		Rechnung_an_Empfänger = Rechnung_an_Empf,
 		DAL = 163,
 		TopId164 = 164
 	}

@@ -135,6 +135,11 @@ namespace DAL.Stammdaten
 		{
 			get { return this[KonstantenKennung.Statistik]; }
 		}
+
+		public KonstantenViewList Rechnungsart
+		{
+			get { return this[KonstantenKennung.Rechnungsart]; }
+		}
 		#endregion
 	}
 }

@@ -25,7 +25,7 @@ namespace DAL.Auftrag.Forms
 		Speditionkopfdaten
 	}
 
-	public delegate void EnterPressedEventHandler(object sender, string text);
+	// EnterPressedEventHandler: DAL.Common.Forms.EnterPressedEventHandler
 
 	public class WiederholungsdruckEventArg:EventArgs
 	{

@@ -265,7 +265,7 @@ namespace DAL.Auftrag.Forms
             this.TextBoxVonVerwaltungsnummer.Location = new System.Drawing.Point(208, 72);
             this.TextBoxVonVerwaltungsnummer.MaxLength = 8;
             this.TextBoxVonVerwaltungsnummer.Name = "TextBoxVonVerwaltungsnummer";
-            this.TextBoxVonVerwaltungsnummer.SearchColumn = DAL.Auftrag.Forms.KopfzeileViewListSortColumns.Verwaltungsnummer;
+            this.TextBoxVonVerwaltungsnummer.SearchColumn = DAL.Auftrag.KopfzeileViewListSortColumns.Verwaltungsnummer;
             this.TextBoxVonVerwaltungsnummer.Size = new System.Drawing.Size(128, 20);
             this.TextBoxVonVerwaltungsnummer.TabIndex = 2;
             this.TextBoxVonVerwaltungsnummer.Text = "0";
@@ -279,7 +279,7 @@ namespace DAL.Auftrag.Forms
             this.TextBoxBisVerwaltungsnummer.Location = new System.Drawing.Point(416, 72);
             this.TextBoxBisVerwaltungsnummer.MaxLength = 8;
             this.TextBoxBisVerwaltungsnummer.Name = "TextBoxBisVerwaltungsnummer";
-            this.TextBoxBisVerwaltungsnummer.SearchColumn = DAL.Auftrag.Forms.KopfzeileViewListSortColumns.Verwaltungsnummer;
+            this.TextBoxBisVerwaltungsnummer.SearchColumn = DAL.Auftrag.KopfzeileViewListSortColumns.Verwaltungsnummer;
             this.TextBoxBisVerwaltungsnummer.Size = new System.Drawing.Size(96, 20);
             this.TextBoxBisVerwaltungsnummer.TabIndex = 3;
             this.TextBoxBisVerwaltungsnummer.Text = "99999999";
@@ -397,7 +397,7 @@ namespace DAL.Auftrag.Forms
 
 					(ab as Kopfzeile).Refresh(kbvitem, ((DAL.Stammdaten.FirmenStammdaten)this._FirmenDaten).Konstanten);
 					
-					KopfzeileItem item = ab as KopfzeileItem;
+					KopfzeileItem item = (KopfzeileItem)ab;
 
                     // pruefen, ob die Rechnung noch gedruckt werden soll,
                     // wenn nicht, einfach rausschmeißen
@@ -471,7 +471,7 @@ namespace DAL.Auftrag.Forms
 
                             string reMatchCode = "";
                             int belegNr = 0;
-                            Guid id = ab.EinzelRechnungErstellen(this.dateTimePicker1.Value, ref reMatchCode, ref belegNr);
+                            Guid id = ab.EinzelRechnungErstellen(this.dateTimePicker1.Value, out reMatchCode, out belegNr);
 
                             if (id != System.Guid.Empty)
                             {
@@ -575,16 +575,16 @@ namespace DAL.Auftrag.Forms
                         foreach (string id in alKeys)
                         {
                             ArrayList abk = (ArrayList)htAbs[id];
-                            KopfzeileItem item = ((Kopfzeile)(AuftragKopfzeile)abk[0]) as KopfzeileItem;
+                            KopfzeileItem item = (KopfzeileItem)((Kopfzeile)(AuftragKopfzeile)abk[0]);
 
 							Guid bid = System.Guid.Empty;
 							string reMatchCode="";
 							int belegNr=0;
 
 							if(rechnungsart == 1)
-								bid = AuftragKopfzeile.SammelrechnungErstellen(((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten),this.dateTimePicker1.Value,abk,rechnungsart,ref reMatchCode,ref belegNr);
+								bid = AuftragKopfzeile.SammelrechnungErstellen(((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten),this.dateTimePicker1.Value,abk,rechnungsart,out reMatchCode,out belegNr);
 							else if (rechnungsart == 2)
-								bid = AuftragKopfzeile.MonatsrechnungErstellen(((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten), this.dateTimePicker1.Value, abk, rechnungsart,ref reMatchCode,ref belegNr);
+								bid = AuftragKopfzeile.MonatsrechnungErstellen(((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten), this.dateTimePicker1.Value, abk, rechnungsart,out reMatchCode,out belegNr);
 
                             if (bid != System.Guid.Empty)
                             {

@@ -226,7 +226,7 @@ namespace DAL.Auftrag.Forms
 					for (int f_pz = kopfzeile.PositionszeileList.Count - 1; f_pz >= 0; f_pz--)
 					{
 						PositionszeileItem f_pzlist = (PositionszeileItem)kopfzeile.PositionszeileList[f_pz];
-						if (f_pzlist.Typ != PositionszeileTyp.Artikel) continue;
+						if (f_pzlist.Typ != PositionszeilenTyp.Artikel) continue;
 						if (f_pzlist.ItemState == DAL.Common.DALItemState.New) continue;
 
 						for (int l_pz = 0; l_pz < f_pz; l_pz++)

@@ -1,5 +1,6 @@
 namespace DAL.Auftrag.Forms {
 	using System.Windows.Forms;
+	using DAL.Konstanten;
 
 	public class BelegListView : DAL.Common.Forms.DALItemListView {
 		static DAL.Common.Forms.DALItemListViewColumn[] BelegListViewColumns;
@@ -15,17 +16,17 @@ namespace DAL.Auftrag.Forms {
 		public BelegListView() : base(BelegListViewColumns) {
 		}
 
-		public DAL.Auftrag.Forms.BelegViewList BelegViewList {
+		public DAL.Auftrag.BelegViewList BelegViewList {
 			get {
-				return (DAL.Auftrag.Forms.BelegViewList) this.DALItemViewList;
+				return (DAL.Auftrag.BelegViewList) this.DALItemViewList;
 			}
 			set {
 				this.DALItemViewList = value;
 			}
 		}
-		public DAL.Auftrag.Forms.BelegItemView SelectedBelegView {
+		public DAL.Auftrag.BelegItemView SelectedBelegView {
 			get {
-				return this.SelectedDALItemView as DAL.Auftrag.Forms.BelegItemView;
+				return this.SelectedDALItemView as DAL.Auftrag.BelegItemView;
 			}
 		}
 
@@ -35,7 +36,7 @@ namespace DAL.Auftrag.Forms {
 		public BelegSelectDialog() : base(typeof(BelegListView)) {
 		}
 
-		public DAL.Auftrag.Forms.BelegViewList BelegViewList {
+		public DAL.Auftrag.BelegViewList BelegViewList {
 			get {
 				return ((BelegListView) this.DALItemListView).BelegViewList;
 			}
@@ -43,7 +44,7 @@ namespace DAL.Auftrag.Forms {
 				((BelegListView) this.DALItemListView).BelegViewList = value;
 			}
 		}
-		public DAL.Auftrag.Forms.BelegItemView SelectedBelegView {
+		public DAL.Auftrag.BelegItemView SelectedBelegView {
 			get {
 				return ((BelegListView) this.DALItemListView).SelectedBelegView;
 			}
