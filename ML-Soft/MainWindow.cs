@@ -85,6 +85,8 @@ namespace ML_Soft
 			{
 				if (ID == "MainWindow.Load")
 					SwitchTo(_AktuelleControls, MLSoftControl.Adressen, null);
+				else if (ID == "Wiederholungsdruck")
+					SwitchTo(_AktuelleControls, MLSoftControl.Wiederholungsdruck, new WiederholungsdruckEventArg(DAL.Konfiguration.Belegart.Rechnung));
 				else if (Enum.IsDefined(typeof(MLSoftControl), ID))
 					SwitchTo(_AktuelleControls, Enum.Parse(typeof(MLSoftControl), ID), e);
 				else

@@ -37,6 +37,13 @@ namespace MLSoft.Tests
 			return a;
 		}
 
+		/// <summary>the page opened from the menu, without a message</summary>
+		private void Seite(string menue)
+		{
+			f.Seite(menue);
+			Assert.Empty(f.Antworten.Meldungen);
+		}
+
 		/// <summary>a saved order released for single invoicing, under the name Zuname</summary>
 		private AuftragKopfzeile Freigegeben(string Zuname)
 		{
@@ -64,7 +71,7 @@ namespace MLSoft.Tests
 			int aicher = ((KopfzeileItem)Freigegeben("Aicher")).Verwaltungsnummer;
 			int offen = ((KopfzeileItem)b.Auftrag(1, 1)).Verwaltungsnummer;
 			f.Öffnen();
-			f.Seite("Stapeldruck Rechnungen");
+			Seite("Stapeldruck Rechnungen");
 			f.Feld<RadioButton>("RadioButtonNameSortiert").Checked = true;
 			f.Antworten.Vorschauen.Clear();
 			f.Befehl("Seitenansicht");
@@ -83,8 +90,8 @@ namespace MLSoft.Tests
 			Rechnung(2, 2);
 			Rechnung(1, 1);
 			f.Öffnen();
-			f.Seite("Wiederholungsdruck");
-			f.Feld<ComboBox>("ComboBoxBelegart").SelectedItem = Belegart.Rechnung;
+			Seite("Wiederholungsdruck");
+			Assert.Equal(Belegart.Rechnung, f.Feld<ComboBox>("ComboBoxBelegart").SelectedItem);
 			f.Eingeben("TextBoxVonBelegnummer", "2");
 			f.Eingeben("TextBoxBisBelegnummer", "2");
 			PrintDocument beleg;
@@ -113,7 +120,7 @@ namespace MLSoft.Tests
 			}
 			m.Update();
 			f.Öffnen();
-			f.Seite("Materialpreise aktualisieren");
+			Seite("Materialpreise aktualisieren");
 			f.Befehl("Preise aktualisieren");
 
 			Assert.Equal("Auftrag 1 wird verarbeitet (1 von 1)", f.Feld<Label>("LabelProgress").Text);
@@ -127,7 +134,12 @@ namespace MLSoft.Tests
 			int teilweise = ((KopfzeileItem)Rechnung(3, 1)).Verwaltungsnummer;
 			b.Auftrag(1, 1);
 			f.Öffnen();
-			f.Seite("Tagesabschluss");
+			Seite("Tagesabschluss");
+			// invoices dated after the closing date stay open
+			f.Feld<DateTimePicker>("DateTimePickerBisDatum").Value = new DateTime(2024, 3, 5);
+			f.Befehl("Tagesabschluss");
+			Assert.Equal(0, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $ARCHIVAUFTRÄGE$")));
+			f.Feld<DateTimePicker>("DateTimePickerBisDatum").Value = DateTime.Today;
 			f.Befehl("Tagesabschluss");
 
 			Assert.Equal("2 verarbeitet (1 zurückgestellt)", f.Feld<Label>("LabelVerarbeiteteAufträge").Text);
@@ -143,7 +155,7 @@ namespace MLSoft.Tests
 		{
 			Rechnung(2, 2);
 			f.Öffnen();
-			f.Seite("Mahnungen drucken");
+			Seite("Mahnungen drucken");
 			Assert.Equal(1, f.Feld<DAL.Rechnungsjournal.Forms.OffenePostenItemListView>("Mahnungsliste").ItemCount);
 			f.Feld<CheckBox>("CheckBoxMahnzaehler").Checked = true;
 			PrintDocument mahnung;
@@ -173,7 +185,7 @@ namespace MLSoft.Tests
 			Directory.CreateDirectory(ordner);
 			f.Konstante("APPSETTINGS", 96, "CSV-Verzeichnis", ordner);
 			f.Öffnen();
-			f.Seite("Rechnungsjournal");
+			Seite("Rechnungsjournal");
 			f.Eingeben("TextBoxBisRechnungsnummer", "1");
 			PrintDocument journal;
 			Assert.Equal(1, f.Vorschau("Druckvorschau", out journal));
@@ -206,7 +218,7 @@ namespace MLSoft.Tests
 			foreach (string[] seite in new[] { new[] { "Übersicht Rechnungsjournal", "RechnungsjournalItemListView" }, new[] { "Übersicht Kundenkonten", "KundenKontoItemListView" },
 				new[] { "Übersicht Offene Posten", "OffenePostenItemListView" }, new[] { "Übersicht Provisionen", "ProvisionenItemListView" } })
 			{
-				f.Seite(seite[0]);
+				Seite(seite[0]);
 				DALItemListView liste = f.Feld<DALItemListView>(seite[1]);
 				Assert.Equal(2, liste.ItemCount);
 				foreach (DALItemListViewColumn spalte in liste.Columns)

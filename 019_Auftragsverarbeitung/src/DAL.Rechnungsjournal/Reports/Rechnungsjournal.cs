@@ -34,16 +34,16 @@ namespace DAL.Rechnungsjournal.Reports
 			}
 
 			Spalten = new Spalte[] {
-				new Spalte("RE-Nummer", 18, false, sfRight),
+				new Spalte("RE-Nr", 14, false, sfRight),
 				new Spalte("RE-Datum", 20, false, sfRight),
 				new Spalte("Kunde", 16, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
 				new Spalte("Name", 0, true, sfLeftTrim),
-				new Spalte("Währung", 14, false, sfLeft),
+				new Spalte("Währung", 18, false, sfLeft),
 				new Spalte("Bruttowert", 24, false, sfRight),
 				new Spalte("USt-Betrag", 22, false, sfRight),
 				new Spalte(" ", 2, false, sfLeft),
-				new Spalte("Rechnungsart", 22, false, sfLeftTrim)};
+				new Spalte("Rechnungsart", 26, false, sfLeftTrim)};
 		}
 		#endregion
 
