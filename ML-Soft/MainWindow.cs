@@ -62,6 +62,9 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Inventurliste] = new InventurlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
 			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Stapeldruck] = new StapeldruckControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Wiederholungsdruck] = new WiederholungsdruckControl(_FirmenDaten);
@@ -128,6 +131,9 @@ namespace ML_Soft
 		ProvisionenUebersicht,
 		Stapeldruck,
 		Wiederholungsdruck,
-		MaterialPreiseAktualisieren
+		MaterialPreiseAktualisieren,
+		AngebotSchnellerfassung,
+		Auftragserfassung,
+		Materialerfassung
 	}
 }
