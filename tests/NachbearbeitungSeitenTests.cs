@@ -45,12 +45,12 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>a saved order released for single invoicing, under the name Zuname</summary>
-		private AuftragKopfzeile Freigegeben(string Zuname)
+		private AuftragKopfzeile Freigegeben(string Zuname, int Rechnungsart = 0)
 		{
 			AuftragKopfzeile a = b.Auftrag(1, 1);
 			KopfzeileItem kz = a;
 			kz.Zuname = Zuname;
-			kz.Rechnungsart = b.K("RECH_ART", 0);
+			kz.Rechnungsart = b.K("RECH_ART", Rechnungsart);
 			kz.RE_Drucken = true;
 			kz.Status = b.fs.Programmsteuerkonstanten.Auftrag_für_Fakturierung_frei;
 			a.Update();
@@ -82,6 +82,24 @@ namespace MLSoft.Tests
 			Assert.Equal(new[] { 1, 2 }, new[] { rechnung(huber), rechnung(aicher) }.OrderBy(n => n));
 			Assert.Equal(0, rechnung(offen));
 			Assert.Equal(2, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $RECHNUNGSJOURNAL$")));
+		}
+
+		[Fact]
+		public void ReleasedOrdersOfACustomerBecomeOneCollectiveInvoice()
+		{
+			Freigegeben("Huber", 1);
+			Freigegeben("Huber", 1);
+			Freigegeben("Huber", 0);
+			f.Öffnen();
+			Seite("Stapeldruck Rechnungen");
+			f.Feld<ComboBox>("ComboBoxRechnungsart").SelectedIndex = 1;
+			f.Antworten.Vorschauen.Clear();
+			f.Befehl("Seitenansicht");
+			Application.DoEvents();
+
+			Assert.Equal(new[] { 1 }, Belegnummern());
+			Assert.Equal(2, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AUFTRÄGE$ WHERE Rechnungsnummer = 1")));
+			Assert.Equal(1, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $RECHNUNGSJOURNAL$")));
 		}
 
 		[Fact]
