@@ -13,6 +13,8 @@ using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
 using DAL.Auftrag.Forms;
+using DAL.Auftragsbearbeitung;
+using DAL.Rechnungsjournal.Forms;
 
 using DBAL;
 
@@ -63,6 +65,16 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
+			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Stapeldruck] = new StapeldruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Wiederholungsdruck] = new WiederholungsdruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.MaterialPreiseAktualisieren] = new MaterialPreiseAktualisierenControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Rechnungsjournal] = new RechnungsjournalControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Mahnungen] = new MahnungDruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.RechnungsjournalUebersicht] = new RechnungsjournalÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.KundenkontenUebersicht] = new KundenkontenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffenePostenUebersicht] = new OffenePostenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ProvisionenUebersicht] = new ProvisionenÜbersichtControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -76,6 +88,8 @@ namespace ML_Soft
 			{
 				if (ID == "MainWindow.Load")
 					SwitchTo(_AktuelleControls, MLSoftControl.Adressen, null);
+				else if (ID == "Wiederholungsdruck")
+					SwitchTo(_AktuelleControls, MLSoftControl.Wiederholungsdruck, new WiederholungsdruckEventArg(DAL.Konfiguration.Belegart.Rechnung));
 				else if (Enum.IsDefined(typeof(MLSoftControl), ID))
 					SwitchTo(_AktuelleControls, Enum.Parse(typeof(MLSoftControl), ID), e);
 				else
@@ -108,6 +122,16 @@ namespace ML_Soft
 		Inventurliste,
 		Artikelbestandliste,
 		NegativBestandNull,
+		Tagesabschluss,
+		Rechnungsjournal,
+		Mahnungen,
+		RechnungsjournalUebersicht,
+		KundenkontenUebersicht,
+		OffenePostenUebersicht,
+		ProvisionenUebersicht,
+		Stapeldruck,
+		Wiederholungsdruck,
+		MaterialPreiseAktualisieren,
 		AngebotSchnellerfassung,
 		Auftragserfassung,
 		Materialerfassung

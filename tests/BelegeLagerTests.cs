@@ -28,8 +28,8 @@ namespace MLSoft.Tests
 	public class BelegeLagerTests : IDisposable
 	{
 		internal readonly MLSoftFenster f = new MLSoftFenster();
-		private readonly FirmenStammdaten fs;
-		private Kontakt Kunde;
+		internal readonly FirmenStammdaten fs;
+		internal Kontakt Kunde;
 		private Artikel Ware;
 		private KontakteItemView Vertreter;
 
@@ -93,7 +93,7 @@ namespace MLSoft.Tests
 			Ware.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);
 		}
 
-		private KonstantenItemView K(string Kennung, int Nummer)
+		internal KonstantenItemView K(string Kennung, int Nummer)
 		{
 			foreach (KonstantenItemView k in fs.Konstanten.Alle)
 				if (k.Kennung == Kennung && k.Nummer == Nummer) return k;
@@ -101,7 +101,7 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>the article as an order position needs it: loaded for sale to the customer</summary>
-		private Artikel Verkaufsartikel()
+		internal Artikel Verkaufsartikel()
 		{
 			Artikel a = new Artikel(fs);
 			a.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);
@@ -110,7 +110,7 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>A saved order of the customer with one article position.</summary>
-		private AuftragKopfzeile Auftrag(double Menge, int Auftragsart)
+		internal AuftragKopfzeile Auftrag(double Menge, int Auftragsart)
 		{
 			AuftragKopfzeile auftrag = new AuftragKopfzeile(fs, false);
 			auftrag.New(K("AUFTRAGART", Auftragsart), Kunde, RechnungsanschriftenItemView.Leer, fs);
