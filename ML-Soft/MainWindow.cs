@@ -61,6 +61,7 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.AngebotAuftragserstellung] = new AngebotAuftragserstellungControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -106,6 +107,7 @@ namespace ML_Soft
 		Inventurliste,
 		Artikelbestandliste,
 		NegativBestandNull,
-		AngebotSchnellerfassung
+		AngebotSchnellerfassung,
+		AngebotAuftragserstellung
 	}
 }

@@ -134,5 +134,19 @@ namespace MLSoft.Tests
 			Zeile("Positionszeile speichern");
 			Assert.Equal(8.0, Convert.ToDouble(f.Sql("SELECT Bestellmenge FROM $ANGEBOTSPOSITIONEN$")));
 		}
+
+		[Fact]
+		public void TheChosenOfferBecomesAnOrderOfTheSameCustomerWithItsLines()
+		{
+			NeuesAngebot(false, "2", "3");
+			f.Seite("Auftrag aus Angebot erstellen");
+			KopfzeileListView liste = f.Feld<KopfzeileListView>("KopfzeileListView");
+			Assert.Equal(1, liste.ItemCount);
+			liste.SelectedItem = 0;
+			f.Befehl("Auftrag erstellen");
+			Assert.Equal("Der Auftrag 1 wurde erstellt.", f.Antworten.Meldungen.Last());
+			Assert.Equal(f.Sql("SELECT KundenID FROM $ANGEBOTE$"), f.Sql("SELECT KundenID FROM $AUFTRÄGE$ WHERE Verwaltungsnummer = 1"));
+			Assert.Equal(5.0, Convert.ToDouble(f.Sql("SELECT SUM(Bestellmenge) FROM $AUFTRAGSPOSITIONEN$")));
+		}
 	}
 }

@@ -2,7 +2,7 @@ using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Stammdaten.Forms;
 using System.Windows.Forms;
-using Galtaza.Controls;
+using Teslab.Controls;
 using DAL.Kontakte;
 
 namespace DAL.Auftrag.Forms
