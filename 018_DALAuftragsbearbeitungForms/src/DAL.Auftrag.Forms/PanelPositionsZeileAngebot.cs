@@ -79,6 +79,7 @@ namespace DAL.Auftrag.Forms
 			this.ComboBoxMengeneinheit.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.ComboBoxMengeneinheit.TabIndex = 5;
 			this.TextBoxPreis.Name = "TextBoxPreis";
+			this.TextBoxPreis.Decimal = 2;
 			this.TextBoxPreis.TabIndex = 6;
 			this.TextBoxPreis.ValueChanged += new EventHandler(this.BetragAnzeigen);
 			this.LabelBetrag.Name = "LabelBetrag";
