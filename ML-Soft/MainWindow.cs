@@ -62,6 +62,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotAuftragserstellung] = new AngebotAuftragserstellungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -108,6 +110,8 @@ namespace ML_Soft
 		Artikelbestandliste,
 		NegativBestandNull,
 		AngebotSchnellerfassung,
-		AngebotAuftragserstellung
+		AngebotAuftragserstellung,
+		Auftragserfassung,
+		Materialerfassung
 	}
 }
