@@ -42,7 +42,7 @@ namespace MLSoft.Tests
 		private void Eingeben(string name, string text)
 		{
 			Control zeile = Eingabe.Feld<Control>(Zeilen, "positionszeileEdit");
-			Control feld = Eingabe.Feld<Control>(zeile, name);
+			Control feld = zeile.Controls[name];
 			feld.Focus();
 			feld.Text = text;
 			zeile.SelectNextControl(feld, true, true, true, true);
@@ -64,7 +64,8 @@ namespace MLSoft.Tests
 			}
 			if (Text)
 			{
-				Eingabe.Feld<ComboBox>(Eingabe.Feld<Control>(Zeilen, "positionszeileEdit"), "ComboBoxTextbaustein").SelectedIndex = 1;
+				((ComboBox)Eingabe.Feld<Control>(Zeilen, "positionszeileEdit").Controls["ComboBoxTyp"]).SelectedIndex = 1;
+				Eingeben("TextBoxTextbaustein", "1");
 				Zeile("Positionszeile speichern");
 			}
 		}
