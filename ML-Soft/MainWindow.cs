@@ -61,6 +61,7 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Angebotserfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.Angebotsdaten);
 			_AktuelleControls[MLSoftControl.AngebotAuftragserstellung] = new AngebotAuftragserstellungControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
@@ -110,6 +111,7 @@ namespace ML_Soft
 		Artikelbestandliste,
 		NegativBestandNull,
 		AngebotSchnellerfassung,
+		Angebotserfassung,
 		AngebotAuftragserstellung,
 		Auftragserfassung,
 		Materialerfassung

@@ -41,11 +41,26 @@ namespace MLSoft.Tests
 		/// <summary>a field of the open line editor: text typed, then on to the next field</summary>
 		private void Eingeben(string name, string text)
 		{
-			Control zeile = Eingabe.Feld<Control>(Zeilen, "positionszeileEdit");
-			Control feld = zeile.Controls[name];
+			Eingeben(Eingabe.Feld<Control>(Zeilen, "positionszeileEdit"), name, text);
+		}
+
+		/// <summary>a field of a mask or line editor: text typed, then on to the next field</summary>
+		private void Eingeben(Control c, string name, string text)
+		{
+			Control feld = c.Controls[name] ?? Eingabe.Feld<Control>(c, name);
 			feld.Focus();
 			feld.Text = text;
-			zeile.SelectNextControl(feld, true, true, true, true);
+			c.SelectNextControl(feld, true, true, true, true);
+			Application.DoEvents();
+		}
+
+		/// <summary>a number typed into the number field of the host's mask 1, then Enter</summary>
+		private void Nummer(AuftragControl host, string text)
+		{
+			TextBox nummer = Eingabe.Feld<TextBox>(host.CurrentMaskeControl, "TextBoxAuftragsnummer");
+			nummer.Text = text;
+			nummer.Focus();
+			typeof(TextBox).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nummer, new object[] { Keys.Return });
 			Application.DoEvents();
 		}
 
@@ -147,7 +162,36 @@ namespace MLSoft.Tests
 			f.Befehl("Auftrag erstellen");
 			Assert.Equal("Der Auftrag 1 wurde erstellt.", f.Antworten.Meldungen.Last());
 			Assert.Equal(f.Sql("SELECT KundenID FROM $ANGEBOTE$"), f.Sql("SELECT KundenID FROM $AUFTRÄGE$ WHERE Verwaltungsnummer = 1"));
-			Assert.Equal(5.0, Convert.ToDouble(f.Sql("SELECT SUM(Bestellmenge) FROM $AUFTRAGSPOSITIONEN$")));
+
+			f.Seite("Auftragserfassung");
+			AuftragControl host = (AuftragControl)f.Fenster.AktuelleSeite;
+			Eingeben(host.CurrentMaskeControl, "TextBoxKundennummer", "1000");
+			Nummer(host, "1");
+			f.Befehl("Speichern");
+			f.Befehl("Positionen");
+			Control zeilen = Eingabe.Feld<Control>(host.CurrentMaskeControl, "PositionszeileListView");
+			Assert.Equal(new[] { "10", "20" }, Eingabe.Feld<DAL.Auftrag.PositionszeileItemView[]>(zeilen, "_Positionszeilen").Select(p => p.Positionsnummer.ToString()));
+			Assert.Equal("Auftragswert netto: 50,00 EUR", Eingabe.Feld<Label>(host.CurrentMaskeControl, "LabelAuftragswert").Text);
+		}
+
+		[Fact]
+		public void AnOfferInTheOrderHostGetsItsLinesInTheOfferPositionsMask()
+		{
+			f.Öffnen();
+			f.Seite("Angebotserfassung");
+			AuftragControl host = (AuftragControl)f.Fenster.AktuelleSeite;
+			Eingeben(host.CurrentMaskeControl, "TextBoxKundennummer", "1000");
+			Nummer(host, "0");
+			f.Befehl("Positionen");
+			AngebotsPositionszeilenControl maske = Assert.IsType<AngebotsPositionszeilenControl>(host.CurrentMaskeControl);
+			Assert.False(Eingabe.Feld<Control>(maske, "TextBoxLiefermenge").Visible);
+
+			f.Befehl("Neue Positionszeile");
+			Control zeile = Eingabe.Feld<Control>(Eingabe.Feld<Control>(maske, "PositionszeileListView"), "positionszeileEdit");
+			Eingeben(zeile, "TextBoxArtikelnummer", "1");
+			Eingeben(zeile, "TextBoxMenge", "4");
+			f.Befehl("Positionszeile speichern");
+			Assert.Equal(4.0, Convert.ToDouble(f.Sql("SELECT a.Bestellmenge FROM $ANGEBOTSPOSITIONEN$ a JOIN $ANGEBOTE$ k ON k.ID = a.Auftrag")));
 		}
 	}
 }

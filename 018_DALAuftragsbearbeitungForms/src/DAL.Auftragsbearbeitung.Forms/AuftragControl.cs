@@ -44,6 +44,13 @@ namespace DAL.Auftrag.Forms
 				NeueMaske(AuftragMaske.Maske1, new MaterialKopfzeile1Control());
 				NeueMaske(AuftragMaske.Maske2, new Kopfzeile2Control());
 			}
+			else if (Art == Kopfzeilenart.Angebotsdaten)
+			{
+				this.HeaderText = "Angebotserfassung";
+				NeueMaske(AuftragMaske.Maske1, new AuftragKopfzeile1Control(Art));
+				NeueMaske(AuftragMaske.Maske2, new Kopfzeile2Control());
+				NeueMaske(AuftragMaske.Maske3, new AngebotsPositionszeilenControl());
+			}
 			else
 			{
 				this.HeaderText = "Auftragserfassung";
@@ -123,6 +130,8 @@ namespace DAL.Auftrag.Forms
 			this._AktuellerKunde = new Kontakt(this._FirmenDaten);
 			if (this._Kopfzeilenart == Kopfzeilenart.MATERIALKOPFZEILE)
 				this._AktuelleKopfzeile = new MaterialerfassungKopfzeile(this._FirmenDaten);
+			else if (this._Kopfzeilenart == Kopfzeilenart.Angebotsdaten)
+				this._AktuelleKopfzeile = new AngebotKopfzeile(this._FirmenDaten, false);
 			else
 				this._AktuelleKopfzeile = new AuftragKopfzeile(this._FirmenDaten, false);
 			SwitchTo(AuftragMaske.Maske1);

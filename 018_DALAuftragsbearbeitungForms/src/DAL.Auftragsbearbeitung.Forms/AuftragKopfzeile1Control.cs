@@ -9,7 +9,14 @@ namespace DAL.Auftrag.Forms
 	/// </summary>
 	public class AuftragKopfzeile1Control : Kopfzeile1Control
 	{
-		public AuftragKopfzeile1Control() : base(Kopfzeilenart.Auftragsdaten)
+		public AuftragKopfzeile1Control() : this(Kopfzeilenart.Auftragsdaten)
+		{
+		}
+
+		/// <summary>
+		/// Maske 1 für Belege der Art (Aufträge oder Angebote)
+		/// </summary>
+		public AuftragKopfzeile1Control(Kopfzeilenart Art) : base(Art)
 		{
 			AddMenuItem("Neuer Auftrag", new System.EventHandler(New_Click), Shortcut.F2);
 			AddMenuItem("Vorheriger Auftrag", new System.EventHandler(Backward_Click), Shortcut.F3);

@@ -139,7 +139,7 @@ namespace DAL.Auftrag.Forms
 			if (this._AuftragControl == null || this._AuftragControl.CurrentMaskeControl != this)
 				return false;
 			this.PositionszeileListView.Firmendaten = this._AuftragControl._FirmenDaten;
-			this.PositionszeileListView.Auftrag = this._AuftragControl._AktuelleKopfzeile as AuftragKopfzeile;
+			this.PositionszeileListView.Auftrag = this._AuftragControl._AktuelleKopfzeile;
 			return !this._AuftragControl._AktuelleKopfzeile.Empty;
 		}
 

@@ -20,7 +20,7 @@ namespace DAL.Auftrag.Forms
 		private int[] ColumnWidths = new int[7];
 		private DAL.Firmendaten.FirmenDaten _Firmendaten;
 		private float[] ItemHeights = null;
-		private AuftragKopfzeile _Auftrag = null;
+		private Kopfzeile _Auftrag = null;
 		private PositionszeileItemView[] _Positionszeilen = null;
 		private int _SelectedIndex = 0;
 		private MenuItem MenuItemNew;
@@ -92,7 +92,7 @@ namespace DAL.Auftrag.Forms
 		}
 		#endregion
 
-		public AuftragKopfzeile Auftrag
+		public Kopfzeile Auftrag
 		{
 			set
 			{
