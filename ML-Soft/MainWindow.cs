@@ -63,6 +63,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.Artikelbestandliste] = new ArtikelbestandlisteControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.NegativBestandNull] = new NegativBestandNullControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Angebotserfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.Angebotsdaten);
+			_AktuelleControls[MLSoftControl.AngebotAuftragserstellung] = new AngebotAuftragserstellungControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
 			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
@@ -133,6 +135,8 @@ namespace ML_Soft
 		Wiederholungsdruck,
 		MaterialPreiseAktualisieren,
 		AngebotSchnellerfassung,
+		Angebotserfassung,
+		AngebotAuftragserstellung,
 		Auftragserfassung,
 		Materialerfassung
 	}
