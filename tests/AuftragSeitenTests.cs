@@ -102,6 +102,7 @@ namespace MLSoft.Tests
 		[Fact]
 		public void ANewOrderGetsItsDocumentsJournalOpenItemAndStockThenRefusesChangesAndIsDeleted()
 		{
+			f.Sql("INSERT INTO $PROGRAMMEINSTELLUNGEN$ (ID, Kennung, Nummer, Bezeichnung, Wert) VALUES (NEWID(), 22, 0, 'Lieferschein', 'JJNJJJJJJJJNNNNJ0')");
 			NeuerAuftrag();
 			Assert.IsType<AuftragKopfzeile2Control>(Maske);
 			Positionen("2", "3");
@@ -111,7 +112,9 @@ namespace MLSoft.Tests
 			Assert.Equal(new[] { "10 Schraube M6 20", "20 Schraube M6 30", "30 Lieferung frei Haus 0", "60,00" }, ab);
 			Assert.IsType<AuftragKopfzeile1Control>(Maske);
 			f.Befehl("Speichern");
+			Eingeben(Maske, "TextBoxKundenAnzahlLieferscheine", "2");
 			Drucken("LS");
+			Assert.Equal("GEGENSCHEIN 1", ((DAL.Common.Reports.MLReport)f.Antworten.Vorschauen.Last()).Überschrift);
 			f.Befehl("Speichern");
 			Assert.Equal("60,00", Drucken("RE").Last());
 
