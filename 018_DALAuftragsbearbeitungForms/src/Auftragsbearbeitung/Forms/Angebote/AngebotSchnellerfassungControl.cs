@@ -82,8 +82,6 @@ namespace DAL.Auftrag.Forms
 			AddMenuItem("Angebot Löschen", new System.EventHandler(this.Delete_Click), Shortcut.F7);
 			AddMenuItem("Schriftgröße Ändern", new System.EventHandler(this.Change_FontSize), Shortcut.CtrlF);
 
-			this._AktuelleKopfzeile = new AngebotKopfzeile(this._FirmenDaten, false);
-			this._AktuellesDALStateItem = this._AktuelleKopfzeile;
 			this.positionszeilenOverview1.PositionChanged += new System.EventHandler(this.PositionChanged);
 		}
 
@@ -110,6 +108,9 @@ namespace DAL.Auftrag.Forms
 		{
 			if (this.DesignMode == true) return;
 
+			// die Kopfzeile erst, wenn die Seite gezeigt wird (sie braucht die Lager der Firma)
+			this._AktuelleKopfzeile = new AngebotKopfzeile(this._FirmenDaten, false);
+			this._AktuellesDALStateItem = this._AktuelleKopfzeile;
 			this.KundenTextBoxes = new JoinedKontaktTextBoxes(this.TextBoxKundennummer, this.TextBoxKundenMatchCode);
 			this.KundenTextBoxes.DefaultValue = KontakteItemView.KeineAdresse;
 			this.KundenTextBoxes.KontaktChanged += new EventHandler(this.KundeChanged);
