@@ -56,7 +56,7 @@ namespace DAL.Auftrag.Forms
 			InitializeComponent();
 
             this.ComboBoxRechnungsart.Konstanten= ((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten).Konstanten.Rechnungsart;
-            this.ComboBoxRechnungsart.SelectedIndex = 0;
+            if (this.ComboBoxRechnungsart.Items.Count > 0) this.ComboBoxRechnungsart.SelectedIndex = 0;
 
 			this.AddMenuItem("Drucken",new EventHandler(this.Print),Shortcut.F8);
 		}
