@@ -8,6 +8,7 @@ using DAL.Firmendaten;
 using DAL.Masterdaten;
 using DAL.Adressen.Forms;
 using DAL.Artikel.Forms;
+using DAL.Bestellwesen.Forms;
 using DAL.ImportExport.Forms;
 using DAL.Inventur.Forms;
 using DAL.Lagerbuchhaltung.Forms;
@@ -77,6 +78,8 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.KundenkontenUebersicht] = new KundenkontenÜbersichtControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.OffenePostenUebersicht] = new OffenePostenÜbersichtControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ProvisionenUebersicht] = new ProvisionenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Bestellvorschlag] = new BestellvorschlagControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffeneBestellungen] = new BestellListenControl(_FirmenDaten);
 
 			_AktuelleControls.CurrentActiveControlKey = MLSoftControl.Adressen;
 
@@ -138,6 +141,8 @@ namespace ML_Soft
 		Angebotserfassung,
 		AngebotAuftragserstellung,
 		Auftragserfassung,
-		Materialerfassung
+		Materialerfassung,
+		Bestellvorschlag,
+		OffeneBestellungen
 	}
 }
