@@ -15,6 +15,9 @@ using DAL.Lagerbuchhaltung.Forms;
 using DAL.Kontakte.Forms;
 using DAL.Statistik.Forms;
 using DAL.Diverses.Forms;
+using DAL.Auftrag.Forms;
+using DAL.Auftragsbearbeitung;
+using DAL.Rechnungsjournal.Forms;
 
 using DBAL;
 
@@ -67,6 +70,21 @@ namespace ML_Soft
 			_AktuelleControls[MLSoftControl.DatabaseTools] = new DatabaseTools(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ImportStammdaten] = new ImportControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.ExportStammdaten] = new ExportControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.AngebotSchnellerfassung] = new AngebotSchnellerfassungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Angebotserfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.Angebotsdaten);
+			_AktuelleControls[MLSoftControl.AngebotAuftragserstellung] = new AngebotAuftragserstellungControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Auftragserfassung] = new AuftragControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Materialerfassung] = new AuftragControl(_FirmenDaten, Kopfzeilenart.MATERIALKOPFZEILE);
+			_AktuelleControls[MLSoftControl.Tagesabschluss] = new TagesabschlussControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Stapeldruck] = new StapeldruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Wiederholungsdruck] = new WiederholungsdruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.MaterialPreiseAktualisieren] = new MaterialPreiseAktualisierenControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Rechnungsjournal] = new RechnungsjournalControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.Mahnungen] = new MahnungDruckControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.RechnungsjournalUebersicht] = new RechnungsjournalÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.KundenkontenUebersicht] = new KundenkontenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.OffenePostenUebersicht] = new OffenePostenÜbersichtControl(_FirmenDaten);
+			_AktuelleControls[MLSoftControl.ProvisionenUebersicht] = new ProvisionenÜbersichtControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.Bestellvorschlag] = new BestellvorschlagControl(_FirmenDaten);
 			_AktuelleControls[MLSoftControl.OffeneBestellungen] = new BestellListenControl(_FirmenDaten);
 
@@ -82,6 +100,8 @@ namespace ML_Soft
 			{
 				if (ID == "MainWindow.Load")
 					SwitchTo(_AktuelleControls, MLSoftControl.Adressen, null);
+				else if (ID == "Wiederholungsdruck")
+					SwitchTo(_AktuelleControls, MLSoftControl.Wiederholungsdruck, new WiederholungsdruckEventArg(DAL.Konfiguration.Belegart.Rechnung));
 				else if (Enum.IsDefined(typeof(MLSoftControl), ID))
 					SwitchTo(_AktuelleControls, Enum.Parse(typeof(MLSoftControl), ID), e);
 				else
@@ -119,6 +139,21 @@ namespace ML_Soft
 		DatabaseTools,
 		ImportStammdaten,
 		ExportStammdaten,
+		Tagesabschluss,
+		Rechnungsjournal,
+		Mahnungen,
+		RechnungsjournalUebersicht,
+		KundenkontenUebersicht,
+		OffenePostenUebersicht,
+		ProvisionenUebersicht,
+		Stapeldruck,
+		Wiederholungsdruck,
+		MaterialPreiseAktualisieren,
+		AngebotSchnellerfassung,
+		Angebotserfassung,
+		AngebotAuftragserstellung,
+		Auftragserfassung,
+		Materialerfassung,
 		Bestellvorschlag,
 		OffeneBestellungen
 	}

@@ -31,7 +31,7 @@ namespace MLSoft.Tests
 	{
 		internal readonly MLSoftFenster f = new MLSoftFenster();
 		internal readonly FirmenStammdaten fs;
-		private Kontakt Kunde;
+		internal Kontakt Kunde;
 		private Artikel Ware;
 		private KontakteItemView Vertreter;
 
@@ -95,7 +95,7 @@ namespace MLSoft.Tests
 			Ware.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);
 		}
 
-		private KonstantenItemView K(string Kennung, int Nummer)
+		internal KonstantenItemView K(string Kennung, int Nummer)
 		{
 			foreach (KonstantenItemView k in fs.Konstanten.Alle)
 				if (k.Kennung == Kennung && k.Nummer == Nummer) return k;
@@ -103,7 +103,7 @@ namespace MLSoft.Tests
 		}
 
 		/// <summary>the article as an order position needs it: loaded for sale to the customer</summary>
-		private Artikel Verkaufsartikel()
+		internal Artikel Verkaufsartikel()
 		{
 			Artikel a = new Artikel(fs);
 			a.Refresh(ArtikelnummerConverter.ToDBValue("1"), FetchDirection.Equal);

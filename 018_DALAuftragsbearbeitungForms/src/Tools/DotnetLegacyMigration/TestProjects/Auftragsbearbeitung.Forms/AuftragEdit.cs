@@ -9,7 +9,6 @@ using DAL.Artikel;
 using DAL.Firmendaten;
 using DAL.Auftrag;
 using DAL.Konstanten;
-using DAL.Preislisten;
 using DAL.Kontakte;
 
 
@@ -21,7 +20,7 @@ namespace DAL.Auftrag.Forms
 		private int[] ColumnWidths = new int[7];
 		private DAL.Firmendaten.FirmenDaten _Firmendaten;
 		private float[] ItemHeights = null;
-		private AuftragKopfzeile _Auftrag = null;
+		private Kopfzeile _Auftrag = null;
 		private PositionszeileItemView[] _Positionszeilen = null;
 		private int _SelectedIndex = 0;
 		private MenuItem MenuItemNew;
@@ -93,7 +92,7 @@ namespace DAL.Auftrag.Forms
 		}
 		#endregion
 
-		public AuftragKopfzeile Auftrag
+		public Kopfzeile Auftrag
 		{
 			set
 			{
@@ -116,6 +115,12 @@ namespace DAL.Auftrag.Forms
 			{
 				_Firmendaten = value;
 			}
+		}
+
+		public Color BkColor
+		{
+			get { return this.BackColor; }
+			set { this.BackColor = value; }
 		}
 
 		public int SelectedIndex
