@@ -12,7 +12,7 @@ namespace MLSoft.Tests
 	/// <summary>
 	/// The offer pages of part 018 in ML-Soft's main window, on the customer 1000 and the article 1 (10.00 net, 20 % VAT)
 	/// of BelegeLagerTests and a text block: an offer entered line by line in the quick entry, saved and previewed,
-	/// its lines changed and deleted.
+	/// its lines changed and deleted; an offer made an order that order entry shows; an offer in the order host.
 	/// </summary>
 	public class AngebotSeitenTests : IDisposable
 	{
