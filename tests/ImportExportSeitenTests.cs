@@ -39,7 +39,7 @@ namespace MLSoft.Tests
 			foreach (string zuname in new[] { "Huber", "Maier" })
 			{
 				Kontakt k = new Kontakt(fs);
-				k.New(zuname == "Huber" ? 1 : 2);
+				k.New(zuname == "Huber" ? 1000 : 2);
 				KontakteItem item = k;
 				item.Zuname = zuname;
 				item.MatchCode = zuname.ToUpper();
@@ -86,7 +86,7 @@ namespace MLSoft.Tests
 		{
 			f.Öffnen();
 			Seite("Export Stammdaten", "Konstanten", "Adressen", "Artikel");
-			f.Eingeben("TextBoxKontaktnummerTo", "1");
+			f.Eingeben("TextBoxKontaktnummerFrom", "1000");     // a number as typed, without a thousands point
 			Klicken(f.Feld<LinkLabel>("LinkLabel"));
 			Assert.Single(File.ReadAllLines(Path.Combine(ordner, "Adressen.mls")));
 			object konstanten = f.Sql("SELECT COUNT(*) FROM $KONSTANTEN$");
@@ -131,7 +131,7 @@ namespace MLSoft.Tests
 		[Fact]
 		public void EveryDataKindExportedComesBackAfterTheDatabaseIsCleared()
 		{
-			string A1 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 1)", A2 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 2)", ART = "(SELECT ID FROM $ARTIKEL$)";
+			string A1 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 1000)", A2 = "(SELECT ID FROM $ADRESSEN$ WHERE Nummer = 2)", ART = "(SELECT ID FROM $ARTIKEL$)";
 			Func<string, string> K = kennung => "(SELECT ID FROM $KONSTANTEN$ WHERE Kennung = '" + kennung + "' AND Nummer = 1)";
 			foreach (string kennung in new[] { "WAEHRUNG", "LAGERNR", "LAGERBEW", "AKTSTATUS", "SPRACHE" })
 				f.Konstante(kennung, 1, kennung, "EUR");

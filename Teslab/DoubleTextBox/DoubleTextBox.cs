@@ -60,7 +60,8 @@ namespace Teslab.DoubleTextBox
 
 		private string Anzeige(double Wert)
 		{
-			return Wert.ToString("N" + this._Decimal.ToString(), CultureInfo.CurrentCulture);
+			// ganze Zahlen (Nummern, Postleitzahlen) ohne Tausenderpunkt: die Seiten lesen sie mit int.Parse
+			return Wert.ToString((this._Decimal == 0 ? "F" : "N") + this._Decimal.ToString(), CultureInfo.CurrentCulture);
 		}
 
 		private bool Lesen(out double Wert)
