@@ -54,10 +54,10 @@ namespace MLSoft.Tests
 			Application.DoEvents();
 		}
 
-		/// <summary>a number typed into the number field of the host's mask 1, then Enter</summary>
-		private void Nummer(AuftragControl host, string text)
+		/// <summary>a number typed into the number field of the page (or the host's mask 1), then Enter</summary>
+		private void Nummer(Control seite, string text)
 		{
-			TextBox nummer = Eingabe.Feld<TextBox>(host.CurrentMaskeControl, "TextBoxAuftragsnummer");
+			TextBox nummer = Eingabe.Feld<TextBox>(seite, "TextBoxAuftragsnummer");
 			nummer.Text = text;
 			nummer.Focus();
 			typeof(TextBox).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nummer, new object[] { Keys.Return });
@@ -109,6 +109,18 @@ namespace MLSoft.Tests
 		private int Positionen()
 		{
 			return Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $ANGEBOTSPOSITIONEN$"));
+		}
+
+		[Fact]
+		public void AnOfferIsPickedByItsNumber()
+		{
+			NeuesAngebot(false, "2");
+			f.Befehl("Neues Angebot");
+			Eingeben("TextBoxArtikelnummer", "1");
+			Eingeben("TextBoxMenge", "7");
+			Zeile("Positionszeile speichern");
+			Nummer(f.Fenster.AktuelleSeite, "1");
+			Assert.Equal("20,00 EUR", f.Feld<Label>("LabelAuftragswertWährung").Text);
 		}
 
 		[Fact]
@@ -166,7 +178,7 @@ namespace MLSoft.Tests
 			f.Seite("Auftragserfassung");
 			AuftragControl host = (AuftragControl)f.Fenster.AktuelleSeite;
 			Eingeben(host.CurrentMaskeControl, "TextBoxKundennummer", "1000");
-			Nummer(host, "1");
+			Nummer(host.CurrentMaskeControl, "1");
 			f.Befehl("Speichern");
 			f.Befehl("Positionen");
 			Control zeilen = Eingabe.Feld<Control>(host.CurrentMaskeControl, "PositionszeileListView");
@@ -181,7 +193,7 @@ namespace MLSoft.Tests
 			f.Seite("Angebotserfassung");
 			AuftragControl host = (AuftragControl)f.Fenster.AktuelleSeite;
 			Eingeben(host.CurrentMaskeControl, "TextBoxKundennummer", "1000");
-			Nummer(host, "0");
+			Nummer(host.CurrentMaskeControl, "0");
 			f.Befehl("Positionen");
 			AngebotsPositionszeilenControl maske = Assert.IsType<AngebotsPositionszeilenControl>(host.CurrentMaskeControl);
 			Assert.False(Eingabe.Feld<Control>(maske, "TextBoxLiefermenge").Visible);

@@ -132,6 +132,19 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void ThePrintedDeliveryNoteNumberIsKeptInTheOrderMask2AndTheOverview()
+		{
+			NeuerAuftrag();
+			Positionen("2");
+			Drucken("LS");
+			f.Befehl("Speichern");
+			Assert.Equal("1", Feld<TextBox>("TextBoxLieferscheinnummer").Text);
+			f.Befehl("Speichern");
+			f.Befehl("Übersicht");
+			Assert.Equal(1, ((KopfzeileItemView)Feld<KopfzeileListView>("KopfzeileListView").KopfzeileViewList[0]).Lieferscheinnummer);
+		}
+
+		[Fact]
 		public void TheOverviewListsTheOrdersAndOpensTheChosenOne()
 		{
 			NeuerAuftrag();
@@ -146,6 +159,21 @@ namespace MLSoft.Tests
 			f.Befehl("Öffnen");
 			Assert.IsType<AuftragKopfzeile1Control>(Maske);
 			Assert.Equal("1", Feld<TextBox>("TextBoxAuftragsnummer").Text);
+		}
+
+		[Fact]
+		public void ThePageOpensOnTheLastOrderGoesBackWithWrapAndForwardAndAfterADeleteShowsTheOneBefore()
+		{
+			for (int i = 0; i < 3; i++) b.Auftrag(1, 1);
+			f.Öffnen();
+			f.Seite("Auftragserfassung");
+			string nummern = Feld<TextBox>("TextBoxAuftragsnummer").Text;
+			foreach (string befehl in new[] { "Vorheriger Auftrag", "Vorheriger Auftrag", "Vorheriger Auftrag", "Nächster Auftrag", "Nächster Auftrag", "Löschen" })
+			{
+				f.Befehl(befehl);
+				nummern += " " + Feld<TextBox>("TextBoxAuftragsnummer").Text;
+			}
+			Assert.Equal("3 2 1 3 1 2 1", nummern);
 		}
 
 		[Fact]
@@ -174,6 +202,32 @@ namespace MLSoft.Tests
 			Assert.IsType<AuftragKopfzeile2Control>(Maske);
 			f.Befehl("Speichern");
 			Assert.Equal("Wien Graz Schrauben Huber", f.Sql("SELECT Von + ' ' + Nach + ' ' + Inhalt1 + ' ' + Zuname FROM $SPEDITIONKOPFDATEN$"));
+		}
+
+		[Fact]
+		public void AMaterialSlipGetsArticleLinesThatShowAgainWhenItIsOpened()
+		{
+			f.Öffnen();
+			f.Seite("Materialerfassung");
+			Eingeben(Maske, "TextBoxKundennummer", "1000");
+			f.Befehl("Neuer Materialschein");
+			f.Befehl("Speichern");
+			f.Befehl("Positionen");
+			Control zeilen = Feld<Control>("PositionszeileListView");
+			foreach (string Menge in new[] { "2", "3" })
+			{
+				f.Befehl("Neue Positionszeile");
+				Eingeben(Eingabe.Feld<Control>(zeilen, "positionszeileEdit"), "TextBoxArtikelnummer", "1");
+				Eingeben(Eingabe.Feld<Control>(zeilen, "positionszeileEdit"), "TextBoxMenge", Menge);
+				f.Befehl("Positionszeile speichern");
+			}
+			Assert.Equal(5.0, Convert.ToDouble(f.Sql("SELECT SUM(Bestellmenge) FROM $MATERIALPOSITIONEN$")));
+			f.Befehl("Kopfzeile");
+			f.Befehl("Speichern");
+			f.Befehl("Vorheriger Materialschein");
+			f.Befehl("Speichern");
+			f.Befehl("Positionen");
+			Assert.Equal(2, Eingabe.Feld<PositionszeileItemView[]>(Feld<Control>("PositionszeileListView"), "_Positionszeilen").Length);
 		}
 
 		[Fact]

@@ -43,6 +43,7 @@ namespace DAL.Auftrag.Forms
 				this.ProgID = "P120:";
 				NeueMaske(AuftragMaske.Maske1, new MaterialKopfzeile1Control());
 				NeueMaske(AuftragMaske.Maske2, new Kopfzeile2Control());
+				NeueMaske(AuftragMaske.Maske3, new PositionszeilenControl());
 			}
 			else if (Art == Kopfzeilenart.Angebotsdaten)
 			{

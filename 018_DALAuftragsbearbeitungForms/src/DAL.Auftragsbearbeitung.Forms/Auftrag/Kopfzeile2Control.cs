@@ -338,7 +338,7 @@ namespace DAL.Auftrag.Forms
 			TextBoxKundenAnzahlAuftragsbestätigungen.DataBindings.Add("Text", kopf, "Anzahl_Auftragsbest");
 			TextBoxKundenAnzahlLieferscheine.DataBindings.Add("Text", kopf, "Anzahl_Lieferscheine");
 			TextBoxKundenAnzahlRechnungen.DataBindings.Add("Text", kopf, "Anzahl_Rechnungen");
-			TextBoxLieferscheinnummer.DataBindings.Add("Text", kopf, "Lieferscheinnummer");
+			TextBoxLieferscheinnummer.DataBindings.Add("Text", kopf, "Lieferscheinnummer", false, DataSourceUpdateMode.Never);
 
 			ComboBoxLager.SelectedKonstante = this._AuftragControl._AktuelleKopfzeile.Lager;
 			ComboBoxAuftragsrabattArt.SelectedIndex = kopf.Auftragsrabatt < 0 ? 1 : 0;

@@ -3,7 +3,8 @@
 -- @Suchart:  'ID'      der Beleg @ID
 --            'Nummer'  Verwaltungsnummer @Verwaltungsnummer und Richtung @FetchDirection
 --            'Kunde'   wie 'Nummer', nur Belege des Kunden @KundeID
--- @FetchDirection: 'Next'/'Following' der nächste, 'Previous' der vorige Beleg; sonst genau dieser.
+-- @FetchDirection: 'Next'/'Following' der nächste, 'Previous'/'Current' der vorige Beleg (Kopfzeile1Control: Current mit
+--                  int.MaxValue der letzte); sonst genau dieser.
 -- Ergebnismengen: Kopfzeile (mit Kundengruppe und Verkaufsgebiet des Kunden), Kunde (eine Zeile), Rechnungsempfänger (keine oder eine Zeile), Positionszeilen
 -- (nach Positionsnummer; fehlende Werte als leere ID, 0, '' oder false), und je Positionszeile in derselben Reihenfolge Vertreter1, Vertreter2, Lieferant, Stücklängen.
 DECLARE @AuftragID uniqueidentifier
@@ -17,11 +18,11 @@ IF @Suchart <> 'ID' AND (@FetchDirection = 'Next' OR @FetchDirection = 'Followin
 	SET @AuftragID = (SELECT TOP 1 ID FROM $AUFTRÄGE$
 		WHERE (@Suchart <> 'Kunde' OR KundenID = @KundeID) AND Verwaltungsnummer > @Verwaltungsnummer ORDER BY Verwaltungsnummer)
 
-IF @Suchart <> 'ID' AND @FetchDirection = 'Previous'
+IF @Suchart <> 'ID' AND (@FetchDirection = 'Previous' OR @FetchDirection = 'Current')
 	SET @AuftragID = (SELECT TOP 1 ID FROM $AUFTRÄGE$
 		WHERE (@Suchart <> 'Kunde' OR KundenID = @KundeID) AND Verwaltungsnummer < @Verwaltungsnummer ORDER BY Verwaltungsnummer DESC)
 
-IF @Suchart <> 'ID' AND @FetchDirection <> 'Next' AND @FetchDirection <> 'Following' AND @FetchDirection <> 'Previous'
+IF @Suchart <> 'ID' AND @FetchDirection <> 'Next' AND @FetchDirection <> 'Following' AND @FetchDirection <> 'Previous' AND @FetchDirection <> 'Current'
 	SET @AuftragID = (SELECT TOP 1 ID FROM $AUFTRÄGE$
 		WHERE (@Suchart <> 'Kunde' OR KundenID = @KundeID) AND Verwaltungsnummer = @Verwaltungsnummer)
 

@@ -732,7 +732,7 @@ namespace DAL.Auftrag.Forms
 
 		private void TextBoxAuftragsnummer_KopfzeileChanged(object sender, System.EventArgs e)
 		{
-			this.SwitchToAngebot(this.TextBoxKundennummer.KontaktView,this.TextBoxAuftragsnummer.KopfzeileItemView.Verwaltungsnummer,FetchDirection.Current);
+			this.SwitchToAngebot(this.TextBoxKundennummer.KontaktView,this.TextBoxAuftragsnummer.KopfzeileItemView.Verwaltungsnummer,FetchDirection.FindNumber);
 		}
 	}
 }
