@@ -44,7 +44,8 @@ namespace MLSoft.Tests
 			}
 			fs = new FirmenStammdaten(f.Server.CurrentDatabase, f.FirmaItem, f.Tabellennamen, f.MasterDaten, "Administrator");
 			Neu(10, "Vertreter", "V", null);
-			Kontakt kunde = Neu(1, "Huber", "K", k => k.Kundenzusatzdaten.Preisliste = Konstante(fs.Konstanten.Preisliste, 2));
+			Kontakt kunde = Neu(1, "Huber", "K", k => { k.Kundenzusatzdaten.Preisliste = Konstante(fs.Konstanten.Preisliste, 2); KontakteItem a = k;
+				a.Land = "A"; a.Strasse = "Hauptstraße 1"; a.Telefon = "01 11"; a.Fax = "01 12"; a.eMail = "h@x.at"; });
 			Neu(2, "Österreicher", "K", k => k.Kundenzusatzdaten.Preisliste = Konstante(fs.Konstanten.Preisliste, 1));
 			Neu(3, "Lieferer", "L", k => k.Lieferantenzusatzdaten.Kundennummer = "K-3");
 			Neu(4, "Mitter", "M", k => k.Mitarbeiterzusatzdaten.Kürzel = "MI");
@@ -171,8 +172,8 @@ namespace MLSoft.Tests
 		}
 
 		[Theory]
-		[InlineData("Export Adressendatei", 3, "Nummer;Anrede;PersönlicheAnrede;Titel;Zuname;Vorname;Name2;Name3;Land;PLZ;Ort;Strasse;Telefon;Telefon2;Mobiltelefon;Fax;EMail;Homepage", "1;;;;Huber;Eva;;;;1010;Wien;;;;;;;")]
-		[InlineData("Export Serienbriefdatei", 2, "Nummer;Anrede;PersönlicheAnrede;Titel;Zuname;Vorname;Name2;Name3;Strasse;Land;PLZ;Ort;Telefon;Fax;EMail", "1;;;;Huber;Eva;;;;;1010;Wien;;;")]
+		[InlineData("Export Adressendatei", 3, "Nummer;Anrede;PersönlicheAnrede;Titel;Zuname;Vorname;Name2;Name3;Land;PLZ;Ort;Strasse;Telefon;Telefon2;Mobiltelefon;Fax;EMail;Homepage", "1;;;;Huber;Eva;;;A;1010;Wien;Hauptstraße 1;01 11;;;01 12;h@x.at;")]
+		[InlineData("Export Serienbriefdatei", 2, "Nummer;Anrede;PersönlicheAnrede;Titel;Zuname;Vorname;Name2;Name3;Strasse;Land;PLZ;Ort;Telefon;Fax;EMail", "1;;;;Huber;Eva;;;Hauptstraße 1;A;1010;Wien;01 11;01 12;h@x.at")]
 		public void TheExportsListTheSelectedCustomersWriteTheirFileAndPrintItBack(string seite, int pfad, string kopf, string zeile)
 		{
 			string datei = Path.Combine(Path.GetTempPath(), "mlsoft-export-" + Guid.NewGuid() + ".csv");
@@ -196,6 +197,9 @@ namespace MLSoft.Tests
 			PrintDocument report;
 			f.Vorschau("Druckvorschau", out report);
 			Assert.Equal(new[] { "1", "2" }, Spalte(report, "Nummer").OrderBy(n => n));
+			int huber = Array.IndexOf(Spalte(report, "Nummer"), "1");
+			Assert.Equal(new[] { "A", "1010", "Wien", "Hauptstraße 1", "01 11", "01 12", "h@x.at" },
+				new[] { "Land", "PLZ", "Ort", "Strasse", "Telefon", "Fax", "eMail" }.Select(feld => Spalte(report, feld)[huber]));
 			f.Befehl("Liste löschen");
 			Assert.Equal(0, f.Feld<KontaktListView>("ExportAdressen").ItemCount);
 			File.Delete(datei);

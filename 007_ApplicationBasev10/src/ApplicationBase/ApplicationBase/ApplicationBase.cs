@@ -211,6 +211,7 @@ namespace ApplicationBase
 				        bool retry = false;
 				        do
 				        {
+					        retry = false;
 					        LoginDialog ld = new LoginDialog(md.Benutzer, ShowAdministratorAccount);
 
 					        // Wenn das Login abgebrochen wird, gehts wieder von vorne los.

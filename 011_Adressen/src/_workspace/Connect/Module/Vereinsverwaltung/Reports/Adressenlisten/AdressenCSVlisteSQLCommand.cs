@@ -66,25 +66,25 @@ namespace DAL.Adressen.Reports.DBAL
                     aktuellerWert = tokens[++Spalte]; // Spalte 7 , Zugriff "Zusatzname 3"
                     String name3 = aktuellerWert;
 
-                    aktuellerWert = tokens[++Spalte]; // Spalte 8 , Zugriff "Strasse"
-                    String strasse = aktuellerWert;
-
-                    aktuellerWert = tokens[++Spalte]; // Spalte 9, Zugriff "Land"
+                    aktuellerWert = tokens[++Spalte]; // Spalte 8, Zugriff "Land"
                     String land = aktuellerWert;
 
-                    aktuellerWert = tokens[++Spalte]; // Spalte 10, Zugriff "PLZ"
+                    aktuellerWert = tokens[++Spalte]; // Spalte 9, Zugriff "PLZ"
                     String plz = aktuellerWert;
 
-                    aktuellerWert = tokens[++Spalte]; // Spalte 11, Zugriff "Ort"
+                    aktuellerWert = tokens[++Spalte]; // Spalte 10, Zugriff "Ort"
                     String ort = aktuellerWert;
+
+                    aktuellerWert = tokens[++Spalte]; // Spalte 11 , Zugriff "Strasse"
+                    String strasse = aktuellerWert;
 
                     aktuellerWert = tokens[++Spalte]; // Spalte 12, Zugriff "Telefon"
                     String telefon = aktuellerWert;
 
-                    aktuellerWert = tokens[++Spalte]; // Spalte 13, Zugriff "FAX"
+                    aktuellerWert = tokens[Spalte += 3]; // Spalte 15, Zugriff "FAX" (13 Telefon2, 14 Mobiltelefon)
                     String fax = aktuellerWert;
 
-                    aktuellerWert = tokens[++Spalte]; // Spalte 14, Zugriff "eMail"
+                    aktuellerWert = tokens[++Spalte]; // Spalte 16, Zugriff "eMail"
                     String email = aktuellerWert;
 
                     alleDaten.Add(new AdressenCSVlisteData()
