@@ -227,14 +227,31 @@ namespace MLSoft.Tests
 			Assert.Equal(2, Convert.ToInt32(f.Sql("SELECT Rechnungsnummer FROM $RECHNUNGSJOURNAL$")));
 		}
 
+		private static readonly string[][] Übersichten = { new[] { "Übersicht Rechnungsjournal", "RechnungsjournalItemListView" }, new[] { "Übersicht Kundenkonten", "KundenKontoItemListView" },
+			new[] { "Übersicht Offene Posten", "OffenePostenItemListView" }, new[] { "Übersicht Provisionen", "ProvisionenItemListView" } };
+
+		[Fact]
+		public void TheOverviewsShownAgainListARowMadeSinceTheirFirstVisit()
+		{
+			Rechnung(2, 2);
+			f.Öffnen();
+			foreach (string[] seite in Übersichten)
+				Seite(seite[0]);
+			Rechnung(1, 1);
+			foreach (string[] seite in Übersichten)
+			{
+				Seite(seite[0]);
+				Assert.Equal(2, f.Feld<DALItemListView>(seite[1]).ItemCount);
+			}
+		}
+
 		[Fact]
 		public void TheOverviewsListTheRowsSortedByEachColumn()
 		{
 			Rechnung(2, 2);
 			Rechnung(1, 1);
 			f.Öffnen();
-			foreach (string[] seite in new[] { new[] { "Übersicht Rechnungsjournal", "RechnungsjournalItemListView" }, new[] { "Übersicht Kundenkonten", "KundenKontoItemListView" },
-				new[] { "Übersicht Offene Posten", "OffenePostenItemListView" }, new[] { "Übersicht Provisionen", "ProvisionenItemListView" } })
+			foreach (string[] seite in Übersichten)
 			{
 				Seite(seite[0]);
 				DALItemListView liste = f.Feld<DALItemListView>(seite[1]);

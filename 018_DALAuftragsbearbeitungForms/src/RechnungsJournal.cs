@@ -431,6 +431,12 @@ namespace DAL.Rechnungsjournal.Forms
 			this.KundenKontoItemListView.KundenKontoViewList = _FirmenDaten.KundenKontoViewList;
 		}
 
+		public override void UpdateView()
+		{
+			// der Setter liest die Liste neu; die gewählte Sortierung bleibt
+			this.KundenKontoItemListView.KundenKontoViewList = this.KundenKontoItemListView.KundenKontoViewList;
+		}
+
 		#endregion
 
 
@@ -571,6 +577,12 @@ namespace DAL.Rechnungsjournal.Forms
 			this.OffenePostenItemListView.OffenePostenViewList = _FirmenDaten.OffenePostenViewList(true, DAL.Kontakte.KontakteItemView.AlleAdressen);
 		}
 
+		public override void UpdateView()
+		{
+			// der Setter liest die Liste neu; die gewählte Sortierung bleibt
+			this.OffenePostenItemListView.OffenePostenViewList = this.OffenePostenItemListView.OffenePostenViewList;
+		}
+
 		#endregion
 
 		#region Windows Form Designer generated code
@@ -706,6 +718,12 @@ namespace DAL.Rechnungsjournal.Forms
 				return;
 
 			this.ProvisionenItemListView.ProvisionViewList = _FirmenDaten.ProvisionViewList;
+		}
+
+		public override void UpdateView()
+		{
+			// der Setter liest die Liste neu; die gewählte Sortierung bleibt
+			this.ProvisionenItemListView.ProvisionViewList = this.ProvisionenItemListView.ProvisionViewList;
 		}
 
 		#endregion

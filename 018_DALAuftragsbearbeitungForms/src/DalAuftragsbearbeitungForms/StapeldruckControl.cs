@@ -80,6 +80,11 @@ namespace DAL.Auftrag.Forms
             SetNewViewlist();
 		}
 
+		public override void UpdateView()
+		{
+			SetNewViewlist();
+		}
+
         private void SetNewViewlist()
         {
             if (DesignMode == true) return;

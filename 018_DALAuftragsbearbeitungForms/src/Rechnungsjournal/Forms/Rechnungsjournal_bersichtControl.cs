@@ -38,6 +38,12 @@ namespace DAL.Rechnungsjournal.Forms
 				= _FirmenDaten.RechnungsjournalViewList();
 		}
 
+		public override void UpdateView()
+		{
+			// der Setter liest die Liste neu; die gewählte Sortierung bleibt
+			this.RechnungsjournalItemListView.RechnungsjournalViewList = this.RechnungsjournalItemListView.RechnungsjournalViewList;
+		}
+
 		#region Component Designer generated code
 		// <summary>
 		// Required method for Designer support - do not modify
