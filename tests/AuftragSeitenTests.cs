@@ -115,6 +115,7 @@ namespace MLSoft.Tests
 			Eingeben(Maske, "TextBoxKundenAnzahlLieferscheine", "2");
 			Drucken("LS");
 			Assert.Equal("GEGENSCHEIN 1", ((DAL.Common.Reports.MLReport)f.Antworten.Vorschauen.Last()).Überschrift);
+			Assert.Equal(new[] { 1, 1, 1 }, f.Antworten.Seiten);   // AB, LIEFERSCHEIN 1, GEGENSCHEIN 1: each preview renders its page
 			f.Befehl("Speichern");
 			Assert.Equal("60,00", Drucken("RE").Last());
 

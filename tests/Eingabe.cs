@@ -31,12 +31,14 @@ namespace MLSoft.Tests
 
 	/// <summary>
 	/// Answers the message boxes and file dialogs that a page opens: Yes/OK, and Datei for an open- or save-file
-	/// dialog; keeps the messages of the boxes and the documents of the print previews (closed at once).
+	/// dialog; keeps the messages of the boxes, the documents of the print previews and the pages each preview renders
+	/// (closed at once).
 	/// </summary>
 	public class Antworten : IDisposable
 	{
 		public readonly List<string> Meldungen = new List<string>();
 		public readonly List<PrintDocument> Vorschauen = new List<PrintDocument>();
+		public readonly List<int> Seiten = new List<int>();
 		public string Datei;
 		private readonly Timer _Timer = new Timer { Interval = 50 };
 
@@ -63,6 +65,9 @@ namespace MLSoft.Tests
 					}
 					else if (f is PrintPreviewDialog && f.Visible)
 					{
+						PrintPreviewControl seiten = ((PrintPreviewDialog)f).PrintPreviewControl;
+						seiten.Refresh();   // painted: the pages as the preview renders them
+						Seiten.Add(((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(seiten)).Length);
 						Vorschauen.Add(((PrintPreviewDialog)f).Document);
 						f.Close();
 					}

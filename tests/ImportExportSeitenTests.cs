@@ -22,9 +22,11 @@ namespace MLSoft.Tests
 	{
 		private readonly MLSoftFenster f = new MLSoftFenster();
 		private readonly string ordner = Path.Combine(Path.GetTempPath(), "mlsoft-import-" + Guid.NewGuid());
+		private Action<ImportLinesDialog> _ImDialog = dialog => { };
+		private bool _Modal;
 		public void Dispose()
 		{
-			foreach (Form dialog in Application.OpenForms.OfType<ImportLinesDialog>().ToArray()) dialog.Close();
+			Application.Idle -= Dialog;
 			f.Dispose();
 			Directory.Delete(ordner, true);
 		}
@@ -32,6 +34,7 @@ namespace MLSoft.Tests
 		public ImportExportSeitenTests()
 		{
 			Directory.CreateDirectory(ordner);
+			Application.Idle += Dialog;
 			f.Konstante("WARENGRP", 1, "Schrauben", "1");
 			f.Konstante("WARENGRP", 2, "Muttern", "2");
 			f.Sql("UPDATE $KONSTANTEN$ SET Steuerkonstante = 1 WHERE ID = '" + f.Konstante("UST_SCHL", 1, "20 %", "20") + "'");
@@ -76,9 +79,23 @@ namespace MLSoft.Tests
 			return Eingabe.Feld<Label>(seite.Controls.Find("ImportExportInfo" + art, true).Single(), label).Text;
 		}
 
-		private ImportLinesDialog Dialog()
+		/// <summary>the ImportLinesDialog that the import opens and waits for: worked by the test, then closed</summary>
+		private void Dialog(object sender, EventArgs e)
 		{
-			return Application.OpenForms.OfType<ImportLinesDialog>().Single();
+			ImportLinesDialog dialog = Application.OpenForms.OfType<ImportLinesDialog>().FirstOrDefault(d => d.Visible);
+			if (dialog == null) return;
+			Application.Idle -= Dialog;
+			_Modal = dialog.Modal;
+			_ImDialog(dialog);
+			dialog.Close();
+			Application.Idle += Dialog;
+		}
+
+		/// <summary>the error that the status bar shows for the dialog's first line</summary>
+		private static string Fehler(ImportLinesDialog dialog)
+		{
+			dialog.TextBox.Select(15, 0);
+			return Eingabe.Feld<StatusBarPanel>(dialog, "Fehlerbeschreibung").Text;
 		}
 
 		[Fact]
@@ -93,15 +110,15 @@ namespace MLSoft.Tests
 
 			Control seite = Seite("Import Stammdaten", "Konstanten", "Adressen", "Artikel");
 			((CheckBox)seite.Controls.Find("chkbDelete", true).Single()).Checked = true;
+			string fehler = null;
+			_ImDialog = dialog => fehler = dialog.Text + ": " + Fehler(dialog);
 			Klicken(f.Feld<LinkLabel>("LinkLabel"));
 			Assert.Equal("Huber", f.Sql("SELECT Zuname FROM $ADRESSEN$"));
 			Assert.Equal("Muttern", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Bezeichnung = 'Schraube'"));
 			Assert.Equal(konstanten, f.Sql("SELECT COUNT(*) FROM $KONSTANTEN$"));
 			Assert.Equal("1", Zähler(seite, "Adressen", "LabelSuccess"));
 			Assert.Equal("1", Zähler(seite, "Konstanten", "LabelFail"));
-			Assert.Equal("Fehler beim Import von Konstanten", Dialog().Text);
-			Dialog().TextBox.Select(15, 0);
-			Assert.Equal("Die Steuerkonstante UST_SCHL 1 existiert bereits und darf nicht geändert werden", Eingabe.Feld<StatusBarPanel>(Dialog(), "Fehlerbeschreibung").Text);
+			Assert.Equal("Fehler beim Import von Konstanten: Die Steuerkonstante UST_SCHL 1 existiert bereits und darf nicht geändert werden", fehler);
 		}
 
 		[Fact]
@@ -115,17 +132,21 @@ namespace MLSoft.Tests
 			File.WriteAllText(Path.Combine(ordner, "Artikel.mls"), "7".PadRight(20) + zeile.Substring(20, 1095) + "   9" + zeile.Substring(1119) + "\r\n", Encoding.Default);
 
 			Control seite = Seite("Import Stammdaten", "Artikel");
+			string fehler = null, text = null, rest = null;
+			_ImDialog = dialog =>
+			{
+				fehler = Zähler(seite, "Artikel", "LabelFail") + " " + Fehler(dialog);
+				text = dialog.TextBox.Text;
+				dialog.TextBox.Text = text.Substring(0, 11 + 1115) + "   1" + text.Substring(11 + 1119);
+				Eingabe.Feld<Button>(dialog, "ButtonImport").PerformClick();
+				rest = dialog.TextBox.Text.Trim();
+			};
 			Klicken(f.Feld<LinkLabel>("LinkLabel"));
-			Assert.Equal("1", Zähler(seite, "Artikel", "LabelFail"));
-			ImportLinesDialog dialog = Dialog();
-			dialog.TextBox.Select(15, 0);
-			Assert.Equal("Ungültige Warengruppe 9", Eingabe.Feld<StatusBarPanel>(dialog, "Fehlerbeschreibung").Text);
-			string text = dialog.TextBox.Text;
+			Assert.True(_Modal);    // the import waits for the dialog, which takes the keys while ML-Soft's window is modal
+			Assert.Equal("1 Ungültige Warengruppe 9", fehler);
 			Assert.StartsWith("Zeile 00000" + "7".PadRight(20), text);
-			dialog.TextBox.Text = text.Substring(0, 11 + 1115) + "   1" + text.Substring(11 + 1119);
-			Eingabe.Feld<Button>(dialog, "ButtonImport").PerformClick();
 			Assert.Equal("Schrauben", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Artikelnummer = '00000000000000000007'"));
-			Assert.Equal("", dialog.TextBox.Text.Trim());
+			Assert.Equal("", rest);
 		}
 
 		[Fact]

@@ -47,7 +47,7 @@ namespace DAL.ImportExport.Forms
 					while (t.IsAlive)
 						Application.DoEvents();
 					if (((ArrayList)this._Import.ImportExceptions[ItemTyp]).Count > 0)
-						new ImportLinesDialog(this._Import, ItemTyp).Show(this);
+						new ImportLinesDialog(this._Import, ItemTyp).ShowDialog(this);
 				}
 			}
 			catch (Exception ex)

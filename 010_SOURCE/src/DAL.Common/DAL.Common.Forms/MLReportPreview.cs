@@ -10,6 +10,7 @@ namespace DAL.Common.Forms
 	{
 		public static void Show(DAL.Common.Reports.MLReport report)
 		{
+			System.Drawing.Printing.PrintController Drucker = report.PrintController;
 			using (PrintPreviewDialog Vorschau = new PrintPreviewDialog())
 			{
 				Vorschau.Document = report;
@@ -17,6 +18,8 @@ namespace DAL.Common.Forms
 				Vorschau.WindowState = FormWindowState.Maximized;
 				Vorschau.UseAntiAlias = true;
 				Vorschau.ShowDialog();
+				// Mono setzt den Druck-Controller der Vorschau nicht zurück: sonst bliebe eine zweite Vorschau leer
+				report.PrintController = Drucker;
 			}
 		}
 	}
