@@ -178,6 +178,35 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void TypingANumberIntoTheOrderPickListSelectsThatOrderAndEnterOpensIt()
+		{
+			for (int i = 0; i < 3; i++) b.Auftrag(1, 1);
+			f.Öffnen();
+			f.Seite("Auftragserfassung");
+			f.Befehl("Vorheriger Auftrag");
+			f.Befehl("Vorheriger Auftrag");
+			Exception fehler = null;
+			EventHandler liste = null;
+			liste = delegate
+			{
+				KopfzeileSelectDialog d = Application.OpenForms.OfType<KopfzeileSelectDialog>().FirstOrDefault(x => x.Visible);
+				if (d == null) return;
+				Application.Idle -= liste;
+				try
+				{
+					Control lv = (Control)typeof(Teslab.OwnerDataListView.OwnerDataListView).GetField("_ListView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Eingabe.Feld<Control>(d, "DALItemListView"));
+					typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lv, new object[] { new KeyPressEventArgs('3') });
+					d.GetType().GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { Keys.Return });
+				}
+				catch (Exception e) { fehler = e; d.Close(); }
+			};
+			Application.Idle += liste;
+			Eingabe.Feld<MenuItem>(Feld<TextBoxKopfzeile>("TextBoxAuftragsnummer"), "MenuItemSearch").PerformClick();
+			Assert.Null(fehler);
+			Assert.Equal("3", Feld<TextBox>("TextBoxAuftragsnummer").Text);
+		}
+
+		[Fact]
 		public void AnUnknownCustomerNumberStartsNoOrder()
 		{
 			f.Öffnen();

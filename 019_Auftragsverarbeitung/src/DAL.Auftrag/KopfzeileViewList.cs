@@ -27,6 +27,12 @@ namespace DAL.Auftrag
 		}
 		#endregion
 
+		public override int IndexOf(object Column, object Value, bool MatchExact)
+		{
+			string Spalte = (Column is string) ? (string)Column : KopfzeileViewDataAdapter.ColumnNames[Column] as string;
+			return base.IndexOf(Spalte, Value, MatchExact);
+		}
+
 		/// <summary>
 		/// die Stelle des Belegs mit der Verwaltungsnummer (-1, wenn er nicht in der Liste steht)
 		/// </summary>
