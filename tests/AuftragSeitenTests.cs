@@ -133,6 +133,20 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void AnOrderDeletedBeforeItPrintedADocumentLeavesTheStockAsItWas()
+		{
+			NeuerAuftrag();
+			Positionen("2", "3");
+			f.Befehl("Speichern");
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			object Bestand = f.Sql("SELECT ISNULL(SUM(Bestand), 0) FROM $LAGERMENGEN$");
+			f.Befehl("Löschen");
+			Assert.Equal(0, Anzahl("$AUFTRÄGE$"));
+			Assert.Equal(Bestand, f.Sql("SELECT ISNULL(SUM(Bestand), 0) FROM $LAGERMENGEN$"));
+			Assert.Equal(0.0, Convert.ToDouble(f.Sql("SELECT ISNULL(SUM(Menge), 0) FROM $LAGERBEWEGUNGEN$")));
+		}
+
+		[Fact]
 		public void ThePrintedDeliveryNoteNumberIsKeptInTheOrderMask2AndTheOverview()
 		{
 			NeuerAuftrag();

@@ -41,7 +41,7 @@ namespace DAL.Lagerbuchhaltung
                 cmdDeleteAuftrag.ExecuteNonQuery();
             }         
 
-            if (Auftragloeschen)
+            if (Auftragloeschen && KopfzeileItem.VerwaltungsID != Guid.Empty)
             {
                 foreach (PositionszeileItem pos in auftrag.PositionszeileList)
                 {
