@@ -147,6 +147,19 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void ACustomerWhoseDataHaveNoBankTextGetsTheInvoicePrintedFromMask2()
+		{
+			f.Sql("INSERT INTO $KUNDENZUSATZDATEN$ (ID, KontaktID, Zahlungsbedingung, [Währung], Rechnungsart, Umsatzsteuergruppe, Bankverbindungstext, Anzahl_Rechnungen)"
+				+ " SELECT NEWID(), A.ID, Z.ID, W.ID, R.ID, U.ID, NULL, 1 FROM $ADRESSEN$ A, $KONSTANTEN$ Z, $KONSTANTEN$ W, $KONSTANTEN$ R, $KONSTANTEN$ U"
+				+ " WHERE A.Nummer = 1000 AND Z.Kennung = 'ZAHLBED' AND W.Kennung = 'WAEHRUNG' AND R.Kennung = 'RECH_ART' AND R.Nummer = 0 AND U.Kennung = 'UST_GRP'");
+			NeuerAuftrag();
+			Positionen("1");
+			Assert.Equal("12,00", Drucken("RE").Last());
+			Assert.Equal(1, Anzahl("$RECHNUNGSJOURNAL$"));
+			Assert.Equal(-1.0, Convert.ToDouble(f.Sql("SELECT SUM(Menge) FROM $LAGERBEWEGUNGEN$")));
+		}
+
+		[Fact]
 		public void ThePrintedDeliveryNoteNumberIsKeptInTheOrderMask2AndTheOverview()
 		{
 			NeuerAuftrag();

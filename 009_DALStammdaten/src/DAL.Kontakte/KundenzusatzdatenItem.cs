@@ -88,12 +88,12 @@ namespace DAL.Kontakte
 
 		#region Konstanten
 		/// <summary>
-		/// Legt die Konstante mit der ID aus der Spalte als Sicht in die Spalte, damit die Eigenschaft sie liefert.
+		/// Legt die Konstante mit der ID aus der Spalte als Sicht in die Spalte, damit die Eigenschaft sie liefert;
+		/// eine leere Spalte oder eine ID ohne Konstante liefert KonstantenItemView.Leer.
 		/// </summary>
 		private void KonstanteEinsetzen(DAL.Stammdaten.Konstanten Konstanten, string Spalte)
 		{
-			KonstantenItemView Konstante = Suche(Konstanten, this[Spalte]);
-			if (Konstante != null) this[Spalte] = Konstante;
+			this[Spalte] = Suche(Konstanten, this[Spalte]) ?? KonstantenItemView.Leer;
 		}
 
 		/// <summary>
