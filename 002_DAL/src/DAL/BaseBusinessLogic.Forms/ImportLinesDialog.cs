@@ -149,7 +149,7 @@ namespace DAL.ImportExport.Forms
 				bool i = false;
 				foreach (string item in ie.ImportLine.Items)
 				{
-					sw.Write((i ? @"\highlight1 " : @"\highlight2 ") + item.Replace(@"\\", @"\\\\").Replace(@"\n", @"\\n") );
+					sw.Write((i ? @"\highlight1 " : @"\highlight2 ") + item.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}") );
 					i = !i;
 				}
 
@@ -280,11 +280,11 @@ namespace DAL.ImportExport.Forms
 			if (keyData == Keys.Return && this.ActiveControl == TextBox)
 				return true;
 
-			int LineStart = TextBox.Text.LastIndexOf("\n", TextBox.SelectionStart, TextBox.SelectionStart);
+			int LineStart = TextBox.SelectionStart == 0 ? -1 : TextBox.Text.LastIndexOf("\n", TextBox.SelectionStart - 1, TextBox.SelectionStart);
 			LineStart = LineStart == -1 ? 0 : LineStart + 1;
 
 			int Spalte = TextBox.SelectionStart - LineStart - "Zeile ".Length - 5;
-			if (Spalte < 0)
+			if (Spalte < 0 && this.ActiveControl == TextBox)
 				return true;
 
 			return base.ProcessDialogKey(keyData);
@@ -297,7 +297,7 @@ namespace DAL.ImportExport.Forms
 			{
 				// Spalte des aktuellen Zeichens 
 				
-				int LineStart = TextBox.Text.LastIndexOf("\n", TextBox.SelectionStart, TextBox.SelectionStart);
+				int LineStart = TextBox.SelectionStart == 0 ? -1 : TextBox.Text.LastIndexOf("\n", TextBox.SelectionStart - 1, TextBox.SelectionStart);
 				LineStart = LineStart == -1 ? 0 : LineStart + 1;
 
 				int Spalte = TextBox.SelectionStart - LineStart - "Zeile ".Length - 5;
@@ -338,7 +338,8 @@ namespace DAL.ImportExport.Forms
 			string s;
 
 			while ((s = sr.ReadLine()) != null)
-				sb.Append(s.Substring(11) + "\n");
+				if (s.Length > 11)
+					sb.Append(s.Substring(11) + "\n");
 
 			this.Cursor = Cursors.WaitCursor;
 
