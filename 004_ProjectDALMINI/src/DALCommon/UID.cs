@@ -398,6 +398,8 @@ namespace DAL.Common
                 int Prüfsumme = GewichteteQuersumme(UIDNr.Substring(3,7), new int[]{2,1,2,1,2,1,2});
                 Prüfsumme = (10 - (Prüfsumme % 10));
                 Prüfsumme = Prüfsumme == 10 ? 0 : Prüfsumme;
+                if (System.Char.IsLetter(UIDNr[10]))
+                    return UIDNr[10] == "JABCDEFGHI"[Prüfsumme];
                 int Prüfziffer = Int32.Parse(UIDNr.Substring(10,1));
                 return Prüfziffer == Prüfsumme;
             }
