@@ -64,6 +64,7 @@ namespace DAL.Masterdaten.Forms
 			TextBoxPassword.Name = "TextBoxPassword";
 			TextBoxPassword.Size = new Size(152, 22);
 			TextBoxPassword.TabIndex = 59;
+			TextBoxPassword.PasswordChar = '*';
 			TextBoxPassword.Text = "Name";
 			// 
 			// TextBoxBenutzername
