@@ -240,7 +240,7 @@ namespace DAL.Masterdaten.Forms
 
         this.Cursor = Cursors.WaitCursor;
 
-        string PathFilename = TextBoxSicherungspfad.Text + TextBoxFilename.Text;
+        string PathFilename = Path.Combine(TextBoxSicherungspfad.Text, TextBoxFilename.Text);
         _Database.Restore(PathFilename);
         
         MessageBox.Show(this, "Datenbank wurde wiederhergestellt.", "Abschluß");
@@ -265,7 +265,7 @@ namespace DAL.Masterdaten.Forms
 
       try
       {
-        string PathFilename = TextBoxSicherungspfad.Text + TextBoxFilename.Text;
+        string PathFilename = Path.Combine(TextBoxSicherungspfad.Text, TextBoxFilename.Text);
 
 
         if (MessageBox.Show(this, "Soll das File " + PathFilename + " tatsächlich gelöscht werden?", "Sicherheitsabfrage", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
