@@ -324,7 +324,7 @@ namespace DAL.Firmendaten
 			da = new KopfzeileViewDataAdapter(this.Database.ServerConnection, this.Tabellennamen, (VomArchiv) ? Kopfzeilenart.Archivauftrag : Kopfzeilenart.Auftrag, Guid.Empty, Rechnungsart);
 		KopfzeileViewList list = new KopfzeileViewList(da);
 		list.Description = (VomArchiv) ? "Archivierte Aufträge" : "Aufträge";
-		if (Kunde != KontakteItemView.KeineAdresse)
+		if (Kunde != null && Kunde != KontakteItemView.KeineAdresse)
 			list.Description += " von " + Kunde.Name;
 		return list;
 	}
@@ -342,7 +342,7 @@ namespace DAL.Firmendaten
 
 		KopfzeileViewList list = new KopfzeileViewList(da);
 		list.Description = (VomArchiv) ? "Archivierte Aufträge" : "Aufträge";
-		if (Kunde != KontakteItemView.KeineAdresse)
+		if (Kunde != null && Kunde != KontakteItemView.KeineAdresse)
 			list.Description += " von " + Kunde.Name;
 		return list;
 	}
@@ -403,9 +403,9 @@ namespace DAL.Firmendaten
 		switch (_Kopfzeilenart)
 		{
 			case Kopfzeilenart.Angebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, false);
+				return AngebotViewList(KontakteItemView.KeineAdresse, false, Rechnungsart);
 			case Kopfzeilenart.Archivangebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, true);
+				return AngebotViewList(KontakteItemView.KeineAdresse, true, Rechnungsart);
 			case Kopfzeilenart.Archivauftrag:
 				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true);
 			case Kopfzeilenart.Auftrag:
@@ -433,9 +433,12 @@ namespace DAL.Firmendaten
 		switch (_Kopfzeilenart)
 		{
 			case Kopfzeilenart.Angebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, false);
 			case Kopfzeilenart.Archivangebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, true);
+			{
+				KopfzeileViewList list = new KopfzeileViewList(new KopfzeileViewDataAdapter(this.Database.ServerConnection, this.Tabellennamen, _Kopfzeilenart, Guid.Empty, Rechnungsart, VonStatus, BisStatus));
+				list.Description = (_Kopfzeilenart == Kopfzeilenart.Archivangebot) ? "Archivierte Angebote" : "Angebote";
+				return list;
+			}
 			case Kopfzeilenart.Archivauftrag:
 				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true, VonStatus, BisStatus);
 			case Kopfzeilenart.Auftrag:
