@@ -53,6 +53,15 @@ namespace DAL.ImportExport {
             }
         }
 
+        private int ArtikelnummerLesen(string ArtikelnummerS, ImportLine CurrentImportLine) {
+            try {
+                return int.Parse(ArtikelnummerS);
+            }
+            catch (Exception) {
+                throw new ImportException(CurrentImportLine, "Ungültige Artikelnummer " + ArtikelnummerS);
+            }
+        }
+
         private void Import_Konstanten(ImportCommand cmd, ImportLine CurrentImportLine) {
             string Kennung = CurrentImportLine.ReadString(15);
             cmd["@Kennung"] = Kennung;
@@ -384,7 +393,7 @@ namespace DAL.ImportExport {
 
         private void Import_Artikel(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -491,7 +500,7 @@ namespace DAL.ImportExport {
 
         private void Import_Artikelzusatzdaten(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -555,7 +564,7 @@ namespace DAL.ImportExport {
 
         private void Import_ArtikelEinkaufspreise(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -599,7 +608,7 @@ namespace DAL.ImportExport {
 
         private void Import_ArtikelPreisliste(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -635,7 +644,7 @@ namespace DAL.ImportExport {
             int Warengruppe = CurrentImportLine.ReadInteger(4);
             cmd["@Warengruppe"] = Warengruppe;
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if ((Artikelnummer != 0 && Artikelnummer < ArtikelVon) || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -687,7 +696,7 @@ namespace DAL.ImportExport {
             int Warengruppe = CurrentImportLine.ReadInteger(4);
             cmd["@Warengruppe"] = Warengruppe;
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if ((Artikelnummer != 0 && Artikelnummer < ArtikelVon) || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -731,7 +740,7 @@ namespace DAL.ImportExport {
 
         private void Import_ArtikelBatchnummer(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -753,7 +762,7 @@ namespace DAL.ImportExport {
 
         private void Import_Artikelstaffelpreise(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -790,7 +799,7 @@ namespace DAL.ImportExport {
 
         private void Import_Artikelfremdsprache(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -877,7 +886,7 @@ namespace DAL.ImportExport {
 
         private void Import_Lagermengen(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -932,7 +941,7 @@ namespace DAL.ImportExport {
             cmd["@Kundenauftrag"] = CurrentImportLine.ReadInteger(6);
             cmd["@ZusatzID"] = CurrentImportLine.ReadString(20);
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
@@ -971,7 +980,7 @@ namespace DAL.ImportExport {
 
         void Import_Stücklängen(ImportCommand cmd, ImportLine CurrentImportLine) {
             string ArtikelnummerS = CurrentImportLine.ReadString(20);
-            int Artikelnummer = int.Parse(ArtikelnummerS);
+            int Artikelnummer = ArtikelnummerLesen(ArtikelnummerS, CurrentImportLine);
             if (Artikelnummer < ArtikelVon || Artikelnummer > ArtikelBis) {
                 return;
             }
