@@ -507,7 +507,7 @@ namespace DAL.ImportExport
             }
             catch (System.Exception)
             {
-                return;
+                throw;
             }
 
             var cmd = new ExportCommand(ImportExportServerConnection, FirmenDaten.Tabellennamen, (string)ResourceNames[ItemTyp]);
@@ -562,7 +562,10 @@ namespace DAL.ImportExport
                 }
             }
             catch (System.Exception)
-            { }
+            {
+                s.Close();
+                throw;
+            }
             finally
             {
                 try
