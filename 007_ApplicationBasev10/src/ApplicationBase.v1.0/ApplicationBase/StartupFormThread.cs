@@ -28,6 +28,8 @@ namespace ApplicationBase
         {
             try
             {
+                while (!_StartupForm.IsHandleCreated && StartupThread.IsAlive)
+                    Thread.Sleep(10);
                 _StartupForm.Invoke(new CloseHandler(_StartupForm.Close));
             }
             catch (Exception)
