@@ -273,8 +273,8 @@ namespace ApplicationBase
 				// Einlesen des Schalters, ob die Programmupdates erfolgen sollen
 				string kons = "Select Wert from $KONSTANTEN$ where Kennung = 'PRJSCHALTER' and Nummer = 0";
 				kons = tn.ReplaceTablenames(kons);
-				string tester =  (string) Database.ServerConnection.ExecuteScalar(kons).ToString();
-				if(tester.Substring(0,1) != "N")
+				string tester =  Convert.ToString(Database.ServerConnection.ExecuteScalar(kons));
+				if(!tester.StartsWith("N"))
 				{
 					if(DateTime.Today - md.Version.Datum>new TimeSpan(365,00,00,00))
 					{
@@ -324,7 +324,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5)
 					{
-                    s1 = "if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Art')) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end ";
+                    s1 = "if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Art' and c.id = o.id)) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end ";
                     s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
@@ -334,7 +334,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5)
 					{
-                    s1 = "if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Gruppe')) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end ";
+                    s1 = "if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Gruppe' and c.id = o.id)) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end ";
                     s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
@@ -345,7 +345,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5)
 					{
-                    s1 = "if (exists (select 'GültikkeitAb' from syscolumns as c, sysobjects as o where o.name = '$PREISLISTEN$' and c.name = 'GültikkeitAb')) begin EXEC SP_RENAME '$PREISLISTEN$.GültikkeitAB', 'GueltigAb' end ";
+                    s1 = "if (exists (select 'GültikkeitAb' from syscolumns as c, sysobjects as o where o.name = '$PREISLISTEN$' and c.name = 'GültikkeitAb' and c.id = o.id)) begin EXEC SP_RENAME '$PREISLISTEN$.GültikkeitAB', 'GueltigAb' end ";
                     s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
@@ -355,7 +355,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5) 
 					{
-                        s1 = "if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einkaufspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end ";
+                        s1 = "if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einkaufspreisteile' and c.id = o.id)) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end ";
                         s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
@@ -365,7 +365,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5)
 					{
-                        s1 = "if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end ";
+                        s1 = "if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile' and c.id = o.id)) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end ";
                         s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
@@ -375,7 +375,7 @@ namespace ApplicationBase
 				{
 					if(md.Version.Build < 5)
 					{
-                        s1 = "if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where o.name = '$ARTIKEL$' and c.name = 'Garantierpreis')) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end ";
+                        s1 = "if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where o.name = '$ARTIKEL$' and c.name = 'Garantierpreis' and c.id = o.id)) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end ";
                         s1 = tn.ReplaceTablenames(s1);
 						Database.ServerConnection.ExecuteSQLQuery(s1);
 					}
