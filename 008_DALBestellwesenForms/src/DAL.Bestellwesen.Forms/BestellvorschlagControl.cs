@@ -100,8 +100,9 @@ namespace DAL.Bestellwesen.Forms
                 da.Fill(ds);
                 BestellvorschlagListView.BestellvorschlagViewList = new BestellvorschlagViewList(ds.Tables["Bestellvorschläge"]);
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "Bestellvorschlag", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				BestellvorschlagListView.BestellvorschlagViewList = null;
 			}
 			BestellvorschlagListView.SelectedDALItemViewArrayList.Clear();
@@ -115,6 +116,7 @@ namespace DAL.Bestellwesen.Forms
 				return base.ProcessDialogKey(keyData);
 
 			int nr = (int)TextBoxLFDNr.Value;
+			if (BestellvorschlagListView.BestellvorschlagViewList != null)
 			foreach (BestellvorschlagItemView biv in BestellvorschlagListView.BestellvorschlagViewList)
 				if (biv.Nummer == nr)
 				{
@@ -411,6 +413,7 @@ namespace DAL.Bestellwesen.Forms
 		{
 			if (BestellvorschlagListView.SelectedDALItemViewArrayList.Count == 0)
 			{
+				if (BestellvorschlagListView.BestellvorschlagViewList != null)
 				foreach (BestellvorschlagItemView biv in BestellvorschlagListView.BestellvorschlagViewList)
 				{
 					if (! BestellvorschlagListView.SelectedDALItemViewArrayList.Contains(biv))
@@ -436,8 +439,9 @@ namespace DAL.Bestellwesen.Forms
 				cmd.CreateBestellvorschlag(DateTime.Today, ((FirmenStammdaten)_FirmenDaten).Standardwerte[KonstantenKennung.Bestellvorschlag978].ID, ArtikelnummerConverter.ToDBValue(TextBoxVonArtikelnummer.Text), ArtikelnummerConverter.ToDBValue(TextBoxBisArtikelnummer.Text), ComboBoxVonWarengruppe.SelectedKonstante.Nummer, ComboBoxBisWarengruppe.SelectedKonstante.Nummer, TextBoxToleranz.Value, YesNoControlArtikelMitMinusbestand.Value, YesNoControlArtikelOhneLagerplatz.Value, YesNoControlLagerartikel.Value, ((FirmenStammdaten)_FirmenDaten).Konfigurationen.LagerabbuchungBeiLSDruck.Value);
 				UpdateBestellvorschlagView();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, "Bestellvorschlag", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			Cursor = Cursors.Arrow;
 		}
