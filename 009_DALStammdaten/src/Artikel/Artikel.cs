@@ -101,7 +101,11 @@ namespace DAL.Artikel
 			AktuellerEinkaufspreis			= null;
 			AktuelleVerkaufskondition  		= null;
 			AktuelleVertreterprovision 		= null;
+			Bestand							= -1;
 			InBe_Menge						= -1;
+			Rückstand_Menge					= -1;
+			Bestellte_Menge					= -1;
+			Gelieferte_Menge				= -1;
 			BatchAlt						= 0;
 			
 			Verpackungsmenge				= 1;
