@@ -91,7 +91,7 @@ namespace DAL.Kontakte.DBAL
 				{
 					filterexpression += "AND (a.WerbeCodes = 'X'";
 					foreach (KonstantenItemView kiv in ks.WerbeCodes)
-						filterexpression = filterexpression + " OR CHARINDEX('" + kiv.Nummer.ToString() + " ', a.WerbeCodes) <> 0";
+						filterexpression = filterexpression + " OR CHARINDEX(' " + kiv.Nummer.ToString() + " ', ' ' + a.WerbeCodes) <> 0";
 					filterexpression += ")";
                 }
                 if ((ks.Adressart != null) && ks.Adressart.Wert == "K")
@@ -106,7 +106,7 @@ namespace DAL.Kontakte.DBAL
 				}
 				filterexpression += ")";
 				}
-			if (filterexpression != "") da.SelectCommand.CommandText = da.SelectCommand.CommandText.Replace("$FILTEREXPRESSION$", "AND (" + filterexpression + ")");
+			da.SelectCommand.CommandText = da.SelectCommand.CommandText.Replace("$FILTEREXPRESSION$", filterexpression != "" ? "AND (" + filterexpression + ")" : "");
 			da.SelectCommand.CommandText = Tabellennamen.ReplaceTablenames(da.SelectCommand.CommandText);
 		}
 
@@ -158,7 +158,7 @@ namespace DAL.Kontakte.DBAL
 				{
 					filterexpression += "AND (a.WerbeCodes = 'X'";
 					foreach (KonstantenItemView kiv in ks.WerbeCodes)
-						filterexpression = filterexpression + " OR CHARINDEX('" + kiv.Nummer.ToString() + " ', a.WerbeCodes) <> 0";
+						filterexpression = filterexpression + " OR CHARINDEX(' " + kiv.Nummer.ToString() + " ', ' ' + a.WerbeCodes) <> 0";
 					filterexpression += ")";
 				}
 				if(ks.AdressartVon.Wert == "K" | ks.AdressartBis.Wert == "K")
@@ -173,7 +173,7 @@ namespace DAL.Kontakte.DBAL
 				}
 				filterexpression += ")";
 			}
-			if (filterexpression != "") da.SelectCommand.CommandText = da.SelectCommand.CommandText.Replace("$FILTEREXPRESSION$", "AND (" + filterexpression + ")");
+			da.SelectCommand.CommandText = da.SelectCommand.CommandText.Replace("$FILTEREXPRESSION$", filterexpression != "" ? "AND (" + filterexpression + ")" : "");
 			da.SelectCommand.CommandText = Tabellennamen.ReplaceTablenames(da.SelectCommand.CommandText);
 		}
         #endregion
