@@ -64,6 +64,7 @@ namespace DAL.Stammdaten
 
 			// die DataAdapter der Listen
 			this._DataAdapters[Tabellennamen.Textbausteine] = new TextbausteineViewDataAdapter(Database.ServerConnection, Tabellennamen);
+			this._DataAdapters[Tabellennamen.Adressen] = new AdressenViewDataAdapter(Database.ServerConnection, Tabellennamen);
 			CheckTableVersionHandler _CheckTableVersion = new CheckTableVersionHandler(this.CheckTableVersion);
 			foreach (DALItemViewDataAdapter da in this._DataAdapters.Values)
 				da.CheckTableVersion = _CheckTableVersion;
