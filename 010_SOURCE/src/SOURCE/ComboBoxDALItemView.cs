@@ -68,6 +68,8 @@ namespace DAL.Common.Forms
 		{
 			get
 			{
+				if (this.SelectedIndex == -1)
+					return null;
 				return Items[this.SelectedIndex].ToString();
 			}
 			set
