@@ -27,7 +27,7 @@ namespace DAL.Common.Forms
 			_LastKeyPressedTime = DateTime.Now;
 
 			int found = this.FindString(_SearchText);
-			SelectedIndex = (found == -1) ? 0 : found;
+			SelectedIndex = (found == -1) ? (Items.Count > 0 ? 0 : -1) : found;
 			e.Handled = true;
 		}
 	}
