@@ -120,14 +120,11 @@ namespace DAL.Common.Forms
 					return;
 				try
 				{
-					if (SelectedItem != -1)
-					{
-						DALItemView old = _DALItemViewList[SelectedItem] as DALItemView;
-						_DALItemViewList.SortColumn = value;
-						if (old != null)
-							SelectedItem = (int)_DALItemViewList.IndexOf( old);
-						Invalidate( true);
-					}
+					DALItemView old = (SelectedItem != -1) ? _DALItemViewList[SelectedItem] as DALItemView : null;
+					_DALItemViewList.SortColumn = value;
+					if (old != null)
+						SelectedItem = (int)_DALItemViewList.IndexOf( old);
+					Invalidate( true);
 				}
 				catch(Exception)
 				{}
@@ -176,6 +173,11 @@ namespace DAL.Common.Forms
 							return;
 						}
 					}
+				}
+				if( (_DALItemViewArrayList == null) && (_DALItemViewList != null) && (value != null))
+				{
+					SelectedItem = (int)_DALItemViewList.IndexOf( value);
+					return;
 				}
 				SelectedItem = -1;
 			}
@@ -336,7 +338,7 @@ namespace DAL.Common.Forms
 			Enabled = true;
 			base.GetItemText (iItem, out Texts, out Image);
 			ArtikelItemView avi = (ArtikelItemView)DALItemView( iItem);
-			if (!avi.Aktiv)
+			if ((avi != null) && !avi.Aktiv)
 				Enabled = false;
 		}
 	}
