@@ -111,7 +111,7 @@ namespace DAL.Adressen.Reports
 				object[] Items;
 				if(Kriterien.Sortierkriterium == "Name/Adressnummer")
 				{
-					Items = new object[7];
+					Items = new object[9];
 					if (AktData.Nummer != "")
 					{
 						Items[0] = Convert.ToInt32(AktData.Nummer);
@@ -119,11 +119,13 @@ namespace DAL.Adressen.Reports
 					else
 						Items[0] = "";
 					Items[1] = " ";
-					Items[2] = AktData.Zuname;
+					Items[2] = "";
 					Items[3] = " ";
-					Items[4] = AktData.Vorname;
+					Items[4] = AktData.Zuname;
 					Items[5] = " ";
- 					Items[6] = Adresse;
+					Items[6] = AktData.Vorname;
+					Items[7] = " ";
+ 					Items[8] = Adresse;
 				}
 				else
 				{
