@@ -39,6 +39,8 @@ namespace DAL.Adressen.Reports.DBAL
                     if (sLine == null)
                         continue;
                     tokens = sLine.Split(new char[] { ';' });
+                    if (tokens.Length < 17)
+                        continue;
 
                     Spalte = 0;
 
