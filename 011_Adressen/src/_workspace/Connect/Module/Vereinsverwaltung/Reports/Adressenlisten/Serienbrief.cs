@@ -117,6 +117,8 @@ namespace DAL.Adressen.Reports
                          ? Convert.ToInt32(data.Nummer)
                          : (object)"", 
                          " ",
+                         "",
+                         " ",
                          data.Zuname,
                          " ",
                          data.Vorname,
