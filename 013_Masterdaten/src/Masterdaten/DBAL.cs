@@ -64,7 +64,7 @@ namespace DAL.Masterdaten.DBAL
             this.InsertCommand.Parameters.Add(new DBAL.SqlParameter("@Lizenz", SqlDbType.NVarChar, 1000, "Lizenz"));
             this.InsertCommand.Parameters.Add(new DBAL.SqlParameter("@Artikel", SqlDbType.NVarChar, 50, "Artikel"));
             this.InsertCommand.Parameters.Add(new DBAL.SqlParameter("@LetzterZugriff", SqlDbType.DateTime, 8, "LetzterZugriff"));
-            this.UpdateCommand.CommandText = "UPDATE master_firmen SET ID = @ID, Firmenbezeichnung = @Firmenbezeichnung, Adressen = @Adressen, Konstanten = @Konstanten, TabellenPräfix = @TabellenPräfix, Lizenz = @Lizenz, Artikel =@Artikel, LetzterZugriff = @LetzterZugriff WHERE (ID = @ID)";
+            this.UpdateCommand.CommandText = "UPDATE master_firmen SET ID = @ID, Firmenbezeichnung = @Firmenbezeichnung, Adressen = @Adressen, Konstanten = @Konstanten, Textbausteine = @Textbausteine, TabellenPräfix = @TabellenPräfix, Lizenz = @Lizenz, Artikel =@Artikel, LetzterZugriff = @LetzterZugriff WHERE (ID = @ID)";
             this.UpdateCommand.Parameters.Add(new DBAL.SqlParameter("@ID", SqlDbType.UniqueIdentifier, 16, "ID"));
             this.UpdateCommand.Parameters.Add(new DBAL.SqlParameter("@Firmenbezeichnung", SqlDbType.NVarChar, 50, "Firmenbezeichnung"));
             this.UpdateCommand.Parameters.Add(new DBAL.SqlParameter("@Adressen", SqlDbType.NVarChar, 50, "Adressen"));
