@@ -625,6 +625,7 @@ namespace DAL.Masterdaten
 
             ExceuteSQL(SQLScript);
     
+            if (dsMasterDaten.Tables["master_firmen"] == null) Fill();
             DataTable dtFirmen = dsMasterDaten.Tables["master_firmen"];
             DataRow drFirma = dtFirmen.NewRow();
             drFirma["ID"] = Guid.NewGuid();
@@ -668,6 +669,7 @@ namespace DAL.Masterdaten
 
 		public void DeleteBenutzer(Guid ID)
 		{
+			if (dsMasterDaten.Tables["master_benutzer"] == null) Fill();
 			foreach (DataRow drBenutzer in dsMasterDaten.Tables["master_benutzer"].Rows)
 				if (((Guid)drBenutzer["ID"] == ID) & ((string)drBenutzer["Benutzername"] != "Administrator"))
                     drBenutzer.Delete();
@@ -681,6 +683,7 @@ namespace DAL.Masterdaten
       
         public void UpdateBenutzer(Guid ID,string Benutzername,string Passwort)
 		{
+			if (dsMasterDaten.Tables["master_benutzer"] == null) Fill();
 			foreach (DataRow drBenutzer in dsMasterDaten.Tables["master_benutzer"].Rows)
 				if ((Guid)drBenutzer["ID"] == ID) 
 				{
