@@ -17,8 +17,23 @@ namespace DAL.DatabaseUpdate
 		protected DBAL.Database Database;
 		protected DAL.Masterdaten.MasterDaten MasterDaten;
 
-		SortedList DatabaseUpdateSQLScripts = new SortedList();
-		SortedList FirmaUpdateSQLScripts = new SortedList();
+		SortedList DatabaseUpdateSQLScripts = new SortedList(new ScriptNameComparer());
+		SortedList FirmaUpdateSQLScripts = new SortedList(new ScriptNameComparer());
+
+		private class ScriptNameComparer : IComparer
+		{
+			public int Compare(object x, object y)
+			{
+				string[] a = ((string)x).Split('.');
+				string[] b = ((string)y).Split('.');
+				int c = int.Parse(a[1]).CompareTo(int.Parse(b[1]));
+				if (c == 0)
+					c = int.Parse(a[2]).CompareTo(int.Parse(b[2]));
+				if (c == 0)
+					c = Comparer.Default.Compare(x, y);
+				return c;
+			}
+		}
 
 		public DatabaseUpdate(DBAL.Database Database, DAL.Masterdaten.MasterDaten MasterDaten, AssemblyName AssemblyName)
 		{
