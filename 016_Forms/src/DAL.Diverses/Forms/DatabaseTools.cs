@@ -19,6 +19,7 @@ namespace DAL.Diverses.Forms
     {
         private string GalleLinDatenbankSicherungen = @"C:\GalleLin Daten\";
         private string GalleLinDatenbankDateiname = "GalleLin-Backup" + DateTime.Today.ToString("yyyyMMdd") + ".bak";
+        private bool datensicherungErfolgreich = false;
 
          
         private string GalleLinDatenVerzeichnis = @"C:\GalleLin Daten\";
@@ -420,6 +421,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Aktivitäten gelöscht, deren Termin älter als das angezeigte Datum ist
             LabelAnzeigeAktivitaetenTermindatum.Text = GetKonstantenWert("PROGSCHALTER", 10);
+            if (LabelAnzeigeAktivitaetenTermindatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 10).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 10).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 10).Substring(3, 2) + " " + "00:00:00.000";
@@ -485,6 +487,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Angebote gelöscht, die älter als das angezeigte Datum sind
             LabelAnzeigeArchivAngeboteLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 12);
+            if (LabelAnzeigeArchivAngeboteLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 12).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 12).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 12).Substring(3, 2) + " " + "00:00:00.000";
@@ -526,6 +529,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Aufträge gelöscht, die älter als das angezeigte Datum sind
             LabelAnzeigeArchivAuftraegeLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 13);
+            if (LabelAnzeigeArchivAuftraegeLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 13).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 13).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 13).Substring(3, 2) + " " + "00:00:00.000";
@@ -633,6 +637,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Belege gelöscht, die älter als das angezeigte Datum sind
             LabelAnzeigeBelegeLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 15);
+            if (LabelAnzeigeBelegeLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 15).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 15).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 15).Substring(3, 2) + " " + "00:00:00.000";
@@ -805,7 +810,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Art')) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end";
+                    sqlquery = @"if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ADRESSEN$' and c.name = 'Art')) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -814,7 +819,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Gruppe')) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end";
+                    sqlquery = @"if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ADRESSEN$' and c.name = 'Gruppe')) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -823,7 +828,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = '                     Einkaufspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end";
+                    sqlquery = @"if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$EINKAUFSPREISE$' and c.name = 'Einkaufspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -832,7 +837,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end";
+                    sqlquery = @"if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -841,7 +846,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where o.name = '$ARTIKEL$' and c.name = 'Garantierpreis')) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end";
+                    sqlquery = @"if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ARTIKEL$' and c.name = 'Garantierpreis')) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -850,7 +855,7 @@ END";
             {
                 if (datacomponent.Version.Build < 5)
                 {
-                    sqlquery = @"if (exists (select 'Kalkulatinszeit' from syscolumns as c, sysobjects as o where o.name = '$ARTIKELZUSATZDATEN$' and c.name = 'Kalkulatinszeit')) begin EXEC SP_RENAME '$ARTIKELZUSATZDATEN$.Kalkulatinszeit', 'Kalkulationszeit' end";
+                    sqlquery = @"if (exists (select 'Kalkulatinszeit' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ARTIKELZUSATZDATEN$' and c.name = 'Kalkulatinszeit')) begin EXEC SP_RENAME '$ARTIKELZUSATZDATEN$.Kalkulatinszeit', 'Kalkulationszeit' end";
                     sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
                     _FirmenDaten.Database.ServerConnection.ExecuteSQLQuery(sqlquery);
                 }
@@ -870,6 +875,7 @@ END";
         private void EinkaufskonditionenGueltigBisLoeschen_Click(object sender, System.EventArgs e)
         {
             LabelAnzeigeEinkaufskonditionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 50);
+            if (LabelAnzeigeEinkaufskonditionenGueltigBis.Text.Length < 10) return;
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Einkaufskonditionen gelöscht,
             // die älter als das angezeigte Datum sind
@@ -1194,6 +1200,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Kundeninfos gelöscht, die älter als das angezeigte Datum
             LabelAnzeigeKundeninfoLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 110);
+            if (LabelAnzeigeKundeninfoLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 110).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 110).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 110).Substring(3, 2) + " " + "00:00:00.000";
@@ -1220,6 +1227,7 @@ END";
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Lagerbewegungen gelöscht, die älter als das angezeigte Datum sind
             LabelAnzeigeLagerbewegungenLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 120);
+            if (LabelAnzeigeLagerbewegungenLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 120).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 120).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 120).Substring(3, 2) + " " + "00:00:00.000";
@@ -1303,6 +1311,7 @@ END";
             // Wenn der Benutzer OK klickt, werden alle Provisionsabrechnungen gelöscht,
             // die älter als das angezeigte Datum sind
             LabelAnzeigeProvisionsabrechnungenLoeschdatum.Text = GetKonstantenWert("PROGSCHALTER", 160);
+            if (LabelAnzeigeProvisionsabrechnungenLoeschdatum.Text.Length < 10) return;
             string datum = GetKonstantenWert("PROGSCHALTER", 160).Substring(6, 4) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 160).Substring(0, 2) + "-";
             datum += GetKonstantenWert("PROGSCHALTER", 160).Substring(3, 2) + " " + "00:00:00.000";
@@ -1365,6 +1374,7 @@ END";
         private void VerkaufskonditionenGueltigBisLoeschen_Click(object sender, System.EventArgs e)
         {
             LabelAnzeigeVerkaufskonditionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 220);
+            if (LabelAnzeigeVerkaufskonditionenGueltigBis.Text.Length < 10) return;
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Konditionen gelöscht,
             // die älter als das angezeigte Datum sind
@@ -1409,6 +1419,7 @@ END";
         private void VertreterprovisionenGueltigBisLoeschen_Click(object sender, System.EventArgs e)
         {
             LabelAnzeigeVertreterprovisionenGueltigBis.Text = GetKonstantenWert("PROGSCHALTER", 222);
+            if (LabelAnzeigeVertreterprovisionenGueltigBis.Text.Length < 10) return;
             // Das letzte Datum wird angezeigt.
             // Wenn der Benutzer OK klickt, werden alle Konditionen gelöscht, die älter als das angezeigte Datum sind
             string datum = GetKonstantenWert("PROGSCHALTER", 222).Substring(6, 4) + "-";
@@ -1448,6 +1459,8 @@ END";
                 return;
             MessageBox.Show("Hier beginnt die Reorganisation bzw. Plausibilitätsprüfung \nHaben Sie etwas Geduld, das wird einige Zeit in Anspruch nehmen", "Reorganisation/Plausibilitätsprüfung", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             DatensicherungBackup();
+            if (!datensicherungErfolgreich)
+                return;
             MessageBox.Show("Die Datensicherung " + fname + " wurde in " + GalleLinDatenbankSicherungen + " durchgeführt", "I n f o r m a t i o n   D a t e n s i c h e r u n g", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             Cursor oldcursor = this.Cursor;
             ButtonReorganisation.Enabled = false;
@@ -1510,6 +1523,7 @@ END";
             sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
             string pfadeinstellungen = (string)_FirmenDaten.Database.ServerConnection.ExecuteScalar(sqlquery);
             GalleLinDatenbankSicherungen = pfadeinstellungen;
+            datensicherungErfolgreich = false;
             try
             {
                 // Wenn das Verzeichnis nicht mit "\" abgeschlossen ist, ergänze ein "\"
@@ -1535,6 +1549,7 @@ END";
 
                 // Datensicherung
                 _FirmenDaten.Database.Backup(fname);
+                datensicherungErfolgreich = true;
             }
             catch (Exception ex)
             {
