@@ -1003,14 +1003,18 @@ namespace DAL.Adressen.Forms
 
 		public void Print(object sender, EventArgs e)
 		{
-			LieferantenlisteReportRestrictions lv_rr = this.PrepareRestrictions();
+			LieferantenlisteReportRestrictions lv_rr;
+			try { lv_rr = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			Reports.Lieferantenliste lv_rp = new Reports.Lieferantenliste(this._FirmenDaten, lv_rr);
 			lv_rp.Print();
 		}
 
 		public void PrintPreview(object sender, EventArgs e)
 		{
-			LieferantenlisteReportRestrictions lv_rr = this.PrepareRestrictions();
+			LieferantenlisteReportRestrictions lv_rr;
+			try { lv_rr = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			Reports.Lieferantenliste lv_rp = new Reports.Lieferantenliste(this._FirmenDaten, lv_rr);
 			MLReportPreview.Show(lv_rp);
 		}
