@@ -109,7 +109,9 @@ namespace DAL.Artikel.Forms
 			if (this._ArtikelViewList == null) return;
 			if (this.Text.Trim() == "" && this._DefaultValue != null)
 			{
+				bool DefaultGeändert = this._ArtikelItemView == null || this._ArtikelItemView.ID != this._DefaultValue.ID;
 				this.ArtikelItemView = this._DefaultValue;
+				if (DefaultGeändert && ArtikelChanged != null) ArtikelChanged(this, EventArgs.Empty);
 				return;
 			}
 			int Index = Suchen();
