@@ -80,7 +80,7 @@ namespace DAL.Kontakte.Forms
 			{
 				this._First.KontaktView = value;
 				this._Second.KontaktView = value;
-				if (this._KundenInfoLabel!=null) this._KundenInfoLabel.Text = value.ToString();
+				if (this._KundenInfoLabel!=null) this._KundenInfoLabel.Text = value != null ? value.ToString() : String.Empty;
 			}
 		}
 		
