@@ -903,8 +903,8 @@ namespace DAL.Adressen.Forms
 			rr.OrtBis = TextBoxBisOrt.Text;
 			rr.TelefonVon = TextBoxVonTelefon.Text;
 			rr.TelefonBis = TextBoxBisTelefon.Text;
-            rr.Telefon2Von = "";
-            rr.Telefon2Bis = "ßßßßßßßßßßßßßßßßßßßßßßßßßßßßßßßßßßß";
+            rr.Telefon2Von = TextBoxVonTelefon2.Text;
+            rr.Telefon2Bis = TextBoxBisTelefon2.Text;
             rr.MobiltelefonVon = TextBoxVonMobiltelefon.Text;
 			rr.MobiltelefonBis = TextBoxBisMobiltelefon.Text;
             rr.eMailVon = TextBoxVonEmail.Text;
