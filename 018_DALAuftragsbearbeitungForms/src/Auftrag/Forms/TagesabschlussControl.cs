@@ -277,9 +277,10 @@ namespace DAL.Auftrag.Forms
 					LabelVerarbeiteteAufträge.Refresh();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{ 
 				LabelVerarbeiteteAufträge.Text = "FEHLER beim Tagesabschluss";
+				MessageBox.Show(ex.Message, "FEHLER beim Tagesabschluss", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
