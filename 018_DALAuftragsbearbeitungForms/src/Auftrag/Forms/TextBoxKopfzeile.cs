@@ -142,7 +142,7 @@ namespace DAL.Auftrag.Forms
 		{
 			if (keyData == Keys.Escape)
 			{
-				_KopfzeileItemView = (DefaultValue != null ? DefaultValue : KopfzeileViewList[0]);
+				KopfzeileItemView = (DefaultValue != null ? DefaultValue : KopfzeileViewList[0]);
 				FireKopfzeileChanged(new KopfzeileChangedEventArgs(KopfzeileItemView));
 			}
 
