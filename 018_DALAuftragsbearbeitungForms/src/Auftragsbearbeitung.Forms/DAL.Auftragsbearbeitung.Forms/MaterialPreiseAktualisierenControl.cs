@@ -194,10 +194,15 @@ namespace DAL.Auftrag.Forms
 		private void PreiseAktualisieren(object sender, EventArgs e)
 		{
 			KopfzeileViewList kopfzeilen = _FirmenDaten.MaterialViewList(Kontakte.KontakteItemView.AlleAdressen);
-			int von_va = int.Parse(TextBoxVonVerwaltungsnummer.Text);
-			int bis_va = int.Parse(TextBoxBisVerwaltungsnummer.Text);
-			int von_ka = int.Parse(TextBoxVonKundennummer.Text);
-			int bis_ka = int.Parse(TextBoxBisKundennummer.Text);
+			int von_va, bis_va, von_ka, bis_ka;
+			if (!int.TryParse(TextBoxVonVerwaltungsnummer.Text, out von_va)
+				|| !int.TryParse(TextBoxBisVerwaltungsnummer.Text, out bis_va)
+				|| !int.TryParse(TextBoxVonKundennummer.Text, out von_ka)
+				|| !int.TryParse(TextBoxBisKundennummer.Text, out bis_ka))
+			{
+				MessageBox.Show("Bitte gültige Zahlen in alle Bereichsfelder eingeben.");
+				return;
+			}
 
 			ArrayList kz_list = new ArrayList();
 
