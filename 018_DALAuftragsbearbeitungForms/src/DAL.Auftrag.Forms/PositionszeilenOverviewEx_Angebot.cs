@@ -551,7 +551,10 @@ namespace DAL.Auftrag.Forms
         private int CalculateItemHeights()
         {
             if (_Positionszeilen == null)
+            {
+                ItemHeights = new float[0];
                 return 0;
+            }
             ItemHeights = new float[_Positionszeilen.Length];
             Graphics g = this.CreateGraphics();
             float height = 0;
