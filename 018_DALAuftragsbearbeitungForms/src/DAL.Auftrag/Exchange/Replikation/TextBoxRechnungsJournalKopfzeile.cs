@@ -96,7 +96,7 @@ namespace DAL.Auftrag.Forms {
 
 		protected override bool ProcessDialogKey(Keys keyData) {
 			if(keyData == Keys.Escape) {
-				this._KopfzeileItemView = this.DefaultValue != null ? this.DefaultValue : (DAL.Rechnungsjournal.RechnungsjournalItemView) this.KopfzeileViewList[0];
+				this.KopfzeileItemView = this.DefaultValue != null ? this.DefaultValue : (DAL.Rechnungsjournal.RechnungsjournalItemView) this.KopfzeileViewList[0];
 				this.FireKopfzeileChanged(new KopfzeileRechnungsJournalChangedEventArgs(this.KopfzeileItemView));
 			} else if(keyData == Keys.Return) {
 				int key = 0;
@@ -115,7 +115,10 @@ namespace DAL.Auftrag.Forms {
 					this.KopfzeileItemView = (DAL.Rechnungsjournal.RechnungsjournalItemView) this.KopfzeileViewList[foundIndex];
 					this.FireKopfzeileChanged(new KopfzeileRechnungsJournalChangedEventArgs(this.KopfzeileItemView));
 				} else {
-					if(this.AllowNewNumber) return base.ProcessDialogKey(keyData);
+					if(this.AllowNewNumber) {
+						this._KopfzeileItemView = null;
+						return base.ProcessDialogKey(keyData);
+					}
 					this.Text = (this.KopfzeileItemView != null) ? this.KopfzeileItemView.Rechnungsnummer.ToString() : "0";
 					this.SelectAll();
 				}
@@ -126,7 +129,7 @@ namespace DAL.Auftrag.Forms {
 		public int Rechnungsnummer {
 			get {
 				int result;
-				if(this.KopfzeileItemView != null) result = this.KopfzeileItemView.Rechnungsnummer;
+				if(this._KopfzeileItemView != null) result = this._KopfzeileItemView.Rechnungsnummer;
 				else {
 					try {
 						result = int.Parse(this.Text);
