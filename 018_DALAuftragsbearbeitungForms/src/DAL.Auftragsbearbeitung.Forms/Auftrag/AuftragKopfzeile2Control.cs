@@ -289,7 +289,11 @@ namespace DAL.Auftrag.Forms
 
 
 			// Auftragsrabatt vom Typ Double -> weniger Round Fehler
-			double auftragsrabatt = double.Parse(TextBoxAuftragsrabatt.Text);
+			double auftragsrabatt;
+			if( TextBoxAuftragsrabatt.Text.Trim().Length == 0)
+				auftragsrabatt = 0;
+			else if( !double.TryParse(TextBoxAuftragsrabatt.Text, out auftragsrabatt))
+				auftragsrabatt = ((KopfzeileItem)(Kopfzeile)akopf).Auftragsrabatt;
 			bool isAuftragsrabattInProzent =  (ComboBoxAuftragsrabattArt.SelectedIndex == 1);
 			auftragsrabatt = (isAuftragsrabattInProzent) ? -System.Math.Abs(auftragsrabatt) : System.Math.Abs(auftragsrabatt);
 
@@ -336,10 +340,10 @@ namespace DAL.Auftrag.Forms
 				}
 
 				if (YesNoLieferschein.Value && kopf.Status.Nummer < prgSteuerKonst.Lieferschein_gedruckt.Nummer ){
-					if (bufLagerabbuchungBeiLSDruck)
-						isLB = true;
 					//Verbuchung: Kunde(Lieferschein: Materialaufwand an OffeneKundenbestellung) oder Investor
 					Guid lsid = akopf.LieferscheinErstellen(YesNoLieferscheinMitPreis.Value, YesNoLieferscheinMitPreis.Value);
+					if (bufLagerabbuchungBeiLSDruck)
+						isLB = true;
 					DataSet ds = Kopfzeile.Beleg(_AuftragControl._FirmenDaten.Database.ServerConnection, _AuftragControl._FirmenDaten.Tabellennamen, lsid, Belegart.Lieferschein);
 					MLReport ML = ABRELI.Create(_AuftragControl._FirmenDaten, ds, Belegart.Lieferschein, Drucker.Drucker_Lieferschein, _AuftragControl._FirmenDaten.Projektschalter(ProjektschalterID.AnzeigeMitFM), YesNoFirmenLogo.Value);
 					Konfiguration.BelegKonfigurationItemView konfLS = _AuftragControl._FirmenDaten.Konfigurationen.Lieferschein(_AuftragControl._AktuelleKopfzeile.Auftragsart);
@@ -355,7 +359,6 @@ namespace DAL.Auftrag.Forms
 					return; 
 				}
 				if (kopf.Status.Nummer < prgSteuerKonst.Rechnung_gedruckt.Nummer && !(kopf.Auftragsart.Nummer == 5)){
-					isLB = true;
 					//Verbuchung: Materialaufwand / Kunde(bzw. Auftragsbestand, OffeneKundenbestellung) oder Investor
 					if( kopf.Rechnungsart.Nummer > 0) // wenn es eine Sammelrechnung ist
 					{
@@ -385,6 +388,7 @@ namespace DAL.Auftrag.Forms
 							sbid = AuftragKopfzeile.SammelrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, out refernz, out cntr);
 						else
 							sbid = AuftragKopfzeile.MonatsrechnungErstellen(_AuftragControl._FirmenDaten, DateTimeRechnungsdatum.Value, RechnungsKopfzeilen, kopf.Rechnungsart.Nummer, out refernz, out cntr);
+						isLB = true;
 						_AuftragControl._AktuelleKopfzeile.Refresh(kopf.Verwaltungsnummer, _AuftragControl._FirmenDaten.Konstanten);
 						akopf = _AuftragControl._AktuelleKopfzeile as AuftragKopfzeile;
 						kopf = (KopfzeileItem)(Kopfzeile)akopf;
@@ -398,6 +402,7 @@ namespace DAL.Auftrag.Forms
 					else
 					{
 						Guid reid = akopf.EinzelRechnungErstellen(DateTimeRechnungsdatum.Value);
+						isLB = true;
 						DataSet ds = Kopfzeile.Beleg(_AuftragControl._FirmenDaten.Database.ServerConnection, _AuftragControl._FirmenDaten.Tabellennamen, reid, Belegart.Rechnung);
 						MLReport ML = ABRELI.Create(_AuftragControl._FirmenDaten, ds, Belegart.Rechnung, Drucker.Eingabeliste, _AuftragControl._FirmenDaten.Projektschalter(ProjektschalterID.AnzeigeMitFM), YesNoFirmenLogo.Value);
 						Konfiguration.BelegKonfigurationItemView konfRE = _AuftragControl._FirmenDaten.Konfigurationen.Rechnung(_AuftragControl._AktuelleKopfzeile.Auftragsart);
