@@ -1127,7 +1127,11 @@ namespace DAL.Auftrag.Forms
           RechnungsanschriftenItemView Rechnungsempfänger = Standardwerte.KeineRechnungsanschrift;
           for (int i = 0; i < ComboBoxRechnungsempfänger.Items.Count; i++)
           {
-            Rechnungsempfänger = (RechnungsanschriftenItemView)ComboBoxRechnungsempfänger.Items[i];
+            if (i == ComboBoxRechnungsempfänger.SelectedIndex)
+            {
+              Rechnungsempfänger = (RechnungsanschriftenItemView)ComboBoxRechnungsempfänger.Items[i];
+              break;
+            }
           }
 
           _AuftragControl._AktuelleKopfzeile.New(kKopfzeilenart, _AuftragControl._AktuellerKunde, Rechnungsempfänger, _AuftragControl._FirmenDaten);
