@@ -96,7 +96,8 @@ namespace DAL.Auftrag.Forms
 			BelegViewList.Clear();
 			BelegSelectDialog BelegSelectDialog1=new BelegSelectDialog();
 			BelegSelectDialog1.BelegViewList=BelegViewList;
-			BelegSelectDialog1.SelectedRow=BelegViewList.IndexOf(_SearchColumn,int.Parse(this.Text),false);
+			if(this.Text.Length>0)
+				BelegSelectDialog1.SelectedRow=BelegViewList.IndexOf(_SearchColumn,int.Parse(this.Text),false);
 			if(BelegSelectDialog1.ShowDialog()!=DialogResult.OK)
 				return;
 			BelegView=BelegSelectDialog1.SelectedBelegView;
