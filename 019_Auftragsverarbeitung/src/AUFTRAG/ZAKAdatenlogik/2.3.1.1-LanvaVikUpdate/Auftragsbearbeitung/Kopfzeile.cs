@@ -480,7 +480,7 @@ namespace DAL.Auftrag
 			}
 			catch (Exception)
 			{
-				Clear();
+				throw;
 			}
 
 			PositionszeileList.Sort();
