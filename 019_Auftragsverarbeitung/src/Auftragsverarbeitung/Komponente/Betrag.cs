@@ -18,7 +18,10 @@ namespace DAL.Auftrag
             int exponent = 1;
             while (Nachkommastellen-- > 0) exponent *= 10;
 
-            value *= exponent;
+            if (Math.Abs(value) < 1e15)
+                value = (double)((decimal)value * exponent);
+            else
+                value *= exponent;
 
             if (value > 0)
             {
