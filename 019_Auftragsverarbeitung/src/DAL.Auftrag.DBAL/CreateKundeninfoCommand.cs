@@ -116,21 +116,40 @@ namespace DAL.Auftrag.DBAL
 
 				// Provisionen je Vertreter und Artikel (Provision der Position in Prozent vom Positionswert)
 				Ausführen("DELETE FROM $PROVISIONEN$ WHERE Rechnungsnummer = @Rechnungsnummer", "@Rechnungsnummer", Rechnungsnummer);
-				DataTable Provisionen = Lesen("SELECT ap.Vertreter1, ap.ArtikelID, AVG(ap.Preis) AS Preis, SUM(ap.Liefermenge) AS Liefermenge,"
-					+ " AVG(ap.Verrechnungsmenge) AS Verrechnungsmenge, AVG(ap.Konditionenrabatt) AS Konditionenrabatt, AVG(ap.Sonderrabatt) AS Sonderrabatt,"
-					+ " AVG(ap.Biersteuer) AS Biersteuer, AVG(ap.Provision) AS Provision"
+				DataTable Provisionen = Lesen("SELECT ap.Vertreter1, ap.ArtikelID, ap.Preis, ap.Liefermenge,"
+					+ " ap.Verrechnungsmenge, ap.Konditionenrabatt, ap.Sonderrabatt,"
+					+ " ap.Biersteuer, ap.Provision"
 					+ " FROM $AUFTRAGSPOSITIONEN$ AS ap WHERE ap.Auftrag = @AuftragID AND ap.Vertreter1 IS NOT NULL"
 					+ " AND ap.Vertreter1 <> '00000000-0000-0000-0000-000000000000' AND ap.ArtikelID IS NOT NULL"
 					+ " AND ap.ArtikelID <> '00000000-0000-0000-0000-000000000000'"
-					+ " GROUP BY ap.Vertreter1, ap.ArtikelID", "@AuftragID", AuftragID);
+					+ " ORDER BY ap.Vertreter1, ap.ArtikelID", "@AuftragID", AuftragID);
+				Hashtable Summen = new Hashtable();
+				Hashtable Vertreter = new Hashtable();
+				ArrayList Schlüssel = new ArrayList();
 				foreach (DataRow p in Provisionen.Rows)
 				{
-					double Positionswert = Position.Positionswert(Zahl(p, "Preis"), Zahl(p, "Liefermenge"), Zahl(p, "Verrechnungsmenge"),
+					double Wert = Position.Positionswert(Zahl(p, "Preis"), Zahl(p, "Liefermenge"), Zahl(p, "Verrechnungsmenge"),
 						Zahl(p, "Konditionenrabatt"), Zahl(p, "Sonderrabatt"), Zahl(p, "Biersteuer"));
-					double Provision = DAL.Auftrag.Betrag.Round(Positionswert * Zahl(p, "Provision") / 100);
+					string k = ID(p, "Vertreter1").ToString() + "|" + ID(p, "ArtikelID").ToString();
+					double[] s = (double[])Summen[k];
+					if (s == null)
+					{
+						s = new double[2];
+						Summen[k] = s;
+						Vertreter[k] = ID(p, "Vertreter1");
+						Schlüssel.Add(k);
+					}
+					s[0] += Wert;
+					s[1] += Wert * Zahl(p, "Provision") / 100;
+				}
+				foreach (string k in Schlüssel)
+				{
+					double[] s = (double[])Summen[k];
+					double Positionswert = s[0];
+					double Provision = DAL.Auftrag.Betrag.Round(s[1]);
 					Ausführen("INSERT INTO $PROVISIONEN$ (ID, VertreterID, KundenID, Rechnungsnummer, Rechnungsdatum, Provision, Positionswert, WährungID)"
 						+ " VALUES (@ID, @VertreterID, @KundenID, @Rechnungsnummer, @Rechnungsdatum, @Provision, @Positionswert, @WährungID)",
-						"@ID", Guid.NewGuid(), "@VertreterID", ID(p, "Vertreter1"), "@KundenID", KundenID, "@Rechnungsnummer", Rechnungsnummer,
+						"@ID", Guid.NewGuid(), "@VertreterID", (Guid)Vertreter[k], "@KundenID", KundenID, "@Rechnungsnummer", Rechnungsnummer,
 						"@Rechnungsdatum", Rechnungsdatum, "@Provision", Provision, "@Positionswert", Positionswert, "@WährungID", Währung);
 				}
 
