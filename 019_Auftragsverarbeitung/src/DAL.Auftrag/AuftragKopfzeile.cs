@@ -272,7 +272,7 @@ namespace DAL.Auftrag
       System.Data.IDbTransaction transact = FirmenStammdaten.Database.ServerConnection.BeginTransaction();
       try
       {
-        Create_Rechnungsjournaleintrag( FirmenStammdaten, transact, Rechnungsjournal_ID, Status, Rechnungsnr, Rechnungsdat, KundenID, Währung, USTBetrag, Bruttowert, Auftragsart, BezahltAm, Zahlung, Skonto,
+        Create_Rechnungsjournaleintrag( FirmenStammdaten, transact, Rechnungsjournal_ID, Status, Rechnungsnr, Rechnungsdat, KundenID, Währung, USTBetrag, Bruttowert, Rechnungsart, BezahltAm, Zahlung, Skonto,
           BarRabatt, Abholrabatt, Zahlungsbetrag_Bar, Zahlungsbetrag_Scheck, Kredit, Bankeinzug, Bearbeiter, Nachname, Retourgeld, Zahlungsbedingung, Fällig, LKWCode, Gewicht, LKWWert );
         Create_Kundenkonten( FirmenStammdaten, transact, Kundennummer, Rechnungsdat, Rechnungsnr, Auftragsart, Text, Währung, Bruttowert, Währungskurs, Bruttowert, Zahlung );
         Create_OffenePosten( FirmenStammdaten, transact, Kundennummer, Rechnungsdat, Rechnungsnr, Auftragsart, Text, Währung, Bruttowert, Währungskurs, Bruttowert, Zahlung, Rechnungsdat, Zahlung, 0, Fällig );
@@ -291,6 +291,7 @@ namespace DAL.Auftrag
       catch
       {
         transact.Rollback();
+        throw;
       }
 
       return ReturnGUID;
