@@ -22,7 +22,7 @@ namespace DAL.Auftrag
 		{
 			PositionszeileItem pzi = o as PositionszeileItem;
 			if (pzi != null)
-				return pzi.Typ == PositionszeilenTyp.Artikelposition ? pzi.Artikel.ArtikelnummerDB : "";
+				return pzi.Typ == PositionszeilenTyp.Artikelposition && pzi.Artikel != null ? pzi.Artikel.ArtikelnummerDB : "";
 			PositionszeileItemView pziv = o as PositionszeileItemView;
 			return pziv != null ? pziv.ArtikelnummerDB : "";
 		}
