@@ -411,10 +411,10 @@ namespace DAL.Auftrag
                         //Fall 4: der Preis und Rabatt wird aus der Artikeldateninfo genommen
                         if (a.Währung.ID == _Währung.ID)// wenn die Währung des Artikels mit der Währung des Auftrages übereinstimmt
                         {
-                            if (a.BN_Verkaufspreis == true && BruttoNetto == false)
-                                Preis = a.Verkaufspreis * (100 / (100 + Umsatzsteuer));
+                            if (a.BN_Verkaufspreis == true)
+                                PreisNetto = a.Verkaufspreis * (100 / (100 + Umsatzsteuer));
                             else
-                                Preis = a.Verkaufspreis;
+                                PreisNetto = a.Verkaufspreis;
 
                             Konditionenrabatt = (vkitem != null) ? vkitem.Rabatt(Bestellmenge) : 0;//für den Artikel sind u.U. Konditionen vorhanden, sodaß der Preis abgezogen werden muß
                         }
@@ -490,9 +490,9 @@ namespace DAL.Auftrag
 
             double VKPreis = 0;
             if (a.BN_Verkaufspreis == true)
-                VKPreis = this.Preis * ((100 + Umsatzsteuer) / 100);
+                VKPreis = this.PreisNetto * ((100 + Umsatzsteuer) / 100);
             else
-                VKPreis = this.Preis;
+                VKPreis = this.PreisNetto;
 
             if (a.Verkaufspreis == VKPreis && a.Einstandspreis == Einstandspreis)
                 return;
