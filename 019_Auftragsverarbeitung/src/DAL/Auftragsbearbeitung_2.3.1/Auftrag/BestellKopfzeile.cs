@@ -78,8 +78,9 @@ namespace DAL.Auftrag
             string Anschlief = FirmenStammdaten.Konfigurationen.Formulartext(FormulartextID.b102_Lieferdatum, ktzi.Sprache.Nummer).Wert.Trim();
             string Anschbear = FirmenStammdaten.Konfigurationen.Formulartext(FormulartextID.b165_Bearbeiter, ktzi.Sprache.Nummer).Wert.Trim();
             string Anschauftragsalternative = FirmenStammdaten.Konfigurationen.Formulartext(FormulartextID.b111_ErsatzAuftragsdatum, ktzi.Sprache.Nummer).Wert.Trim();
+            string Anschnummer = FirmenStammdaten.Konfigurationen.Formulartext(103, ktzi.Sprache.Nummer).Wert.Trim();
 
-			Infoblock = Infoblock + Anschddatum + "\n" + ktzi.Auftragsdatum.ToShortDateString() + "\n" + Anschlief + "\n" + ktzi.Kunde.Nummer + "\n";
+			Infoblock = Infoblock + Anschddatum + "\n" + ktzi.Auftragsdatum.ToShortDateString() + "\n" + Anschnummer + "\n" + ktzi.Kunde.Nummer + "\n";
 
 			if (bkv[BelegKonfigId.Lieferdatum])
 			{
@@ -98,8 +99,8 @@ namespace DAL.Auftrag
 					int KW = gc.GetWeekOfYear(dtLief, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
 					if (KW > 52)
 					{
-						dtLief = dtLief.AddDays(7);
-						int NeueKW = gc.GetWeekOfYear(dtLief, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+						DateTime dtNaechsteWoche = dtLief.AddDays(7);
+						int NeueKW = gc.GetWeekOfYear(dtNaechsteWoche, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
 						if (NeueKW == 2)
 						{
 							KW = 1;
