@@ -30,7 +30,10 @@ namespace DBAL.Forms
 		{
 			ServerConnectionInfo info = _ServerConnection.Info;
 			if (info != null)
-				_NotifyIcon.Text = info.Server + " / " + info.CurrentDatabase;
+			{
+				string text = info.Server + " / " + info.CurrentDatabase;
+				_NotifyIcon.Text = text.Length > 63 ? text.Substring(0, 63) : text;
+			}
 		}
 	}
 }
