@@ -26,8 +26,13 @@ namespace DBAL
 			set
 			{
 				this._Info = value;
-				this.ConnectionString = "server=" + value.Server + ";user id=" + value.LoginInfo.LoginName + ";password=" + value.LoginInfo.Password;
+				this.ConnectionString = "server=" + QuoteValue(value.Server) + ";user id=" + QuoteValue(value.LoginInfo.LoginName) + ";password=" + QuoteValue(value.LoginInfo.Password);
 			}
+		}
+
+		internal static string QuoteValue(string Value)
+		{
+			return "\"" + (Value ?? "").Trim().Replace("\"", "\"\"") + "\"";
 		}
 
 		public override void Open()

@@ -99,9 +99,9 @@ namespace DAL.DatabaseUpdate
 			FirmaItemView[] Firmen = MasterDaten.Firmen;
 			ServerConnectionInfo connectionInfo = Database.ServerConnection.Info;
 
-			string connectionString = "user id=" + connectionInfo.LoginInfo.LoginName + 
-				";password=" + connectionInfo.LoginInfo.Password + 
-				";server=" + connectionInfo.Server + ";Connect Timeout=300";
+			string connectionString = "user id=" + ServerConnection.QuoteValue(connectionInfo.LoginInfo.LoginName) + 
+				";password=" + ServerConnection.QuoteValue(connectionInfo.LoginInfo.Password) + 
+				";server=" + ServerConnection.QuoteValue(connectionInfo.Server) + ";Connect Timeout=300";
 			
 			ServerConnection serverConnection = 
 				new ServerConnection(new DBAL.SQL.Client.SqlConnection(connectionString));

@@ -19,7 +19,7 @@ namespace DAL.ImportExport
 		{
 			DBAL.ServerConnectionInfo info = _FirmenDaten.Database.ServerConnection.Info;
 
-			string connectionstring = "user id=" + ((DBAL.UserInfo)info.LoginInfo).LoginName + ";password=" + info.LoginInfo.Password + ";server=" + info.Server + ";Connect Timeout=300";
+			string connectionstring = "user id=" + DBAL.ServerConnection.QuoteValue(((DBAL.UserInfo)info.LoginInfo).LoginName) + ";password=" + DBAL.ServerConnection.QuoteValue(info.LoginInfo.Password) + ";server=" + DBAL.ServerConnection.QuoteValue(info.Server) + ";Connect Timeout=300";
 			DBAL.ServerConnection srv = new DBAL.ServerConnection(new DBAL.SQL.Client.SqlConnection(connectionstring));
 			srv.Open();
 
