@@ -28,6 +28,8 @@ namespace DAL.Adressen.Reports.DBAL
                     if (Zeile != null)
                     {
                         string[] Felder = Zeile.Split(';');
+                        if (Felder.Length < 15)
+                            continue;
                         string nummer = Felder[0];
                         string anrede = Felder[1];
                         string persoenlichAnrede = Felder[2];
