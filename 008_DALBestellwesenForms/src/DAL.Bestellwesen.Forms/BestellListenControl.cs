@@ -223,14 +223,18 @@ namespace DAL.Bestellwesen.Forms
 		#region "Interface ControlPrint"
 		public void Print(object sender, System.EventArgs e)
 		{
-			OffeneLieferungRestrictions res = this.PrepareRestrictions();
+			OffeneLieferungRestrictions res;
+			try { res = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			OffeneLieferungenReport rep = new OffeneLieferungenReport(_FirmenDaten, OffeneLieferungen.GetOffeneLieferungen(_FirmenDaten, res), res);
 			rep.PrintToPrinter(1);
 		}
 
 		public void PrintPreview(object sender, System.EventArgs e)
 		{
-			OffeneLieferungRestrictions res = this.PrepareRestrictions();
+			OffeneLieferungRestrictions res;
+			try { res = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			OffeneLieferungenReport rep = new OffeneLieferungenReport(_FirmenDaten, OffeneLieferungen.GetOffeneLieferungen(_FirmenDaten, res), res);
 			DAL.Common.Forms.MLReportPreview.Show(rep);
 		}

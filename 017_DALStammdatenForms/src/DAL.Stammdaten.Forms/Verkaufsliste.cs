@@ -207,14 +207,18 @@ namespace DAL.Adressen.Forms
 
 		public void Print(object sender, System.EventArgs e)
 		{
-			DAL.Adressen.Reports.KundenlisteReportRestrictions r = PrepareRestrictions();
+			DAL.Adressen.Reports.KundenlisteReportRestrictions r;
+			try { r = PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Kundenliste rep = new DAL.Adressen.Reports.Kundenliste(_FirmenDaten, r);
 			rep.Print();
 		}
 
 		public void PrintPreview(object sender, System.EventArgs e)
 		{
-			DAL.Adressen.Reports.KundenlisteReportRestrictions r = PrepareRestrictions();
+			DAL.Adressen.Reports.KundenlisteReportRestrictions r;
+			try { r = PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Kundenliste rep = new DAL.Adressen.Reports.Kundenliste(_FirmenDaten, r);
 			MLReportPreview.Show(rep);
 		}

@@ -885,14 +885,18 @@ namespace DAL.Adressen.Forms
 		#region Drucken
 		public void Print(object sender, EventArgs e)
 		{
-			AdresslisteReportRestrictions ar = PrepareRestrictions();
+			AdresslisteReportRestrictions ar;
+			try { ar = PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Adressliste rstfkliste = new DAL.Adressen.Reports.Adressliste(_FirmenDaten, ar);
 			rstfkliste.Print();
 		}
 
 		public void PrintPreview(object sender, EventArgs e)
 		{
-			AdresslisteReportRestrictions ar = PrepareRestrictions();
+			AdresslisteReportRestrictions ar;
+			try { ar = PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Adressliste rstfkliste = new DAL.Adressen.Reports.Adressliste(_FirmenDaten, ar);
 			DAL.Common.Forms.MLReportPreview.Show(rstfkliste);
 		}

@@ -861,7 +861,9 @@ namespace DAL.Adressen.Forms
 		// Drucken
 		public void Print(object sender, EventArgs e)
 		{
-			MitarbeiterlisteReportRestrictions rr = this.PrepareRestrictions();
+			MitarbeiterlisteReportRestrictions rr;
+			try { rr = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Mitarbeiterliste report = new DAL.Adressen.Reports.Mitarbeiterliste(this._FirmenDaten, rr);
 			report.Print();
 		}
@@ -869,7 +871,9 @@ namespace DAL.Adressen.Forms
 		// Druckvorschau
 		public void PrintPreview(object sender, EventArgs e)
 		{
-			MitarbeiterlisteReportRestrictions rr = this.PrepareRestrictions();
+			MitarbeiterlisteReportRestrictions rr;
+			try { rr = this.PrepareRestrictions(); }
+			catch (FormatException) { MessageBox.Show("Bitte eine gültige Adressnummer eingeben."); return; }
 			DAL.Adressen.Reports.Mitarbeiterliste report = new DAL.Adressen.Reports.Mitarbeiterliste(this._FirmenDaten, rr);
 			MLReportPreview.Show(report);
 		}
