@@ -470,12 +470,12 @@ namespace DAL.Auftrag
 
       string selectsql =
         "SELECT ap.Vertreter1 as Vertreter1, ap.ArtikelID as ArtikelID," +
-        "AVG(ap.Preis) as Preis,SUM(ap.Liefermenge) as Liefermenge," +
-        "AVG(ap.Verrechnungsmenge) as Verrechnungsmenge,AVG(ap.Konditionenrabatt) as Konditionenrabatt," +
-        "AVG(ap.Sonderrabatt) as Sonderrabatt,AVG(ap.Biersteuer) as Biersteuer,AVG(ap.Provision) as Provision " +
+        "ap.Preis as Preis,ap.Liefermenge as Liefermenge," +
+        "ap.Verrechnungsmenge as Verrechnungsmenge,ap.Konditionenrabatt as Konditionenrabatt," +
+        "ap.Sonderrabatt as Sonderrabatt,ap.Biersteuer as Biersteuer,ap.Provision as Provision " +
         "FROM $AUFTRAGSPOSITIONEN$ as ap, $AUFTRÄGE$ as a " +
         "WHERE (ap.Auftrag = a.ID AND a.Rechnungsnummer =@Rechnungsnummer AND ap.Vertreter1 IS NOT NULL) " +
-        "GROUP BY ap.Vertreter1, ap.ArtikelID";
+        "ORDER BY ap.Vertreter1, ap.ArtikelID";
 
       global::DBAL.SQL.Client.SqlCommand cmd = new global::DBAL.SQL.Client.SqlCommand();
       cmd.CommandText = FirmenStammdaten.Tabellennamen.ReplaceTablenames( selectsql );
@@ -486,18 +486,21 @@ namespace DAL.Auftrag
       System.Data.IDataReader reader = cmd.ExecuteReader();
 
       System.Collections.ArrayList ProvisionsDaten = new System.Collections.ArrayList();
+      System.Collections.Hashtable Summen = new System.Collections.Hashtable();
       while( reader.Read() )
       {
-        string s = "";
-        s = Convert.ToString( reader["Vertreter1"] ) + "|";
-        s = s + Convert.ToString( reader["Preis"] ) + "|";
-        s = s + Convert.ToString( reader["Liefermenge"] ) + "|";
-        s = s + Convert.ToString( reader["Verrechnungsmenge"] ) + "|";
-        s = s + Convert.ToString( reader["Konditionenrabatt"] ) + "|";
-        s = s + Convert.ToString( reader["Sonderrabatt"] ) + "|";
-        s = s + Convert.ToString( reader["Biersteuer"] ) + "|";
-        s = s + Convert.ToString( reader["Provision"] );
-        ProvisionsDaten.Add( s );
+        string s = Convert.ToString( reader["Vertreter1"] ) + "|" + Convert.ToString( reader["ArtikelID"] );
+        double Wert = Position.Positionswert( Convert.ToDouble( reader["Preis"] ), Convert.ToDouble( reader["Liefermenge"] ), Convert.ToDouble( reader["Verrechnungsmenge"] ),
+          Convert.ToDouble( reader["Konditionenrabatt"] ), Convert.ToDouble( reader["Sonderrabatt"] ), Convert.ToDouble( reader["Biersteuer"] ) );
+        double[] Summe = (double[])Summen[s];
+        if( Summe == null )
+        {
+          Summe = new double[2];
+          Summen[s] = Summe;
+          ProvisionsDaten.Add( s );
+        }
+        Summe[0] += Wert;
+        Summe[1] += Wert * Convert.ToDouble( reader["Provision"] ) / 100;
       }
       reader.Close();
 
@@ -512,25 +515,9 @@ namespace DAL.Auftrag
       foreach( string s in ProvisionsDaten )
       {
         string[] w = s.Split( "|".ToCharArray() );
-        double Provosion = 0;
-        double Preis = 0;
-        double Liefermenge = 0;
-        double Verrechnungsmenge = 0;
-        double Konditionenrabatt = 0;
-        double Sonderrabatt = 0;
-        double Biersteuer = 0;
-        double Posiitionswert = 0;
-        Guid VertreterID = Guid.Empty;
-
-        VertreterID = new Guid( w[0] );
-        Preis = Convert.ToDouble( w[1] );
-        Liefermenge = Convert.ToDouble( w[2] );
-        Verrechnungsmenge = Convert.ToDouble( w[3] );
-        Konditionenrabatt = Convert.ToDouble( w[4] );
-        Sonderrabatt = Convert.ToDouble( w[5] );
-        Biersteuer = Convert.ToDouble( w[6] );
-
-        Posiitionswert = Position.Positionswert( Preis, Liefermenge, Verrechnungsmenge, Konditionenrabatt, Sonderrabatt, Biersteuer );
+        double[] Summe = (double[])Summen[s];
+        Guid VertreterID = new Guid( w[0] );
+        double Posiitionswert = Summe[0];
 
         prcmd.Parameters.Clear();
         Guid ID = Guid.NewGuid();
@@ -540,7 +527,7 @@ namespace DAL.Auftrag
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@KundenID", KundenID ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Rechnungsnummer", Rechnungsnummer ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Rechnungsdatum", Rechnungsdatum ) );
-        prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Provision", Betrag.Round( Posiitionswert * Convert.ToDouble( w[7] ) / 100 ) ) );
+        prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Provision", Betrag.Round( Summe[1] ) ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@Positionswert", Posiitionswert ) );
         prcmd.Parameters.Add( new global::DBAL.SQL.Client.SqlParameter( "@WährungID", WährungID ) );
         prcmd.ExecuteNonQuery();
