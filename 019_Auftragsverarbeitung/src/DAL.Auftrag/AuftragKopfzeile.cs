@@ -754,8 +754,8 @@ namespace DAL.Auftrag
 
             if( KW > 52 )
             {
-              dt = dt.AddDays( 7 );
-              int _KW = gcal.GetWeekOfYear( dt, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday );
+              DateTime dtNaechsteWoche = dt.AddDays( 7 );
+              int _KW = gcal.GetWeekOfYear( dtNaechsteWoche, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday );
 
               if( _KW == 2 )
               {
@@ -1092,8 +1092,8 @@ namespace DAL.Auftrag
 
           if( KW > 52 )
           {
-            dt = dt.AddDays( 7 );
-            int _KW = gcal.GetWeekOfYear( dt, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday );
+            DateTime dtNaechsteWoche = dt.AddDays( 7 );
+            int _KW = gcal.GetWeekOfYear( dtNaechsteWoche, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday );
 
             if( _KW == 2 )
             {
