@@ -458,10 +458,10 @@ namespace DAL.Auftrag
 
                         if (a.Währung.ID == _Währung.ID)// wenn die Währung des Artikels mit der Währung des Auftrages übereinstimmt
                         {
-                            if (a.BN_Einkaufspreis == true && BruttoNetto == false)
-                                Preis = a.Einkaufspreis * (100 / (100 + Umsatzsteuer));
+                            if (a.BN_Einkaufspreis == true)
+                                PreisNetto = a.Einkaufspreis * (100 / (100 + Umsatzsteuer));
                             else
-                                Preis = a.Einkaufspreis;
+                                PreisNetto = a.Einkaufspreis;
 
                             Konditionenrabatt = (ekitem != null) ? ekitem.Rabatt(Bestellmenge) : 0;
                         }
