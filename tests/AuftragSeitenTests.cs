@@ -160,6 +160,27 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void ANewOrderIsBilledToTheCustomerShownAndNotToTheLastBillingAddress()
+		{
+			f.Sql("INSERT INTO $RECHNUNGSANSCHRIFTEN$ (ID, KundenID, AnschriftID, Zuname, Strasse, Ort) SELECT NEWID(), K.ID, A.ID, 'Maier', 'Gasse 1', 'Graz' FROM $ADRESSEN$ K, $ADRESSEN$ A WHERE K.Nummer = 1000 AND A.Nummer = 500");
+			NeuerAuftrag();
+			f.Befehl("Speichern");
+			Assert.Equal(1, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AUFTRÄGE$")));
+			Assert.Equal(0, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AUFTRÄGE$ A JOIN $RECHNUNGSANSCHRIFTEN$ R ON R.ID = A.Rechnungsempfänger")));
+		}
+
+		[Fact]
+		public void Mask2SavesWithAnEmptyDiscountAsNoDiscount()
+		{
+			NeuerAuftrag();
+			Positionen("2");
+			Feld<TextBox>("TextBoxAuftragsrabatt").Text = "";
+			f.Befehl("Speichern");
+			Assert.IsType<AuftragKopfzeile1Control>(Maske);
+			Assert.Equal(0.0, Convert.ToDouble(f.Sql("SELECT Auftragsrabatt FROM $AUFTRÄGE$")));
+		}
+
+		[Fact]
 		public void ThePrintedDeliveryNoteNumberIsKeptInTheOrderMask2AndTheOverview()
 		{
 			NeuerAuftrag();

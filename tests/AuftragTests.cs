@@ -413,6 +413,8 @@ namespace MLSoft.Tests
 			Assert.Equal(3, Betrag.Round(2.5, 0));
 			Assert.Equal(12.346, Betrag.Round(12.3456, 3));
 			Assert.Equal(1.00, new USTPosition(9.99, 10).Umsatzsteuerbetrag);
+			Assert.Equal(1.01, new USTPosition(10.05, 10).Umsatzsteuerbetrag);
+			Assert.Equal(double.NaN, Betrag.Round(double.NaN));
 			Assert.Equal(10.99, new USTPosition(9.99, 10).Brutto, 6);
 			Assert.Equal(-2.00, new USTPosition(-9.99, 20).Umsatzsteuerbetrag);
 			Assert.Equal(32.06, Position.Positionswert(12.50, 3, 1, 10, 5, 0), 6);

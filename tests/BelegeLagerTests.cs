@@ -224,6 +224,30 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void TheCommissionOfAnArticleAtTwoPricesIsTheSumOfItsPositionsOnSingleAndCollectiveInvoices()
+		{
+			string match;
+			int nummer;
+			ZweiPreise().EinzelRechnungErstellen(new DateTime(2024, 3, 6), out match, out nummer);
+			AuftragKopfzeile.SammelrechnungErstellen(fs, new DateTime(2024, 3, 31), new ArrayList { ZweiPreise() }, 1, out match, out nummer);
+			Assert.Equal(2, Anzahl("$PROVISIONEN$", "Positionswert = 50 AND Provision = 2.5"));
+		}
+
+		/// <summary>an order of the article 1 once at 10.00 and twice at 20.00, 5 % commission each</summary>
+		private AuftragKopfzeile ZweiPreise()
+		{
+			AuftragKopfzeile auftrag = Auftrag(1, 1);
+			PositionszeileItem pos = auftrag.NewPosition(20, Kunde, Verkaufsartikel(), fs, DateTime.Today, KonstantenItemView.Leer);
+			pos.Bestellmenge = 2;
+			pos.Preis = 20;
+			pos.Vertreter1 = Vertreter;
+			pos.Provision = 5;
+			auftrag.PositionszeileList.Add(pos);
+			auftrag.Update();
+			return auftrag;
+		}
+
+		[Fact]
 		public void TheInvoiceShowsInTheCustomerInfoOfTheAddressPage()
 		{
 			string match;
@@ -258,6 +282,7 @@ namespace MLSoft.Tests
 			DataSet beleg = Kopfzeile.SammelBeleg(fs.Database.ServerConnection, f.Tabellennamen, id, Belegart.RE);
 			Assert.Equal(2, beleg.Tables["Positionszeilen"].Rows.Count);
 			Assert.Equal(1, Anzahl("$RECHNUNGSJOURNAL$", "Rechnungsnummer = 1 AND Bruttowert = 36"));
+			Assert.Equal(1, Anzahl("$RECHNUNGSJOURNAL$", "Rechnungsnummer = 1 AND Rechnungsart = '" + ((KopfzeileItem)(AuftragKopfzeile)auftraege[0]).Rechnungsart.ID + "'"));
 			Assert.Equal(1, Anzahl("$OFFENEPOSTEN$", "Beleg_Nummer = 1 AND Soll = 36"));
 			Assert.Equal(2, Anzahl("$KUNDENINFO$", "Rechnungsnummer = 1"));
 			Assert.Equal(1, Anzahl("$PROVISIONEN$", "Rechnungsnummer = 1 AND Positionswert = 30 AND Provision = 1.5"));

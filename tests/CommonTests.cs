@@ -13,6 +13,7 @@ namespace MLSoft.Tests
 		[InlineData("DE 136 695 977", false)]
 		[InlineData("ATU13585627", true)]
 		[InlineData("ATU13585626", false)]
+		[InlineData("ESQ2818015F", true)]
 		[InlineData("DE1234", false)]
 		public void UIDCheckValidatesTheCheckDigit(string uid, bool valid)
 		{

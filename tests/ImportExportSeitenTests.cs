@@ -137,7 +137,7 @@ namespace MLSoft.Tests
 			{
 				fehler = Zähler(seite, "Artikel", "LabelFail") + " " + Fehler(dialog);
 				text = dialog.TextBox.Text;
-				dialog.TextBox.Text = text.Substring(0, 11 + 1115) + "   1" + text.Substring(11 + 1119);
+				dialog.TextBox.Text = text.Substring(0, 11 + 1115) + "   1" + text.Substring(11 + 1119) + "\n\nkurz\n";   // lines without data are left out
 				Eingabe.Feld<Button>(dialog, "ButtonImport").PerformClick();
 				rest = dialog.TextBox.Text.Trim();
 			};
@@ -147,6 +147,21 @@ namespace MLSoft.Tests
 			Assert.StartsWith("Zeile 00000" + "7".PadRight(20), text);
 			Assert.Equal("Schrauben", f.Sql("SELECT k.Bezeichnung FROM $ARTIKEL$ a JOIN $KONSTANTEN$ k ON k.ID = a.Warengruppe WHERE a.Artikelnummer = '00000000000000000007'"));
 			Assert.Equal("", rest);
+		}
+
+		[Fact]
+		public void AnArticleLineWithANumberThatIsNoNumberFailsAndTheImportGoesOn()
+		{
+			f.Öffnen();
+			Seite("Export Stammdaten", "Artikel");
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			string zeile = File.ReadAllLines(Path.Combine(ordner, "Artikel.mls"), Encoding.Default).Single();
+			File.WriteAllText(Path.Combine(ordner, "Artikel.mls"), "X7".PadRight(20) + zeile.Substring(20) + "\r\n", Encoding.Default);
+			Control seite = Seite("Import Stammdaten", "Artikel");
+			string fehler = null;
+			_ImDialog = dialog => fehler = Zähler(seite, "Artikel", "LabelFail") + " " + Fehler(dialog);
+			Klicken(f.Feld<LinkLabel>("LinkLabel"));
+			Assert.Equal("1 Ungültige Artikelnummer X7", fehler);
 		}
 
 		[Fact]

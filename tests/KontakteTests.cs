@@ -272,6 +272,7 @@ namespace MLSoft.Tests
 			k1.Kundenzusatzdaten.UID_NR = "ATU1";
 			k1.Update();
 			Kontakt k2 = Neu(fs, 2, "Grazer", "K", "8010");
+			((KontakteItem)k2).WerbeCodes = "11 ";   // the code 11, not 1
 			k2.Kundenzusatzdaten.Preisliste = fs.Konstanten.Preisliste[1];
 			k2.Update();
 			Neu(fs, 3, "Lieferant", "L", "1020");

@@ -172,6 +172,7 @@ namespace MLSoft.Tests
 			Assert.Equal("test.bak", liste.Items.Cast<ListViewItem>().Single().Text);
 
 			db.MasterDaten.AddBenutzer("Nach der Sicherung", "x");
+			Feld<TextBox>(seite, "TextBoxSicherungspfad").Text = ordner;   // the folder typed without its separator
 			Befehl("Wiederherstellen");
 			Assert.Equal(new[] { "Administrator" }, db.MasterDaten.Benutzer.Select(b => b.Benutzername));
 
@@ -183,6 +184,7 @@ namespace MLSoft.Tests
 			Application.DoEvents();
 			Assert.Equal("test.bak", Feld<TextBox>(seite, "TextBoxFilename").Text);
 			Assert.Equal(1, liste.SelectedItems.Count);
+			Feld<TextBox>(seite, "TextBoxSicherungspfad").Text = ordner;
 			Befehl("Löschen");
 			Assert.Empty(Directory.GetFiles(ordner));
 			Directory.Delete(ordner);

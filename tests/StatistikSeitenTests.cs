@@ -151,5 +151,20 @@ namespace MLSoft.Tests
 			Assert.True(new FileInfo(Path.Combine(ordner, "GalleLin-Backup" + DateTime.Today.ToString("yyyyMMdd") + ".bak")).Length > 0);
 			Assert.Equal(1, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AUFTRAGSPOSITIONEN$")));
 		}
+
+		[Fact]
+		public void WithoutABackupOrADeleteDateTheToolsDeleteNothing()
+		{
+			b.Auftrag(1, 1);
+			f.Sql("INSERT INTO $AUFTRAGSPOSITIONEN$ (ID, Auftrag, Positionsnummer) VALUES (NEWID(), NEWID(), 10)");
+			f.Öffnen();
+			f.Seite("Datenbank TOOLS");
+			f.Feld<Button>("ButtonReorganisation").PerformClick();
+			Assert.DoesNotContain("Reorganisation bzw.Plausibilitätsprüfung erfolgreich durchgeführt!", f.Antworten.Meldungen);
+			Assert.Equal(2, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AUFTRAGSPOSITIONEN$")));
+			f.Sql("INSERT INTO $AKTIVITAETEN$ (ID, Termin) VALUES (NEWID(), '14.03.2024')");
+			f.Feld<Button>("ButtonAdressAktivitaetenPerTerminLoeschen").PerformClick();
+			Assert.Equal(1, Convert.ToInt32(f.Sql("SELECT COUNT(*) FROM $AKTIVITAETEN$")));
+		}
 	}
 }
