@@ -500,15 +500,7 @@ namespace DAL.ImportExport
         {
             //Datei überschreiben!
 
-            StreamWriter s;
-            try
-            {
-                s = new StreamWriter((string)Paths[ItemTyp], false, Encoding.Default);
-            }
-            catch (System.Exception)
-            {
-                throw;
-            }
+            StreamWriter s = new StreamWriter((string)Paths[ItemTyp], false, Encoding.Default);
 
             var cmd = new ExportCommand(ImportExportServerConnection, FirmenDaten.Tabellennamen, (string)ResourceNames[ItemTyp]);
 
