@@ -19,7 +19,6 @@ namespace DAL.Diverses.Forms
     {
         private string GalleLinDatenbankSicherungen = @"C:\GalleLin Daten\";
         private string GalleLinDatenbankDateiname = "GalleLin-Backup" + DateTime.Today.ToString("yyyyMMdd") + ".bak";
-        private bool datensicherungErfolgreich = false;
 
          
         private string GalleLinDatenVerzeichnis = @"C:\GalleLin Daten\";
@@ -1458,8 +1457,7 @@ END";
             if (result != DialogResult.Yes)
                 return;
             MessageBox.Show("Hier beginnt die Reorganisation bzw. Plausibilitätsprüfung \nHaben Sie etwas Geduld, das wird einige Zeit in Anspruch nehmen", "Reorganisation/Plausibilitätsprüfung", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            DatensicherungBackup();
-            if (!datensicherungErfolgreich)
+            if (!DatensicherungBackup())
                 return;
             MessageBox.Show("Die Datensicherung " + fname + " wurde in " + GalleLinDatenbankSicherungen + " durchgeführt", "I n f o r m a t i o n   D a t e n s i c h e r u n g", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             Cursor oldcursor = this.Cursor;
@@ -1516,14 +1514,13 @@ END";
         /// <summary>
         /// Datensicherung durchführen
         /// </summary>
-        public void DatensicherungBackup()
+        public bool DatensicherungBackup()
         {
             // Lesen Datensicherungsverzeichnis Einstellungen/Konstanten
             string sqlquery = "SELECT Wert FROM $KONSTANTEN$ WHERE Bezeichnung = 'Pfadname für GalleLin Datenbanksicherungen' AND Kennung = 'PFADNAME' AND Nummer = 99";
             sqlquery = _FirmenDaten.Tabellennamen.ReplaceTablenames(sqlquery);
             string pfadeinstellungen = (string)_FirmenDaten.Database.ServerConnection.ExecuteScalar(sqlquery);
             GalleLinDatenbankSicherungen = pfadeinstellungen;
-            datensicherungErfolgreich = false;
             try
             {
                 // Wenn das Verzeichnis nicht mit "\" abgeschlossen ist, ergänze ein "\"
@@ -1543,13 +1540,13 @@ END";
                     // Rückfrage zum Überschreiben
                     if (MessageBox.Show(this, "Soll das File " + fname + " überschrieben werden?", "Sicherheitsabfrage", MessageBoxButtons.YesNo,
                         MessageBoxIcon.Question) != DialogResult.Yes)
-                        return;
+                        return false;
                 }
                 this.Cursor = Cursors.WaitCursor;
 
                 // Datensicherung
                 _FirmenDaten.Database.Backup(fname);
-                datensicherungErfolgreich = true;
+                return true;
             }
             catch (Exception ex)
             {
@@ -1559,6 +1556,7 @@ END";
             {
                 this.Cursor = Cursors.Arrow;
             }
+            return false;
         }
 
         public void MLSDateienVerzeichnisLesen()
