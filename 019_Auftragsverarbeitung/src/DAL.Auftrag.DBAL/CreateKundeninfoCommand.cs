@@ -124,7 +124,6 @@ namespace DAL.Auftrag.DBAL
 					+ " AND ap.ArtikelID <> '00000000-0000-0000-0000-000000000000'"
 					+ " ORDER BY ap.Vertreter1, ap.ArtikelID", "@AuftragID", AuftragID);
 				Hashtable Summen = new Hashtable();
-				Hashtable Vertreter = new Hashtable();
 				ArrayList Schlüssel = new ArrayList();
 				foreach (DataRow p in Provisionen.Rows)
 				{
@@ -136,7 +135,6 @@ namespace DAL.Auftrag.DBAL
 					{
 						s = new double[2];
 						Summen[k] = s;
-						Vertreter[k] = ID(p, "Vertreter1");
 						Schlüssel.Add(k);
 					}
 					s[0] += Wert;
@@ -149,7 +147,7 @@ namespace DAL.Auftrag.DBAL
 					double Provision = DAL.Auftrag.Betrag.Round(s[1]);
 					Ausführen("INSERT INTO $PROVISIONEN$ (ID, VertreterID, KundenID, Rechnungsnummer, Rechnungsdatum, Provision, Positionswert, WährungID)"
 						+ " VALUES (@ID, @VertreterID, @KundenID, @Rechnungsnummer, @Rechnungsdatum, @Provision, @Positionswert, @WährungID)",
-						"@ID", Guid.NewGuid(), "@VertreterID", (Guid)Vertreter[k], "@KundenID", KundenID, "@Rechnungsnummer", Rechnungsnummer,
+						"@ID", Guid.NewGuid(), "@VertreterID", new Guid(k.Split('|')[0]), "@KundenID", KundenID, "@Rechnungsnummer", Rechnungsnummer,
 						"@Rechnungsdatum", Rechnungsdatum, "@Provision", Provision, "@Positionswert", Positionswert, "@WährungID", Währung);
 				}
 
