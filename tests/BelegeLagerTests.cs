@@ -60,6 +60,7 @@ namespace MLSoft.Tests
 			Konstante("RECH_ART", 0, "Einzelrechnung", "0");
 			Konstante("RECH_ART", 1, "Sammelrechnung", "1");
 			Konstante("AUFTRAGART", 1, "Lieferung", "1");
+			Konstante("AUFTRAGART", 4, "Spedition", "4");
 			Konstante("AUFTRAGART", 11, "Retoure", "11");
 			Konstante("WAEHRUNG", 1, "Euro", "EUR");
 			Konstante("LAGERNR", 1, "Hauptlager", "1");

@@ -85,6 +85,23 @@ namespace MLSoft.Tests
 		}
 
 		[Fact]
+		public void OnlyTheForwardingOrdersOfABatchArePreviewedWhenPrinting()
+		{
+			Freigegeben("Huber");
+			AuftragKopfzeile spedition = Freigegeben("Aicher");
+			((KopfzeileItem)spedition).Auftragsart = b.K("AUFTRAGART", 4);
+			spedition.Update();
+			f.Öffnen();
+			Seite("Stapeldruck Rechnungen");
+			f.Antworten.Vorschauen.Clear();
+			f.Befehl("Drucken");
+			Application.DoEvents();
+
+			int rechnung = Convert.ToInt32(f.Sql("SELECT Rechnungsnummer FROM $AUFTRÄGE$ WHERE Verwaltungsnummer = " + ((KopfzeileItem)spedition).Verwaltungsnummer));
+			Assert.Equal(new[] { rechnung }, Belegnummern());
+		}
+
+		[Fact]
 		public void ReleasedOrdersOfACustomerBecomeOneCollectiveInvoice()
 		{
 			Freigegeben("Huber", 1);

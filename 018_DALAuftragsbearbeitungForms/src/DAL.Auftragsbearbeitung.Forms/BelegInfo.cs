@@ -14,5 +14,6 @@ namespace DAL.Auftrag.Forms
 		public bool Wort_Kopie_andrucken=false;
 		public string REMatchCode="ZZZZZZZZZZZZZZZZZZZZZZZZZZ";
 		public int BelegNr=0;
+		public bool Beleg_für_Spedition=false;
 	}
 }

@@ -487,6 +487,7 @@ namespace DAL.Auftrag.Forms
                                 binfo.Wort_Kopie_andrucken = ((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten).Konfigurationen.Rechnung(item.Auftragsart)[DAL.Konfiguration.BelegKonfigId.Kopie_andrucken];
                                 binfo.REMatchCode = reMatchCode;
                                 binfo.BelegNr = belegNr;
+                                binfo.Beleg_für_Spedition = Beleg_für_Spedition;
 
                                 belegInfos.Add(binfo);
                             }
@@ -635,7 +636,7 @@ namespace DAL.Auftrag.Forms
 
                     DAL.Common.Reports.MLReport r = ABRELI.Create(this._FirmenDaten, ds, Belegart.Rechnung, DAL.Common.Reports.Drucker.Papyrus, ((DAL.Stammdaten.FirmenStammdaten)_FirmenDaten).Projektschalter(DAL.Konstanten.ProjektschalterID.Report_Druckformat));
 
-                    if (Beleg_für_Spedition)
+                    if (binfo.Beleg_für_Spedition)
                     {
                         // Auftrag --> Preview
                         MLReportPreview.Show(r);
