@@ -398,6 +398,11 @@ namespace MLSoft.Tests
 			((KopfzeileItem)retoure).VerwaltungsID = Guid.NewGuid();
 			new LagerbewegungVerbuchen(fs).AuftragVerbuchen(retoure, true);
 			Assert.Equal(2.0, Convert.ToDouble(Sql("SELECT Menge FROM $LAGERBEWEGUNGEN$")));
+
+			// the booked movement loaded again: its supplier is the customer's contact again
+			Lagerbewegung geladen = new Lagerbewegung(fs);
+			geladen.Refresh((LagerbewegungItemView)new LagerbewegungViewList(new LagerbewegungViewDataAdapter(fs.Database.ServerConnection, f.Tabellennamen))[0]);
+			Assert.Equal(1000, ((LagerbewegungItem)geladen).LieferantView.Nummer);
 		}
 
 		[Fact]

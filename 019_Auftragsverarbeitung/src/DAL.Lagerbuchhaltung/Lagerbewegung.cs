@@ -64,6 +64,9 @@ namespace DAL.Lagerbuchhaltung
 				Datum = (DateTime)this["Datum"];
 				Lager = fsd.Konstanten.Lagernummer[(Guid)this["Lager"]];
 				Lagerplatz = (string)this["Lagerplatz"];
+				Kontakt Lieferant = new Kontakt(fsd);
+				Lieferant.Refresh((Guid)this["LieferantID"]);
+				LieferantView = Lieferant.Empty ? KontakteItemView.KeineAdresse : new KontakteItemView((KontakteItem)Lieferant);
 				Auftragsnummer = (int)this["Auftragsnummer"];
 				Warengruppe = fsd.Konstanten.Warengruppen[(Guid)this["Warengruppe"]];
 				ArtikelBezeichnung = (string)this["ArtikelBezeichnung"];
