@@ -228,6 +228,8 @@ namespace MLSoft.Tests
 			Assert.Equal(new[] { 3 }, nummern(fd.AuftragViewList(bauer, einzel, false, 25, 25)));
 			Assert.Equal(new[] { 3 }, nummern(fd.KopfzeileViewList(Kopfzeilenart.Auftrag, einzel, 25)));
 			Assert.Equal(new[] { 1, 2, 3 }, nummern(fd.KopfzeileViewList(Kopfzeilenart.Auftrag)));
+			Assert.Equal(new[] { 2, 3 }, nummern(fd.KopfzeileViewList(Kopfzeilenart.Auftrag, 2, 3)));
+			Assert.Equal(new[] { 3 }, nummern(fd.KopfzeileViewList(Kopfzeilenart.Auftrag, einzel, 2, 3, 25, 25)));
 
 			Assert.Equal(new[] { 5 }, nummern(fd.AngebotViewList(bauer, false)));
 			Assert.Equal(new[] { 6 }, nummern(fd.KopfzeileViewList(Kopfzeilenart.Archivangebot)));

@@ -366,22 +366,22 @@ namespace DAL.Firmendaten
 	}
 
 	/// <summary>
-	/// Alle Kopfzeilen des gewünschten Typs.
+	/// Alle Kopfzeilen des gewünschten Typs mit einer Verwaltungsnummer von VerwaltungsnummerVon bis VerwaltungsnummerBis.
 	/// </summary>
 	public KopfzeileViewList KopfzeileViewList(Kopfzeilenart _Kopfzeilenart, int VerwaltungsnummerVon, int VerwaltungsnummerBis)
 	{
 		switch (_Kopfzeilenart)
 		{
 			case Kopfzeilenart.Angebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, false);
+				return AngebotViewList(KontakteItemView.KeineAdresse, false).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Archivangebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, true);
+				return AngebotViewList(KontakteItemView.KeineAdresse, true).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Archivauftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, true);
+				return AuftragViewList(KontakteItemView.KeineAdresse, true).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Auftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, false);
+				return AuftragViewList(KontakteItemView.KeineAdresse, false).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Bestellung:
-				return BestellViewList(KontakteItemView.KeineAdresse);
+				return BestellViewList(KontakteItemView.KeineAdresse).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			default:
 				return null;
 		}
@@ -396,22 +396,22 @@ namespace DAL.Firmendaten
 	}
 
 	/// <summary>
-	/// Alle Kopfzeilen des gewünschten Typs und der gewünschten Rechnungsart.
+	/// Alle Kopfzeilen des gewünschten Typs und der gewünschten Rechnungsart mit einer Verwaltungsnummer von VerwaltungsnummerVon bis VerwaltungsnummerBis.
 	/// </summary>
 	public KopfzeileViewList KopfzeileViewList(Kopfzeilenart _Kopfzeilenart, Guid Rechnungsart, int VerwaltungsnummerVon, int VerwaltungsnummerBis)
 	{
 		switch (_Kopfzeilenart)
 		{
 			case Kopfzeilenart.Angebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, false, Rechnungsart);
+				return AngebotViewList(KontakteItemView.KeineAdresse, false, Rechnungsart).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Archivangebot:
-				return AngebotViewList(KontakteItemView.KeineAdresse, true, Rechnungsart);
+				return AngebotViewList(KontakteItemView.KeineAdresse, true, Rechnungsart).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Archivauftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true);
+				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Auftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, false);
+				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, false).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Bestellung:
-				return BestellViewList(KontakteItemView.KeineAdresse);
+				return BestellViewList(KontakteItemView.KeineAdresse).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			default:
 				return null;
 		}
@@ -426,7 +426,7 @@ namespace DAL.Firmendaten
 	}
 
 	/// <summary>
-	/// Alle Kopfzeilen des gewünschten Typs und der gewünschten Rechnungsart im gegebenen Statusbereich.
+	/// Alle Kopfzeilen des gewünschten Typs und der gewünschten Rechnungsart im gegebenen Statusbereich mit einer Verwaltungsnummer von VerwaltungsnummerVon bis VerwaltungsnummerBis.
 	/// </summary>
 	public KopfzeileViewList KopfzeileViewList(Kopfzeilenart _Kopfzeilenart, Guid Rechnungsart, int VerwaltungsnummerVon, int VerwaltungsnummerBis, int VonStatus, int BisStatus)
 	{
@@ -437,14 +437,14 @@ namespace DAL.Firmendaten
 			{
 				KopfzeileViewList list = new KopfzeileViewList(new KopfzeileViewDataAdapter(this.Database.ServerConnection, this.Tabellennamen, _Kopfzeilenart, Guid.Empty, Rechnungsart, VonStatus, BisStatus));
 				list.Description = (_Kopfzeilenart == Kopfzeilenart.Archivangebot) ? "Archivierte Angebote" : "Angebote";
-				return list;
+				return list.Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			}
 			case Kopfzeilenart.Archivauftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true, VonStatus, BisStatus);
+				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, true, VonStatus, BisStatus).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Auftrag:
-				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, false, VonStatus, BisStatus);
+				return AuftragViewList(KontakteItemView.KeineAdresse, Rechnungsart, false, VonStatus, BisStatus).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			case Kopfzeilenart.Bestellung:
-				return BestellViewList(KontakteItemView.KeineAdresse);
+				return BestellViewList(KontakteItemView.KeineAdresse).Verwaltungsnummern(VerwaltungsnummerVon, VerwaltungsnummerBis);
 			default:
 				return null;
 		}

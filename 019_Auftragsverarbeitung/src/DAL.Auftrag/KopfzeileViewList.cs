@@ -40,5 +40,14 @@ namespace DAL.Auftrag
 		{
 			return IndexOf("Verwaltungsnummer", Verwaltungsnummer, true);
 		}
+
+		/// <summary>
+		/// nur die Belege mit einer Verwaltungsnummer von Von bis Bis (die Liste selbst)
+		/// </summary>
+		public KopfzeileViewList Verwaltungsnummern(int Von, int Bis)
+		{
+			DALItemViewReader.RowFilter = "Verwaltungsnummer >= " + Von + " AND Verwaltungsnummer <= " + Bis;
+			return this;
+		}
 	}
 }
